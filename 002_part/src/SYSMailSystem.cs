@@ -1,0 +1,40 @@
+using UnityEngine;
+using ProtoBuf;
+using sanguoprotocol;
+
+public class SYSMailSystem : Singleton<SYSMailSystem>
+{
+
+    public void Init()
+    {
+
+    }
+
+
+    public SYSMailSystem()
+    {
+
+    }
+
+    public void OnMailAessetUpdate()
+    {
+    }
+
+    public void OnMailDetailInfoUpdate()
+    {
+    }
+
+    /// <summary>
+    /// The mail request is raised as a local game event rather than sent here, so whatever listens
+    /// for GE_GET_MAIL_DETAIL_INFO does the network work.
+    /// </summary>
+    public void ReqGetDetailMailInfo(int iMailID)
+    {
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(EventType.GE_GET_MAIL_DETAIL_INFO, iMailID);
+    }
+
+    public void ReqUseMailAffix(int iMailID, int iIndexAffix)
+    {
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(EventType.GE_GET_MAIL_AFFIX, iMailID, iIndexAffix);
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// This has no behavior. The constructor and SetCardDetail are both empty.
+/// </summary>
+public class UICardDetailAttItem : MonoBehaviour
+{
+    public UICardDetailAttItem()
+    {
+
+    }
+
+    public void SetCardDetail()
+    {
+
+    }
+}

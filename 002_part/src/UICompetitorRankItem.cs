@@ -1,0 +1,26 @@
+using UnityEngine;
+/// <summary>
+/// One row of the ladder list: rank number, name and points.
+/// </summary>
+public class UICompetitorRankItem : MonoBehaviour
+{
+    public UILabel m_kLabName;
+    public UILabel m_kLabIndex;
+    public UILabel m_kLabPoint;
+
+	// Use this for initialization
+	void Start()
+    {
+	    
+	}
+
+    /// <summary>
+    /// Index is the 1-based rank as displayed.
+    /// </summary>
+    public void SetData(int iIndex, string strName, string strPoint)
+    {
+        m_kLabIndex.text = iIndex.ToString();
+        m_kLabName.text = strName;
+        m_kLabPoint.text = strPoint;
+    }
+}
