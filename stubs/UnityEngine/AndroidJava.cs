@@ -1,0 +1,34 @@
+// Part of the Unity engine stand-in: the Java bridge of the platform. No Java runs here: calls are
+// recorded and answer defaults, as a platform where nobody is signed in and nothing is set.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject : IDisposable
+    {
+        internal static List<string> ms_calls = new List<string>();
+        readonly string m_className;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            m_className = className;
+            ms_calls.Add("new " + className);
+        }
+
+        public void Call(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); }
+        public T Call<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); return default(T); }
+        public void CallStatic(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); }
+        public T CallStatic<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); return default(T); }
+        public T Get<T>(string fieldName) { return default(T); }
+        public T GetStatic<T>(string fieldName) { return default(T); }
+        public void Set<T>(string fieldName, T value) { }
+        public void SetStatic<T>(string fieldName, T value) { }
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+}
