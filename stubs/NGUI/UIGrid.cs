@@ -1,0 +1,58 @@
+// Stand-in for NGUI 2.x UIGrid, written from the game's calls: Reposition places the active
+// children, in their order, in cells of cellWidth by cellHeight (rows going down), maxPerLine to a
+// line (0: one line). It does so at Start and in the Update after repositionNow is set.
+using UnityEngine;
+
+public class UIGrid : MonoBehaviour
+{
+    public enum Arrangement
+    {
+        Horizontal,
+        Vertical,
+    }
+
+    public Arrangement arrangement = Arrangement.Horizontal;
+    public int maxPerLine = 0;
+    public float cellWidth = 200f;
+    public float cellHeight = 200f;
+    public bool hideInactive = true;
+    public bool repositionNow = false;
+
+    void Start()
+    {
+        Reposition();
+    }
+
+    void Update()
+    {
+        if (repositionNow)
+        {
+            repositionNow = false;
+            Reposition();
+        }
+    }
+
+    public void Reposition()
+    {
+        Transform myTrans = transform;
+        int x = 0;
+        int y = 0;
+        for (int i = 0; i < myTrans.childCount; ++i)
+        {
+            Transform t = myTrans.GetChild(i);
+            if (hideInactive && !t.gameObject.activeSelf)
+            {
+                continue;
+            }
+            float depth = t.localPosition.z;
+            t.localPosition = (arrangement == Arrangement.Horizontal) ?
+                new Vector3(cellWidth * x, -cellHeight * y, depth) :
+                new Vector3(cellWidth * y, -cellHeight * x, depth);
+            if (++x >= maxPerLine && maxPerLine > 0)
+            {
+                x = 0;
+                ++y;
+            }
+        }
+    }
+}
