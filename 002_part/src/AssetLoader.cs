@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the game's assets by path from the data folder (Resources).
+/// </summary>
+public class AssetLoader
+{
+    /// <summary>
+    /// An asset that must be there (a table, the string table): null when the file is missing.
+    /// </summary>
+    public AssetResource TryLoadExternalAsset(string strPath)
+    {
+        Object kAsset = Resources.Load(strPath);
+        if (kAsset == null)
+        {
+            return null;
+        }
+        return new AssetResource(kAsset);
+    }
+
+    /// <summary>
+    /// Any asset: always a loaded resource, whose Asset is null when nothing is found.
+    /// </summary>
+    public AssetResource TryLoadAssetEx(string strPath)
+    {
+        return new AssetResource(Resources.Load(strPath));
+    }
+
+    public Texture2D LoadTexture2D(string strPath)
+    {
+        return Resources.Load(strPath) as Texture2D;
+    }
+
+    public AudioClip LoadAudioClip(string strPath)
+    {
+        return Resources.Load(strPath) as AudioClip;
+    }
+}

@@ -1,0 +1,6 @@
+public enum ELocationType
+{
+    LT_LoginScene,
+    LT_CityScene,
+    LT_BattleScene,
+}

@@ -1,0 +1,5 @@
+public enum NORMAL_SORT_TYPE
+{
+    NST_BIG_IN_FRONT,
+    NST_SML_IN_FRONT,
+}
