@@ -5,6 +5,11 @@ using UnityEngine;
 /// </summary>
 public class AssetLoader
 {
+    public static AssetLoader Instance()
+    {
+        return Singleton<AssetLoader>.Instance();
+    }
+
     /// <summary>
     /// An asset that must be there (a table, the string table): null when the file is missing.
     /// </summary>
