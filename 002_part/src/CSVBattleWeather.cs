@@ -2,7 +2,6 @@ using System.Text;
 using System.IO;
 using UnityEngine;
 using System;
-using UI;
 using System.Collections.Generic;
 
 

@@ -1,4 +1,3 @@
-using galroliaSanguo;
 using System.Text;
 using System.IO;
 using System;

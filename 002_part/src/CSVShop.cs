@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Security;
 using System.Security.Permissions;
 using UnityEngine;
-using ASGame;
 
 /// <summary>
 /// Shop goods table, built once as a lazily created singleton. IsAssetPreloaded must have loaded

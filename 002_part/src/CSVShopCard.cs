@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Security;
 using System.Security.Permissions;
 using UnityEngine;
-using ASGame;
 
 /// <summary>
 /// Card purchase limit table, built once on first Instance call. It uses the same load, unscramble

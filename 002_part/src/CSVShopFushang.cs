@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Security;
 using System.Security.Permissions;
 using UnityEngine;
-using ASGame;
 
 /// <summary>
 /// Card bonus reward table with nine integer columns, built once on first Instance call from a

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Security;
 using System.Security.Permissions;
 using UnityEngine;
-using ASGame;
 
 /// <summary>
 /// Top-up package table mixing ints, trimmed strings and a float price, built once on first

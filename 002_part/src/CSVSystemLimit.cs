@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using System.IO;
-using SG;
 
 /// <summary>
 /// Read-only table of feature unlock rows keyed by id, filled once from the CSV/CSVSystemLimit

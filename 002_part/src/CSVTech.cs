@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using System.IO;
-using SG;
 
 /// <summary>
 /// Read-only table of tech rows keyed by id, filled once from CSV/CSVTech when the singleton is

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using System.IO;
-using SG;
 
 /// <summary>
 /// Read-only tech configuration table keyed by id, parsed once from CSV/CSVTechConfig when Instance

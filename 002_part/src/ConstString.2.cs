@@ -1,5 +1,4 @@
 using UnityEngine;
-using sg.sanguo.proto;
 
 public static partial class ConstString
 {

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
-using Pathfinding.Serialization.JsonFx;
 using UnityEngine;
-using splash;	
-using com.proyecto_a.bro;
-using sanguoSerializer;
 
 //自动生成 | 不用修改
 public class CsvManager
