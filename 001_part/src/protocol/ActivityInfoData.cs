@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class ActivityInfoData
+    {
+        public int iID;
+    }
+}

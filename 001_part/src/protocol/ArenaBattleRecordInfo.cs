@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class ArenaBattleRecordInfo
+    {
+        public List<ArenaBattleInfoData> kBattleInfo = new List<ArenaBattleInfoData>();
+    }
+}

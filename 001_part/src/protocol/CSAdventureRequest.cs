@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class CSAdventureRequest
+    {
+        public uint prototype;
+        public int nAdventureID;
+    }
+}

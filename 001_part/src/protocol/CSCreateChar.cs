@@ -1,0 +1,9 @@
+namespace sanguoprotocol
+{
+    public partial class CSCreateChar
+    {
+        public int prototype;
+        public int avatar;
+        public string name = "";
+    }
+}

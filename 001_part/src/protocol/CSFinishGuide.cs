@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class CSFinishGuide
+    {
+        public int prototype;
+        public int eGuideType;
+    }
+}

@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class CSHarvestResUnit
+    {
+        public int prototype;
+        public int unitindex;
+    }
+}

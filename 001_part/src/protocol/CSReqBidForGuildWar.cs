@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqBidForGuildWar
+    {
+        public uint bid_count;
+    }
+}

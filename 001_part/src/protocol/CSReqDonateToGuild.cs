@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqDonateToGuild
+    {
+        public uint donate_id;
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqGlobalGuildInfo
+    {
+        public uint guild_id;
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqKickoffGuildMember
+    {
+        public uint member_uid;
+    }
+}

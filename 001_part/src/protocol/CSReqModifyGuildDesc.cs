@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqModifyGuildDesc
+    {
+        public string new_desc = "";
+    }
+}

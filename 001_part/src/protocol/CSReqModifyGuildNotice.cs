@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqModifyGuildNotice
+    {
+        public string new_notice = "";
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqPassGuildApplicant
+    {
+        public uint applicant_uid;
+    }
+}

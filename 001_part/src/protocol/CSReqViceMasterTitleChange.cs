@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqViceMasterTitleChange
+    {
+        public uint op_type;
+        public uint op_uid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class CSReqVisitGuildMember
+    {
+        public uint visiting_uid;
+    }
+}

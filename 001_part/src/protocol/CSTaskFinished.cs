@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class CSTaskFinished
+    {
+        public int prototype;
+        public int storyid;
+    }
+}

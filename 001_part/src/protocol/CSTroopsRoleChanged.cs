@@ -1,0 +1,10 @@
+namespace sanguoprotocol
+{
+    public partial class CSTroopsRoleChanged
+    {
+        public int prototype;
+        public int troopindex;
+        public int roletype;
+        public int newroleindex;
+    }
+}

@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class CSTroopsSetSkillPriority
+    {
+        public int troopindex;
+        public int Priority;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class EnemyAsset
+    {
+        public List<EnemyItem> arrEnemyItem = new List<EnemyItem>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class EquipGrowth
+    {
+        public int type;
+        public float value;
+    }
+}

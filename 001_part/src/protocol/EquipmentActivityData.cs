@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class EquipmentActivityData
+    {
+        public int ActivityID;
+        public int Count;
+    }
+}

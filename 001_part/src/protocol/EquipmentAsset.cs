@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class EquipmentAsset
+    {
+        public List<EquipmentAssetData> AssetData = new List<EquipmentAssetData>();
+    }
+}

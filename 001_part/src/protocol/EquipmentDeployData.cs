@@ -1,0 +1,9 @@
+namespace sanguoprotocol
+{
+    public partial class EquipmentDeployData
+    {
+        public int EquipmentTypeID;
+        public float fPosx;
+        public float fPosy;
+    }
+}

@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class GuildWarBidFeedNode
+    {
+        public string name = "";
+        public uint bid_count;
+    }
+}

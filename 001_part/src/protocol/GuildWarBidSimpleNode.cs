@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class GuildWarBidSimpleNode
+    {
+        public string name = "";
+        public uint bid_count;
+    }
+}

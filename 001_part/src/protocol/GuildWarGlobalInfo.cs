@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class GuildWarGlobalInfo
+    {
+        public uint guild_war_idx;
+        public uint round_idx;
+    }
+}

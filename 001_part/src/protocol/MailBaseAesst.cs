@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class MailBaseAesst
+    {
+        public List<MailBaseData> kMailBaseAesst = new List<MailBaseData>();
+    }
+}

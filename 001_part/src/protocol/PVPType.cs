@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public enum PVPType
+    {
+        PVP_TYPE_ENEMY = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace sanguoprotocol
+{
+    public partial class RepeatChallengeResult
+    {
+        public int iCardID;
+        public bool bGetItem;
+    }
+}

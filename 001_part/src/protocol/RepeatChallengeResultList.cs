@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class RepeatChallengeResultList
+    {
+        public List<RepeatChallengeResult> kResult = new List<RepeatChallengeResult>();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class SCAdventureResult
+    {
+        public int nAdventureID;
+        public List<int> nAdventureResultList = new List<int>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCCreateGuild
+    {
+        public GuildDetailInfo guild_info;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class SCDataMagicWeapons
+    {
+        public List<OneMagicWeapon> weapons = new List<OneMagicWeapon>();
+        public List<int> materials = new List<int>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCDataMyTasks
+    {
+        public int finishedtaskid;
+    }
+}

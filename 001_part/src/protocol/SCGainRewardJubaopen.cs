@@ -1,0 +1,6 @@
+namespace sanguoprotocol
+{
+    public partial class SCGainRewardJubaopen
+    {
+    }
+}

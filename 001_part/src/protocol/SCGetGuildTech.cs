@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCGetGuildTech
+    {
+        public uint guild_tech_level;
+    }
+}

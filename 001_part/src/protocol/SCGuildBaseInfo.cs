@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCGuildBaseInfo
+    {
+        public GuildDetailInfo guild_info;
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCGuildMemberInfo
+    {
+        public GuildMemberInfo member_self;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class SCGuildWarGlobalGuildRanking
+    {
+        public List<GuildWarGuildScore> GuildScores = new List<GuildWarGuildScore>();
+    }
+}

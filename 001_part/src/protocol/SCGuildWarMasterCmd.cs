@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCGuildWarMasterCmd
+    {
+        public GuildWarMasterCmdNode cmd;
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCModifyGuildNotice
+    {
+        public string new_notice = "";
+    }
+}

@@ -1,0 +1,7 @@
+namespace sanguoprotocol
+{
+    public partial class SCNotifyGuildWarStage
+    {
+        public GuildWarGlobalInfo season_info;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class SCReqGuildNews
+    {
+        public List<GuildNewsInfo> news = new List<GuildNewsInfo>();
+    }
+}

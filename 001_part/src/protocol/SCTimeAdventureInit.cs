@@ -1,0 +1,9 @@
+namespace sanguoprotocol
+{
+    public partial class SCTimeAdventureInit
+    {
+        public partial class OneTimeAdventure
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class SCTopList
+    {
+        public int topCsvID;
+        public bool changed;
+        public uint updateDate;
+        public uint nextResetDate;
+        public List<SCTopItem> topItems = new List<SCTopItem>();
+    }
+}

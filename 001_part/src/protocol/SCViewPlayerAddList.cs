@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    public partial class SCViewPlayerAddList
+    {
+        public List<RemotePlayerInfo> changedlist = new List<RemotePlayerInfo>();
+    }
+}

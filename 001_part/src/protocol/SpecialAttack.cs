@@ -1,0 +1,9 @@
+namespace sanguoprotocol
+{
+    public partial class SpecialAttack
+    {
+        public partial class Item
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace sanguoprotocol
+{
+    public partial class Zhanfa
+    {
+        public partial class Item
+        {
+        }
+    }
+}
