@@ -65,7 +65,11 @@ public partial class Game : MonoBehaviour
     {
         yield return ConstString.Initialise();
         IsUTF8StringReady = ConstString.Initialized;
-        if (!IsUTF8StringReady)
+        if (IsUTF8StringReady)
+        {
+            Debug.Log("Game: string table loaded");
+        }
+        else
         {
             Debug.LogError("Game: the string table is not loaded");
         }
@@ -78,6 +82,7 @@ public partial class Game : MonoBehaviour
             yield return null;
         }
         CsvManager.Init();
+        Debug.Log(string.Format("Game: {0} config tables loaded", CsvManager.PreloadedCSVs));
 
         InitSystems();
 
