@@ -1,5 +1,4 @@
 using System;
-using sanguoprotocol;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
@@ -10,7 +9,7 @@ public sealed partial class sanguoSerializer : TypeModel
     /// the key order is part of the model and renumbering or inserting a case breaks every stored
     /// or peer-side mapping that uses these keys.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
         // Keys 0 through 285 are handled; any other key falls out of the switch and yields null
         // rather than throwing, so callers must treat null as an unknown type.

@@ -4,6 +4,54 @@ using ProtoBuf.Meta;
 using ProtoBuf;
 
 public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
+	private static void Write(global::sanguoprotocol.BattleData instance, global::ProtoBuf.ProtoWriter dest) { if(instance.GetType() != typeof(global::sanguoprotocol.BattleData)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.BattleData), instance.GetType()); int value; string values;
+		if((values = instance.id) is object)
+		{
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+			ProtoWriter.WriteString(values, dest);
+		}
+		if((value = instance.type) != default(int))
+		{
+			ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+			ProtoWriter.WriteInt32(value, dest);
+		}
+		if((value = instance.runmode) != default(int))
+		{
+			ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+			ProtoWriter.WriteInt32(value, dest);
+		}
+		if((value = instance.limitround) != default(int))
+		{
+			ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+			ProtoWriter.WriteInt32(value, dest);
+		}
+		if((value = instance.randnum) != default(int))
+		{
+			ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+			ProtoWriter.WriteInt32(value, dest);
+		}
+		if(instance.attack is object)
+		{
+			ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
+			var token = ProtoWriter.StartSubItem(instance.attack, dest);
+			Write(instance.attack, dest);
+			ProtoWriter.EndSubItem(token, dest);
+		}
+		if(instance.defence is object)
+		{
+			ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+			var token = ProtoWriter.StartSubItem(instance.defence, dest);
+			Write(instance.defence, dest);
+			ProtoWriter.EndSubItem(token, dest);
+		}
+		if(instance.npc is object)
+		{
+			ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
+			var token = ProtoWriter.StartSubItem(instance.npc, dest);
+			Write(instance.npc, dest);
+			ProtoWriter.EndSubItem(token, dest);
+		}
+	}
 	/// <summary>
 	/// Reads fields until ReadFieldHeader returns 0 at end of message or sub-item; fields may
 	/// arrive in any order and a repeated scalar field simply overwrites the earlier value.
@@ -653,4 +701,100 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			}
 		}
 	}
+	private static global::sanguoprotocol.TroopAbstract Read(global::sanguoprotocol.TroopAbstract instance, global::ProtoBuf.ProtoReader source) { while(source.ReadFieldHeader()>0) switch(source.FieldNumber) {
+		case 1:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			instance.pid = source.ReadUInt32();
+			break;
+		case 2:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			instance.zhanli = source.ReadInt32();
+			break;
+		case 3:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			global::sanguoprotocol.TroopAbstract _s10 = instance;
+			string _t10 = source.ReadString();
+			if(_t10 is object)
+			{
+			_s10.pname = _t10;
+			}
+			break;
+		case 4:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			global::sanguoprotocol.TroopAbstract _s11 = instance;
+			string _t11 = source.ReadString();
+			if(_t11 is object)
+			{
+			_s11.sname = _t11;
+			}
+			break;
+		case 5:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			global::sanguoprotocol.TroopAbstract _s12 = instance;
+			string _t12 = source.ReadString();
+			if(_t12 is object)
+			{
+			_s12.head = _t12;
+			}
+			break;
+		case 6:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			global::sanguoprotocol.TroopAbstract _s13 = instance; var _t13 = _s13.csvid;
+			var _old13 = _t13 ;
+            if(_t13 is null) _t13 = new global::System.Collections.Generic.List<int>();
+			if(source.WireType == global::ProtoBuf.WireType.String)
+			{
+				var _token13 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+				while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) _t13.Add(source.ReadInt32());
+				global::ProtoBuf.ProtoReader.EndSubItem(_token13, source);
+			}
+			else
+			{
+				var _fieldNumber13 = source.FieldNumber;
+				do _t13.Add(source.ReadInt32());
+				while(source.TryReadFieldHeader(_fieldNumber13));
+			}
+			var _r13 = ReferenceEquals(_old13,_t13) ? null : _t13;
+			if(_r13 is object)
+			{
+			_s13.csvid = _r13;
+			}
+			break;
+		default:
+			if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}
+			source.SkipField();
+			break;
+	} if(instance is null)
+			{
+				global::sanguoprotocol.TroopAbstract __instance;
+				global::ProtoBuf.ProtoReader.NoteObject(__instance = new global::sanguoprotocol.TroopAbstract(), source); instance = __instance;
+			}return instance; }
 }

@@ -624,4 +624,117 @@ global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Stri
 global::ProtoBuf.ProtoWriter.WriteString((string)text10, writer);
 }
 }
+/// <summary>
+/// This is the decoder for ClientInfo, matching the Write above field for field.
+/// </summary>
+private static global::sanguoprotocol.ClientInfo Read(global::sanguoprotocol.ClientInfo obj, global::ProtoBuf.ProtoReader reader) {
+int num;
+while((num = reader.ReadFieldHeader()) > 0)
+{
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text1 = reader.ReadString();
+if(text1 != null) {
+((global::sanguoprotocol.ClientInfo)obj).deviceUniqueIdentifier = (string)text1;
+}
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+((global::sanguoprotocol.ClientInfo)obj).iChannelType = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text3 = reader.ReadString();
+if(text3 != null) {
+((global::sanguoprotocol.ClientInfo)obj).deviceModel = (string)text3;
+}
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text4 = reader.ReadString();
+if(text4 != null) {
+((global::sanguoprotocol.ClientInfo)obj).deviceName = (string)text4;
+}
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text5 = reader.ReadString();
+if(text5 != null) {
+((global::sanguoprotocol.ClientInfo)obj).operatingSystem = (string)text5;
+}
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+((global::sanguoprotocol.ClientInfo)obj).processorCount = (int)reader.ReadInt32();
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text7 = reader.ReadString();
+if(text7 != null) {
+((global::sanguoprotocol.ClientInfo)obj).processorType = (string)text7;
+}
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+((global::sanguoprotocol.ClientInfo)obj).supportedRenderTargetCount = (int)reader.ReadInt32();
+continue;
+}
+if(num == 9) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+((global::sanguoprotocol.ClientInfo)obj).systemMemorySize = (int)reader.ReadInt32();
+continue;
+}
+if(num == 10) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text10 = reader.ReadString();
+if(text10 != null) {
+((global::sanguoprotocol.ClientInfo)obj).sdkuid = (string)text10;
+}
+continue;
+}
+if(num == 11) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text11 = reader.ReadString();
+if(text11 != null) {
+((global::sanguoprotocol.ClientInfo)obj).sdkuname = (string)text11;
+}
+continue;
+}
+if(num == 12) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text12 = reader.ReadString();
+if(text12 != null) {
+((global::sanguoprotocol.ClientInfo)obj).sdkipv4 = (string)text12;
+}
+continue;
+}
+if(num == 13) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text13 = reader.ReadString();
+if(text13 != null) {
+((global::sanguoprotocol.ClientInfo)obj).network = (string)text13;
+}
+continue;
+}
+if(num == 14) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+string text14 = reader.ReadString();
+if(text14 != null) {
+((global::sanguoprotocol.ClientInfo)obj).QualityLevel = (string)text14;
+}
+continue;
+}
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+reader.SkipField();
+}
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ClientInfo()), reader);  }
+return obj;
+}
 }
