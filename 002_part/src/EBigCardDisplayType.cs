@@ -1,0 +1,5 @@
+public enum EBigCardDisplayType
+{
+    DT_Big = 0,
+    DT_Small
+}

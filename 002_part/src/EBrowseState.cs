@@ -1,0 +1,5 @@
+public enum EBrowseState
+{
+    BS_Default = 0,
+    BS_Decompose
+}

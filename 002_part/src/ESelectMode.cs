@@ -1,0 +1,5 @@
+public enum ESelectMode
+{
+    SM_Single = 0,
+    SM_Multi
+}

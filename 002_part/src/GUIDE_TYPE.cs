@@ -1,0 +1,4 @@
+public enum GUIDE_TYPE
+{
+    GT_EquipmentSet = 0
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// What a click did to a drag panel's item.
+/// </summary>
+public enum SelectAction
+{
+    None = 0,
+    Select,
+    Cancel
+}

@@ -1,0 +1,4 @@
+public enum SpecialTypeValue
+{
+    STV_ResultSuccess = 0
+}
