@@ -1,6 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
 
 /// <summary>
 /// Orders cards by an ability value. Morale uses the battle morale bonus plus co-op percent; other

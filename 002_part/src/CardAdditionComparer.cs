@@ -1,6 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
 
 /// <summary>
 /// Orders cards by retinue bonus plus co-op bonus with the given commander, for one ability.

@@ -1,6 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
 
 /// <summary>
 /// Orders cards by advanced level. Returns false when either card is missing or the levels are

@@ -164,7 +164,7 @@ public class CardCapture : MonoBehaviour
 
         // Images go two folders above the Assets folder, outside the project, and the folder is
         // created on first use.
-        _cardImagesPath = Path.GetFullPath(Application.dataPath + "/../../_CardCapture/");
+        _cardImagesPath = System.IO.Path.GetFullPath(Application.dataPath + "/../../_CardCapture/");
 
         if (Directory.Exists(_cardImagesPath) == false)
         {

@@ -1,6 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
 
 /// <summary>
 /// Orders cards by Common(), where value 4 always ranks highest and the other values compare

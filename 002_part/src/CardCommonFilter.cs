@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 
 /// <summary>
 /// Drops cards by their Common() value, keeping only the listed values or removing them, depending

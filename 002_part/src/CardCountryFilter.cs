@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 
 /// <summary>
 /// Drops cards by country, either keeping only the listed countries or removing them, depending on

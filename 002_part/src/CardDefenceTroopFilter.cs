@@ -26,7 +26,7 @@ public class CardDefenceTroopFilter : ICardFilter
     /// </summary>
     private bool Remove(int nGuid)
     {
-        SCDataTroops kTroopData = PlayerData.Instance().GetDataObject<SCDataTroops>(sanguo.Data.CSV.DataTypeIndex.DTI_Troops);
+        SCDataTroops kTroopData = PlayerData.Instance().GetDataObject<SCDataTroops>(DataTypeIndex.DTI_Troops);
         foreach (var oneTroop in kTroopData.troops)
         {
             if (nGuid == oneTroop.commandercardguid)

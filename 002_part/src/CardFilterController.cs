@@ -1,5 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,7 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
-using Data.CSV.Proxy;
 
 /// <summary>
 /// Orders cards by table id. Returns false when either card is missing or the ids are equal.

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
 
 /// <summary>
 /// Builds the card guid list: fetch all cards, filter, then sort.

@@ -1,5 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 
 /// <summary>
 /// Orders cards by Militype() cast to int. Returns false when either card is missing or the values

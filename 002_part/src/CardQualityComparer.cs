@@ -1,6 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
-using sanguoprotocol;
 
 /// <summary>
 /// Orders cards by Quality(); equal values return false. Neither card is checked for null, so both

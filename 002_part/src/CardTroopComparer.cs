@@ -1,5 +1,3 @@
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 using sanguoprotocol;
 
 /// <summary>
@@ -18,7 +16,7 @@ public class CardTroopComparer : ICardComparer
         bool bFrontInTroop = false;
         bool bBackInTroop = false;
 
-        SCDataTroops kTroopData = PlayerData.Instance().GetDataObject<SCDataTroops>(sanguo.Data.CSV.DataTypeIndex.DTI_Troops);
+        SCDataTroops kTroopData = PlayerData.Instance().GetDataObject<SCDataTroops>(DataTypeIndex.DTI_Troops);
 
         foreach (SCDataTroops.OneTroop kOneTroop in kTroopData.troops)
         {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 
 /// <summary>
 /// Drops cards by troop id, keeping only the listed ids or removing them, depending on the mode

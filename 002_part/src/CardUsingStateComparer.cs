@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using sanguo.Data.CSV;
-using sanguo.Data.CSV.Proxy;
 using sanguoprotocol;
 
 /// <summary>

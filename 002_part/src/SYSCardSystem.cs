@@ -930,7 +930,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     }
 
     public bool GetCardAbility(int nGuid, Card kTempCard, ECardAbility eCardAbility, out int nAbility,
-        List<ECardBonusType> kBonusTypeList, int nCommonderId = 0)
+        List<ECardBonusType> kBonusTypeList = null, int nCommonderId = 0)
     {
         Dictionary<ECardBonusType, int> kRealBonusInfo = null;
         return GetCardAbility(nGuid,kTempCard,eCardAbility,out nAbility,kBonusTypeList,ref kRealBonusInfo, nCommonderId);

@@ -6,7 +6,7 @@ public class SYSMsgWaitSystem : Singleton<SYSMsgWaitSystem>
     public bool m_bShow;                        //当前是否正在显示中
     private int m_iFrameCount;
 
-    public void DisableScreenWaitForMsg(int iMsgType, float fOpenDelay, float fCloseDelay)
+    public void DisableScreenWaitForMsg(int iMsgType, float fOpenDelay = 0.1f, float fCloseDelay = 5.0f)
     {
         if (!CanShow())
         {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Card operation screen with five tabs indexed by EButtonType; the m_kButton, m_kPanel, highlight

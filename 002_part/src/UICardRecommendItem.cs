@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.game.Public.Message;
 
 public class UICardRecommendItem : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using sanguoprotocol;
 
 
 public class UICardShopCardItem : MonoBehaviour {

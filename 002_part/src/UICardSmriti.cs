@@ -281,7 +281,7 @@ public class UICardSmriti : MonoBehaviour
 		UICardSelect kUICard = kUICardSelect.GetComponent<UICardSelect>();
 		kUICard.m_eventOnCardSelect += onSelectRCardOK;
 		kUICard.m_eventOnCardSelectCancel += onSelectRCardCancel;
-        kUICard.SetParams(kCardListGenerator, ESelectMode.SM_Single, ESelectSortType.SST_None);
+        kUICard.SetParams(kCardListGenerator, ESelectMode.SM_Single, ESelectSortType.SST_None, false);
     }
 
     void onSelectRCardOK(List<int> nCardList)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Obnotro.GameCore;
 
 /// <summary>
 /// Entry panel of the gold card event showing four candidate cards in fixed slots.

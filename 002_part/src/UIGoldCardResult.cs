@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Obnotro.GameCore;
 using System.Collections.Generic;
-using sanguoprotocol;
 
 /// <summary>
 /// Shows a gold card draw result: the card, then progress counting up from the old to the new

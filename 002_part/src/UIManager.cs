@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using sanguoprotocol;
-using ScriptType;
 
 /// <summary>
 /// Each value is used as an index into arrays sized by UI_NONE, so every real screen must stay

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using sanguoprotocol;
 
 /// <summary>
 /// A short-lived pop-up. It hides and destroys itself INTERVAL seconds after it is shown.

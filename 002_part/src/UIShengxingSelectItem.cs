@@ -1,4 +1,3 @@
-using Games.Item;
 using UnityEngine;
 
 

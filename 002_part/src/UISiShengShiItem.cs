@@ -1,6 +1,4 @@
-using Games.GlobalDefine;
 using UnityEngine;
-using ECommon = Games.GlobalDefine.CommonFunc;
 
 /// <summary>
 /// One stone row of a hero. The stone has levels up to 6 with 3 stars each. A fourth star rolls

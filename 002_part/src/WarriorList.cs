@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using sanguoprotocol;
 
 /// <summary>
 /// Holds one side's warriors keyed by global id; loading runs as a coroutine, so callers must wait
