@@ -1500,7 +1500,9 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 			kA.warriorID = wid;
 			kA.actionType = action;
 			kA.actionValue = actionValue;
-			LogicDllInterface.GetActionPosInfo( i, ref kA.posx, ref kA.posy );
+			float fPosX = 0.0f, fPosY = 0.0f;
+			LogicDllInterface.GetActionPosInfo( i, ref fPosX, ref fPosY );
+			kA.posx = fPosX; kA.posy = fPosY;
 			fillTargetDetail( i, kA );
 		}
 		if( kFrame.actions.Count > i )

@@ -1,0 +1,4 @@
+public enum ArenaType
+{
+    AT_BOSS = 100,
+}

@@ -1,0 +1,4 @@
+public enum EActType
+{
+    EAT_Rich = 1,
+}

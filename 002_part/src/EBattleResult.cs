@@ -1,0 +1,6 @@
+public enum EBattleResult
+{
+    BR_None,
+    BR_RedSideWin,
+    BR_BlueSideWin,
+}

@@ -1,0 +1,4 @@
+public enum EBattletypeActivity
+{
+    EBA_Cunzhuang = 1,
+}

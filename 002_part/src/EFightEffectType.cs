@@ -1,0 +1,4 @@
+public enum EFightEffectType
+{
+    FET_AURA_TROOP_BUFFS = 20,
+}

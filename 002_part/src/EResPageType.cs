@@ -1,0 +1,6 @@
+public enum EResPageType
+{
+    RPT_Card,
+    RPT_CardSoul,
+    RPT_Tech,
+}

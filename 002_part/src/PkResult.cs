@@ -1,0 +1,5 @@
+public enum PkResult
+{
+    DAMAGED = 0,
+    DEAD = 1,
+}

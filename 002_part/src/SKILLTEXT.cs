@@ -1,0 +1,4 @@
+public enum SKILLTEXT
+{
+    ST_Debuff = 2,
+}
