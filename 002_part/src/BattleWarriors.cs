@@ -171,13 +171,13 @@ public class BattleWarriors
 
     public Warrior GetWarriorByGlobalID(int nIndex)
     {
-        // Global IDs below RED_END go to the blue list and IDs in [RED_END, BLUE_END) to the red
+        // Global IDs below RED_END go to the red list and IDs in [RED_END, BLUE_END) to the blue
         // list; anything else goes to neutral.
         if( nIndex < (int)EWarriorIDRange.RED_END )
-            return this.m_arrMilitaryInfo[(int)ESide.SIDE_Blue].GetWarriorByGlobalID(nIndex);
+            return this.m_arrMilitaryInfo[(int)ESide.SIDE_Red].GetWarriorByGlobalID(nIndex);
 
         if (nIndex >= (int)EWarriorIDRange.RED_END && nIndex < (int)EWarriorIDRange.BLUE_END)
-            return this.m_arrMilitaryInfo[(int)ESide.SIDE_Red].GetWarriorByGlobalID(nIndex);
+            return this.m_arrMilitaryInfo[(int)ESide.SIDE_Blue].GetWarriorByGlobalID(nIndex);
 
         if (this.m_arrMilitaryInfo[(int)ESide.SIDE_Neutral] == null)
             return null;

@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
 
+// SimpleTriger is built from SimpleTriger.cs (it keeps each trigger to its own map); this copy stays out.
+#if SIMPLETRIGER_CITYPLAYER_COPY
 /// <summary>
 /// Proximity trigger at a fixed point that fires once on entering the
 /// CityHelper.m_fValidDestinaionDistance radius and re-arms only after the player leaves it again.
@@ -48,6 +50,8 @@ public class SimpleTriger
     public eTrigerType m_eTrigerType;
     private CityPlayer m_Player;
 }
+
+#endif
 
 /// <summary>
 /// Local player controller: tap and joystick movement, walking to NPCs, proximity triggers, and

@@ -1,7 +1,0 @@
-public enum EPlayerSceneType
-{
-    PST_None,
-    PST_City,
-    PST_Battle,
-    PST_Guild,
-}
