@@ -198,7 +198,7 @@ public class SYSActivityLotteryStone : SYSAcivityBase
         gameEvent.intparam.Add(multi);
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_ACTIVITY_EVENT);
 
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForGameEvent((UInt32)ACTIVITY_EVENT_TYPE.AET_RICH_CARD, 0.0f, 5.0f, 1, 1);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForGameEvent((int)ACTIVITY_EVENT_TYPE.AET_RICH_CARD, 0.0f, 5.0f, 1, 1);
 
         return null;
 	}
@@ -213,7 +213,7 @@ public class SYSActivityLotteryStone : SYSAcivityBase
         gameEvent.intparam.Add(multi);
 		Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_ACTIVITY_EVENT);
 
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForGameEvent((UInt32)ACTIVITY_EVENT_TYPE.AET_RICH_CARD, 0.0f, 5.0f, 1, (int)ACTIVITY_EVENT_STONE_LOTTERY_TYPE.AST_PLAY_REWARD);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForGameEvent((int)ACTIVITY_EVENT_TYPE.AET_RICH_CARD, 0.0f, 5.0f, 1, (int)ACTIVITY_EVENT_STONE_LOTTERY_TYPE.AST_PLAY_REWARD);
 	}
 
     public override void OnAcivityEvent(GameEvent kGameEvent)

@@ -9,7 +9,7 @@ using sanguoprotocol;
 /// Owns every activity by id, tracks open and closed transitions, and queues at most one newly
 /// opened activity for the player prompt.
 /// </summary>
-public class SYSActivitySystem : Singleton<SYSActivitySystem>
+public partial class SYSActivitySystem : Singleton<SYSActivitySystem>
 {
 #region member variables
 	private Dictionary<int, SYSAcivityBase> m_kActivityMap = new Dictionary<int, SYSAcivityBase>();

@@ -316,7 +316,7 @@ public class UISMarketItem : UIDragBaseItem
     /// </summary>
     private void SetNeedZhanli(CSVSMarketItem.Item csvItem)
     {
-        int iZhanli = PlayerData.Instance().GetReservedInt32Value(EConstDefineReservedType.CONST_DEFINE_KEY_PLAYER);
+        int iZhanli = PlayerData.Instance().GetReservedInt32Value((int)EConstDefineReservedType.CONST_DEFINE_KEY_PLAYER);
 
         Color kColor = (iZhanli < csvItem.nNeedZhanli) ? Color.red : Color.white;
         m_kNeedZhanliTitle.color = kColor;

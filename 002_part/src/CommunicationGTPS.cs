@@ -1,0 +1,7 @@
+/// <summary>
+/// Reply of a goods purchase.
+/// </summary>
+public enum CommunicationGTPS
+{
+    GC_RLT_BUY_GOODS = 2001,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Broadcast ids of the resource produce.
+/// </summary>
+public enum EBroadcastID
+{
+    BB_OpenRes = 21,
+    BB_ResLevelUp,
+    BB_ResPlunderWin,
+}

@@ -1,0 +1,8 @@
+public enum EBroadcastType
+{
+    BC_CardGolden = 11,
+    BC_CardAdv,
+    EB_ResProduct_Open,
+    EB_ResProduct_LevelUp,
+    EB_ResProduct_Plunder_Win,
+}

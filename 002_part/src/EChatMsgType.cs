@@ -1,0 +1,5 @@
+public enum EChatMsgType
+{
+    CMT_World = 0,
+    CMT_Group = 1,
+}

@@ -1,0 +1,5 @@
+public enum EFortState
+{
+    EFS_Normal = 0,
+    EFS_Changing = 1,
+}

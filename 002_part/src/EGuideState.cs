@@ -1,0 +1,7 @@
+public enum EGuideState
+{
+    NotStart = 0,
+    Preview,
+    Guiding,
+    Over,
+}

@@ -1,0 +1,5 @@
+public enum EM_ARENA_RANK_TYPE
+{
+    EM_ARENA_RANK_TYPE_NOW = 0,
+    EM_ARENA_RANK_TYPE_LAST = 1,
+}

@@ -1,0 +1,5 @@
+public enum EMagicWeaponUpgradeType
+{
+    NW_Upgrade_normal = 0,
+    NW_Upgrade_vip1 = 1,
+}

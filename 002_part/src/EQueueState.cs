@@ -1,0 +1,5 @@
+public enum EQueueState
+{
+    EQS_Running = 0,
+    EQS_Arrived = 1,
+}

@@ -1,0 +1,4 @@
+public enum ESubSubType
+{
+    ESST_SHOP_MONEY = 1,
+}

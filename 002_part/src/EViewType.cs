@@ -1,0 +1,7 @@
+public enum EViewType
+{
+    EVT_None = 0,
+    EVT_Normal,
+    EVT_Global,
+    EVT_Detail,
+}

@@ -1,0 +1,4 @@
+public enum FunctionOpenIndex
+{
+    FOI_RedeemKey = 25,
+}

@@ -1,0 +1,5 @@
+public enum LevelType
+{
+    LT_NORMAL = 0,
+    LT_CHALLENGE = 1,
+}

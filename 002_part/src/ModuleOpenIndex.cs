@@ -1,0 +1,4 @@
+public enum ModuleOpenIndex
+{
+    Open_DrawCard = 3,
+}

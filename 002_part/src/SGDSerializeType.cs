@@ -1,0 +1,7 @@
+/// <summary>
+/// Reply of a weapon lottery.
+/// </summary>
+public enum SGDSerializeType
+{
+    SGDSLT_WEAPON_LOTTERY = 2002,
+}

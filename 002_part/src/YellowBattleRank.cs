@@ -1,0 +1,5 @@
+public enum YellowBattleRank
+{
+    EPlayers = 0,
+    EGuilds = 1,
+}

@@ -1,0 +1,5 @@
+public enum ePrizeType
+{
+    EPT_UI = 1,
+    EPT_ShowHuoBanJiangLai,
+}
