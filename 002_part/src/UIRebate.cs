@@ -111,7 +111,7 @@ public class UIRebate : MonoBehaviour
 
         //initialize data & render module.
         m_iActivityId = Singleton<SYSActivitySystem>.Instance().GetCurrentActivityID();
-        SYSActivity objTemp = Singleton<SYSActivitySystem>.Instance().GetAcivity(m_iActivityId);
+        SYSAcivityBase objTemp = Singleton<SYSActivitySystem>.Instance().GetAcivity(m_iActivityId);
         // A direct cast throws if the current activity is some other SYSActivity subtype; only a
         // null activity reaches the early return.
         SYSActivityAccumulation objActivity = (SYSActivityAccumulation)objTemp;
