@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using sanguo.Data.CSV;
 using sanguoprotocol;
 
 /// <summary>

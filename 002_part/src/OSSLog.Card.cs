@@ -1,10 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Operation logs of the card system, written to the log.
-/// </summary>
-public static partial class OSSLog
+namespace OSSLog
 {
+    /// <summary>
+    /// Operation logs of the card system (namespace OSSLog), written to the log.
+    /// </summary>
     public static class Card
     {
         /// <summary>
