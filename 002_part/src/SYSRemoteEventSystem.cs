@@ -1,6 +1,5 @@
 using System.Reflection;
 using sanguoprotocol;
-using sanguo.braletro.dataconfig;
 
 public class SYSRemoteEventSystem : Singleton<SYSRemoteEventSystem>
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CSVLoader;
 
 /// <summary>
 /// Timed drum duel between the red player and a computer-driven blue side. Red points are red hits

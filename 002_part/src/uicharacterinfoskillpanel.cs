@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using ProtoBuf;
 using sanguoprotocol;
-using sanguoserializer;
 
 /// <summary>
 /// Shows up to five troop commander portraits and rebuilds them whenever the troops data dirty flag
