@@ -1,8 +1,4 @@
 using UnityEngine;
-using GameDefine;
-using GameDefine.UI;
-using GameDefine.State;
-using GameDefine.Event;
 
 public class GuildSceneManager : MonoBehaviour
 {

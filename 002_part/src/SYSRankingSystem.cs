@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using sanguoprotocol;
 using System.IO;
-using sanguo.braletro.dataconfig;
 
 public class SYSRankingSystem : Singleton<SYSRankingSystem>
 {

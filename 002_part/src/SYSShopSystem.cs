@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using sanguoprotocol;
-using protocol.communication;
 using UnityEngine;
 
 public class SYSShopSystem : Singleton<SYSShopSystem>

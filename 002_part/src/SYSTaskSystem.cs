@@ -1,6 +1,5 @@
 using System;
 using sanguoprotocol;
-using sanguohotel;
 using UnityEngine;
 
 public class SYSTaskSystem : Singleton<SYSTaskSystem>

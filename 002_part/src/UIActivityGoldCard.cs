@@ -1,5 +1,4 @@
 using UnityEngine;
-using protocol.market;
 using sanguoprotocol;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using sanguoprotocol;
-using ClientServerCommon;
 /// <summary>
 /// One chat row that shows a message either as a left "other" bubble or a right "mine" bubble; only
 /// one side's widgets are active at a time.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using sanguoprotocol;
-using ClientServerCommon;
 
 /// <summary>
 /// One row in the online friend picker; the Talk button opens a private channel with this friend.

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Obnotro.GameLogic;
 using sanguoprotocol;
-using Obnotro.Util;
-using Obnotro.GameCore;
 
 /// <summary>
 /// Row in the helper friend list; a click reports its player id and row index to the owning

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Obnotro.GameLogic;
 using sanguoprotocol;
-using Obnotro.Util;
 
 /// <summary>
 /// One row in the friend select panel; it can also show add and refuse buttons for friend requests.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using sanguoprotocol;
-using Obnotro.GameLogic;
 
 /// <summary>
 /// Popup that lists up to 20 friends, keeps one selection and passes the chosen player id to the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using sanguoprotocol;
-using Obnotro.GameLogic;
 
 // 新手引导
 

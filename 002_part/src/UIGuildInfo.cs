@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using SQGameProtocol;
 using sanguoprotocol;
 
 

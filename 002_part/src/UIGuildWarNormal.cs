@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ProtoBuf;
 using sanguoprotocol;
-using sanguoData;
 
 
 public class UIGuildWarNormal : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using sanguoserializer;
 using System.IO;
 using System.Text;
 using ProtoBuf;

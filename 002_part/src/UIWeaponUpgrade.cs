@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DormeTia;
-using Sanguo.Core.Tables;
-using Sanguo.Core.Tables.DataModel;
-using Sanguo.Core.Tables.TableClass;
 
 public class UIWeaponUpgrade : MonoBehaviour
 {

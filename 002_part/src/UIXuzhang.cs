@@ -1,5 +1,4 @@
 using UnityEngine;
-using DormeTia;
 public class UIXuzhang : MonoBehaviour
 {
     static private UIXuzhang m_kXuzhang = null;
