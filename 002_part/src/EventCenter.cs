@@ -1,5 +1,5 @@
 /// <summary>
-/// Events raised inside a scene, grouped by the object that raises them.
+/// Events that one scene's parts raise for the others, grouped by scene.
 /// </summary>
 public static class EventCenter
 {
@@ -7,12 +7,10 @@ public static class EventCenter
     {
         public static event System.Action OpeningShowCompletedEvent;
 
-        public static void OnOpeningShowCompleted()
+        public static void RaiseOpeningShowCompleted()
         {
             if (OpeningShowCompletedEvent != null)
-            {
                 OpeningShowCompletedEvent();
-            }
         }
     }
 }
