@@ -6,11 +6,12 @@ using UnityEngine;
 public class UITexture : UIWidget
 {
     Texture mTexture;
+    Material mMat;
 
     /// <summary>Set false by the game before a load; true once a texture has arrived.</summary>
     public bool m_bLoaded = false;
 
-    public override Material material
+    public Material material
     {
         get { return mMat; }
         set
@@ -24,9 +25,9 @@ public class UITexture : UIWidget
         }
     }
 
-    public override Texture mainTexture
+    public Texture mainTexture
     {
-        get { return mTexture != null ? mTexture : base.mainTexture; }
+        get { return mTexture != null ? mTexture : (mMat != null ? mMat.mainTexture : null); }
         set
         {
             mTexture = value;

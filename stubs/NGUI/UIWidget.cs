@@ -21,7 +21,6 @@ public class UIWidget : MonoBehaviour
     protected Color mColor = Color.white;
     protected int mDepth = 0;
     protected Pivot mPivot = Pivot.Center;
-    protected Material mMat;
     protected bool mChanged = true;
 
     public Color color
@@ -46,18 +45,6 @@ public class UIWidget : MonoBehaviour
     {
         get { return mPivot; }
         set { mPivot = value; mChanged = true; }
-    }
-
-    public virtual Material material
-    {
-        get { return mMat; }
-        set { mMat = value; mChanged = true; }
-    }
-
-    public virtual Texture mainTexture
-    {
-        get { return mMat != null ? mMat.mainTexture : null; }
-        set { }
     }
 
     /// <summary>Size in the widget's own units; the transform's scale turns it into pixels.</summary>
