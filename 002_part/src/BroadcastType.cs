@@ -3,7 +3,7 @@
 /// </summary>
 public enum BroadcastType
 {
-    BT_ArenaWinCount = 1,
+    BT_ArenaWinCount = 7001,
     BT_ArenaLose,
     BT_ArenaLevelChange,
     BT_ArenaLevelTop,

@@ -3,5 +3,5 @@
 /// </summary>
 public enum CommunicationGTPS
 {
-    GC_RLT_BUY_GOODS = 2001,
+    GC_RLT_BUY_GOODS = 3001,
 }

@@ -3,7 +3,7 @@
 /// </summary>
 public enum EBroadcastID
 {
-    BB_OpenRes = 21,
+    BB_OpenRes = 7021,
     BB_ResLevelUp,
     BB_ResPlunderWin,
 }

@@ -1,6 +1,6 @@
 public enum EBroadcastType
 {
-    BC_CardGolden = 11,
+    BC_CardGolden = 7011,
     BC_CardAdv,
     EB_ResProduct_Open,
     EB_ResProduct_LevelUp,

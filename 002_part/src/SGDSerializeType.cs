@@ -3,5 +3,5 @@
 /// </summary>
 public enum SGDSerializeType
 {
-    SGDSLT_WEAPON_LOTTERY = 2002,
+    SGDSLT_WEAPON_LOTTERY = 3002,
 }

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace sanguoprotocol
+{
+    // The competitor (super PVP) state as SYSCompetitor reads it from message 654.
+    public partial class CompetitorInfo
+    {
+        public int iSeasonID;
+        public int iPoint;
+        public bool bOpen;
+        public bool bResultShow;
+        public bool bFinalsOpen;
+        public List<CompetitorData> kBattleRecord = new List<CompetitorData>();
+    }
+}
