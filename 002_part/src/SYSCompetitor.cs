@@ -43,6 +43,12 @@ public class SYSCompetitor : Singleton<SYSCompetitor>
         m_bResultShow = kInfo.bResultShow;
         m_bFinalsOpen = kInfo.bFinalsOpen;
         m_kBattleRecordList = (kInfo.kBattleRecord != null) ? kInfo.kBattleRecord : new List<CompetitorData>();
+
+        // The finals are the cup team battle; its group is asked for once they open.
+        if (m_bFinalsOpen && Singleton<SYSTeamBattleSystem>.Instance().GetGroupID() == -1)
+        {
+            Singleton<SYSTeamBattleSystem>.Instance().UpdateSelfInfo();
+        }
     }
 
     public void OnRankInfo()

@@ -3,5 +3,5 @@
 /// </summary>
 public class eSMarketShopType
 {
-    public const int STT_GUILD_SHOP = 1;
+    public const int STT_GUILD_SHOP = 2;
 }
