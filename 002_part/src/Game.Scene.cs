@@ -43,6 +43,7 @@ public partial class Game
         m_bLoadingScene = true;
         if (bTransition)
         {
+            MessageHelper.Broadcast<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, FadeBlackCtrl.FadeOP.FS_NORMAL_TO_DARK);
             yield return Application.LoadLevelAsync(LevelManager.LVL_ScenesTransition);
             for (int i = 0; i < nLoadingStep; i++)
             {
@@ -52,6 +53,10 @@ public partial class Game
         yield return Application.LoadLevelAsync((int)eLevel);
         m_eCurScene = eLevel;
         m_bLoadingScene = false;
+        if (bTransition)
+        {
+            MessageHelper.Broadcast<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, FadeBlackCtrl.FadeOP.FS_DARK_TO_NORMAL);
+        }
     }
 
     /// <summary>
