@@ -157,6 +157,7 @@ namespace UnityEngine
         public static float Angle(Quaternion a, Quaternion b)
         {
             float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
+            if (d > 0.999999f) return 0f;
             return (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
         }
 
