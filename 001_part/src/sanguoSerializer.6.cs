@@ -14,11 +14,66 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.NCSLogin obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.NCSLogin)obj).GetType() != (object)typeof(global::sanguoprotocol.NCSLogin)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.NCSLogin), ((global::sanguoprotocol.NCSLogin)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.NCSLogin)obj).uid;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.NCSLogin)obj).serverid;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+string value3 = ((global::sanguoprotocol.NCSLogin)obj).accountID;
+if(value3 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value3, writer);
+}
+string value4 = ((global::sanguoprotocol.NCSLogin)obj).sessionID;
+if(value4 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value4, writer);
+}
+string value5 = ((global::sanguoprotocol.NCSLogin)obj).strMac;
+if(value5 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value5, writer);
+}
 }
 private static global::sanguoprotocol.NCSLogin Read(global::sanguoprotocol.NCSLogin obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.NCSLogin()), reader);  }
+((global::sanguoprotocol.NCSLogin)obj).uid = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.NCSLogin()), reader);  }
+((global::sanguoprotocol.NCSLogin)obj).serverid = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.NCSLogin()), reader);  }
+string text3 = reader.ReadString();
+if(text3 != null) {
+((global::sanguoprotocol.NCSLogin)obj).accountID = (string)text3;
+}
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.NCSLogin()), reader);  }
+string text4 = reader.ReadString();
+if(text4 != null) {
+((global::sanguoprotocol.NCSLogin)obj).sessionID = (string)text4;
+}
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.NCSLogin()), reader);  }
+string text5 = reader.ReadString();
+if(text5 != null) {
+((global::sanguoprotocol.NCSLogin)obj).strMac = (string)text5;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.NCSLogin()), reader);  }
 reader.SkipField();
 }
@@ -2520,6 +2575,57 @@ finally
 enumerator1.Dispose();
 }
 }
+int value2 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nMoney;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+int value3 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nGoldCoin;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+int value4 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nSilverCoin;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value4, writer);
+int value5 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nGoldKey;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value5, writer);
+int value6 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nSilverKey;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value6, writer);
+int value7 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nBlood;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value7, writer);
+int value8 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nCardSoul;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value8, writer);
+int value9 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nJade;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value9, writer);
+int value10 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nMilitaryOrder;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value10, writer);
+int value11 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nSmritiReel;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value11, writer);
+int value12 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nTechPower;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value12, writer);
+int value13 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nGodLottery;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value13, writer);
+int value14 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nFreeLotteryCount;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value14, writer);
+int value15 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nLotteryStoneTicket;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value15, writer);
+int value16 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nDailyLotteryStoneCount;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value16, writer);
+int value17 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).nMaxZhanli;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value17, writer);
+int value18 = (int)((global::sanguoprotocol.SCDataMyAssets)obj).bFirstRecharge;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value18, writer);
 }
 private static global::sanguoprotocol.SCDataMyAssets Read(global::sanguoprotocol.SCDataMyAssets obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -2550,6 +2656,91 @@ if(newList1 != null)
 {
 ((global::sanguoprotocol.SCDataMyAssets)obj).nStone = (System.Collections.Generic.List<int>)newList1;
 }
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nMoney = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nGoldCoin = (int)reader.ReadInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nSilverCoin = (int)reader.ReadInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nGoldKey = (int)reader.ReadInt32();
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nSilverKey = (int)reader.ReadInt32();
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nBlood = (int)reader.ReadInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nCardSoul = (int)reader.ReadInt32();
+continue;
+}
+if(num == 9) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nJade = (int)reader.ReadInt32();
+continue;
+}
+if(num == 10) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nMilitaryOrder = (int)reader.ReadInt32();
+continue;
+}
+if(num == 11) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nSmritiReel = (int)reader.ReadInt32();
+continue;
+}
+if(num == 12) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nTechPower = (int)reader.ReadInt32();
+continue;
+}
+if(num == 13) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nGodLottery = (int)reader.ReadInt32();
+continue;
+}
+if(num == 14) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nFreeLotteryCount = (int)reader.ReadInt32();
+continue;
+}
+if(num == 15) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nLotteryStoneTicket = (int)reader.ReadInt32();
+continue;
+}
+if(num == 16) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nDailyLotteryStoneCount = (int)reader.ReadInt32();
+continue;
+}
+if(num == 17) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).nMaxZhanli = (int)reader.ReadInt32();
+continue;
+}
+if(num == 18) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }
+((global::sanguoprotocol.SCDataMyAssets)obj).bFirstRecharge = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCDataMyAssets()), reader);  }

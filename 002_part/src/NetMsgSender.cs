@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
-using sanguoprotocol;
 using UnityEngine;
 
 /// <summary>
@@ -52,7 +51,7 @@ public class NetMsgSender
         m_kStream = null;
     }
 
-    public bool Send(object kMsg, ProtocolType eType)
+    public bool Send(object kMsg, sanguoprotocol.ProtocolType eType)
     {
         return Send(kMsg, (int)eType);
     }

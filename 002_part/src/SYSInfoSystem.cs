@@ -110,8 +110,6 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
                 return ConstString.RT_TechPower;
             case ERewardType.RT_Card:
                 return ConstString.RT_Card;
-            case ERewardType.RT_Gear:
-                return ConstString.RT_Equip;
             default:
                 return string.Empty;
         }

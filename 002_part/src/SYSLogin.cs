@@ -36,6 +36,7 @@ public class SYSLogin : Singleton<SYSLogin>
         kMsg.uid = Game.Instance().m_iUID;
         kMsg.serverid = kInfo.m_iGameServerID;
         kMsg.accountID = Singleton<SdkInterface>.Instance().Data.SdkUId;
+        kMsg.sessionID = Singleton<SdkInterface>.Instance().Data.SdkSessionId;
         kMsg.strMac = Singleton<ConfigSystem>.Instance().GetString(ConfigSystem.ConfigType.Account_MacID);
         Game.Instance().GetNetMsgSender().Send(kMsg, MSG_LOGIN);
         Debug.Log("Login server " + kInfo.m_iGameServerID + " " + kInfo.m_strIP + ":" + kInfo.m_iPort + " type " + nLoginType);

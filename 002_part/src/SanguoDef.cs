@@ -9,6 +9,13 @@ public class SanguoDef
     public static float ms_fMinAttackDist = 1.5f;
     public static float ms_fMinAttackTowerDist = 5f;
     public static int INVALID_CHARID = -1;
+    // 角色类型
+    public const int CDT_UZ = 0;
+    public const int CDT_DEFENDER = 1;
+    public const int CDT_ATTACKER = 2;
+    public const int CDT_ASSIST = 3;
+    public const int CDT_MANEUVER = 4;
+    public const int CDT_LT = 5;
     public static int MAX_SOLDIRE_QIBING = 12;
     public static int MAX_SOLDIRE_QIANGBING = 25;  
     public static int MAX_SOLDIRE_GONGBING = 20;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ProtoBuf;
 using UnityEngine;
-using sdkApi;
 
 public class UILoginReciever : MonoBehaviour
 {
