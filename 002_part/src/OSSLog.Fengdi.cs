@@ -1,10 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Operation logs of the fief (resource produce), written to the log.
-/// </summary>
-public static partial class OSSLog
+namespace OSSLog
 {
+    /// <summary>
+    /// Operation logs of the fief (resource produce), written to the log.
+    /// </summary>
     public static class Fengdi
     {
         /// <summary>

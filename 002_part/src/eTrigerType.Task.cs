@@ -1,3 +1,4 @@
+// eTrigerType (task triggers); kept apart from ETrigerType.cs, whose name differs only in case.
 /// <summary>
 /// When a task triggers.
 /// </summary>
