@@ -44,12 +44,4 @@ public partial class Game
             LoadScene(ELevel.LVL_CharCreate);
         }
     }
-
-    /// <summary>
-    /// Opens the log of the command helper, switched on from the login screen.
-    /// </summary>
-    public void OpenHelperLog()
-    {
-        ResourceMgr.LoadUIResources("UI/UI_HelperLog_Prefab");
-    }
 }
