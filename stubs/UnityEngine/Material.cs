@@ -35,6 +35,8 @@ namespace UnityEngine
     {
         static Dictionary<string, Shader> ms_shaders = new Dictionary<string, Shader>();
 
+        public bool isSupported { get { return true; } }
+
         // Any shader name is found: the stand-in draws nothing.
         public static Shader Find(string name)
         {
