@@ -10,7 +10,8 @@ public class LocalPush : Singleton<LocalPush>
 
 	public bool readyToPush = false;
 	List<JSONClass> PushDataList = new List<JSONClass>();
-	string pushUrl = "http://game-server.example/push.php";
+	// The push data address is the Player's "push" setting.
+	string pushUrl = EngineHost.Settings.ContainsKey("push") ? EngineHost.Settings["push"] : string.Empty;
 	readonly string KEY_BROADCAST_ID = "BROADCAST_ID";
 	readonly string KEY_LOCALPUSH_DATA = "KEY_LOCALPUSH_DATA";
 
