@@ -25,12 +25,12 @@ public class SYSActivityAccumulation : SYSAcivityBase
         CONCERN_TYPE_LOGIN,
         CONCERN_TYPE_LVLNORMAL,
         CONCERN_TYPE_LVLHELL,
-        CONCERN_TYPE_LVLCHANLANGE,
+        CONCERN_TYPE_LVLELITE,
     };
 
     public enum CYCLETYPE
     {
-        CYCLE_TYPE_CYCLE,
+        CYCLE_TYPE_DAILY,
         CYCLE_TYPE_ONCE,
         CYCLE_TYPE_STEP,
     };

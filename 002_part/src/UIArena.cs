@@ -1322,7 +1322,7 @@ public class UIArena : MonoBehaviour {
 		if (!bIsTexLoad)
 		{
 			bool bLoadOk = RenderUtility.LoadUITexture(m_kTexSeasonReward, 
-			                                           Path.Combine("UI/Activity",strTexName),
+			                                           System.IO.Path.Combine("UI/Activity",strTexName),
 			                                           RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED,
 			                                           "UI/Activity/DescAllT_Tex");
 			

@@ -64,7 +64,7 @@ public class UIGuildWarList : MonoBehaviour
     {
         if (!bIsTexLoad)
         {
-            bool bIsSuccess = RenderUtility.LoadUITexture(m_kTexReward, Path.Combine("UI/Activity", "Bg_GuildWarReward_tex"), RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED, "UI/Activity/DescAllT_Tex");
+            bool bIsSuccess = RenderUtility.LoadUITexture(m_kTexReward, System.IO.Path.Combine("UI/Activity", "Bg_GuildWarReward_tex"), RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED, "UI/Activity/DescAllT_Tex");
             m_kTexReward.MakePixelPerfect();
             if (bIsSuccess)
             {

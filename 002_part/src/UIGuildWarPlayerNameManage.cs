@@ -74,8 +74,8 @@ public class UIGuildWarPlayerNameManage : MonoBehaviour
         //如果我在战勤中，那么己方始终显示白色，敌方就按颜色显示
         if (Singleton<SYSGuildBattleSystem>.Instance().GetJoin())
         {
-            int iMyGuildID = Singleton<SYSGuildBattleSystem>.Instance().m_iMyGuildID;
-            int iGuildRedID = Singleton<SYSGuildBattleSystem>.Instance().m_iGuildIDRed;
+            int iMyGuildID = (int)Singleton<SYSGuildBattleSystem>.Instance().m_iMyGuildID;
+            int iGuildRedID = (int)Singleton<SYSGuildBattleSystem>.Instance().m_iGuildIDRed;
 
             // When this player is in the battle, their own side is shown white and the other side
             // red, whichever group colour that is. If my guild is red, group 0 is white and group

@@ -387,7 +387,7 @@ public class UIStore : MonoBehaviour
                 m_iActivityFirstRechargeID = item.id;
                 string texName = Singleton<SYSActivitySystem>.Instance().GetAcivityBaseGBTexture(m_iActivityFirstRechargeID);
                 m_kTexFirstRechargeDetail.m_bLoaded = false;
-                RenderUtility.LoadUITexture(m_kTexFirstRechargeDetail, Path.Combine("UI/Activity", texName), 
+                RenderUtility.LoadUITexture(m_kTexFirstRechargeDetail, System.IO.Path.Combine("UI/Activity", texName), 
                     RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED);
                 m_kTexFirstRechargeDetail.MakePixelPerfect();
                 m_bLoadButton = RenderUtility.LoadUITexture(m_kTexFirstRecharge, "UI/Activity/" + item.strIcon, 
@@ -706,7 +706,7 @@ public class UIStore : MonoBehaviour
            
             if (kActItem != null)
             {
-               m_bLoadButton = RenderUtility.LoadUITexture(m_kTexFirstRecharge, Path.Combine("UI/Activity", kActItem.strIcon), 
+               m_bLoadButton = RenderUtility.LoadUITexture(m_kTexFirstRecharge, System.IO.Path.Combine("UI/Activity", kActItem.strIcon), 
                    RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED);
             }
             m_kTexFirstRecharge.MakePixelPerfect();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class UITitle : MonoBehaviour {
+public partial class UITitle : MonoBehaviour {
 	public UILabel m_kLabNumL;		//左边货币显示，法力默认
 	public UILabel m_kLabNumR;		//右边货币显示，钻石默认
 
