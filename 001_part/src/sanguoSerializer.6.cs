@@ -240,17 +240,17 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCViewPlayerRemoveList obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCViewPlayerRemoveList)obj).GetType() != (object)typeof(global::sanguoprotocol.SCViewPlayerRemoveList)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCViewPlayerRemoveList), ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).GetType());
-System.Collections.Generic.List<uint> list1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
+System.Collections.Generic.List<int> list1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
 if(list1 != null)
 {
-System.Collections.Generic.List<uint>.Enumerator enumerator1 = list1.GetEnumerator();
+System.Collections.Generic.List<int>.Enumerator enumerator1 = list1.GetEnumerator();
 try
 {
 while(enumerator1.MoveNext())
 {
-uint value1 = (uint)enumerator1.Current;
+int value1 = (int)enumerator1.Current;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
 }
 }
 finally
@@ -265,14 +265,14 @@ while((num = reader.ReadFieldHeader()) > 0)
 {
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCViewPlayerRemoveList()), reader);  }
-System.Collections.Generic.List<uint> old1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
-System.Collections.Generic.List<uint> list1 = (System.Collections.Generic.List<uint>)(object)old1 ?? new System.Collections.Generic.List<uint>();
+System.Collections.Generic.List<int> old1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
+System.Collections.Generic.List<int> list1 = (System.Collections.Generic.List<int>)(object)old1 ?? new System.Collections.Generic.List<int>();
 if(reader.WireType != global::ProtoBuf.WireType.String)
 {
 int fieldNumber1 = reader.FieldNumber;
 do
 {
-list1.Add((uint)reader.ReadUInt32());
+list1.Add((int)reader.ReadInt32());
 }
 while(reader.TryReadFieldHeader((int)fieldNumber1));
 }
@@ -280,13 +280,13 @@ else
 {
 global::ProtoBuf.SubItemToken packedToken1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
 while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, (global::ProtoBuf.ProtoReader)reader))
-list1.Add((uint)reader.ReadUInt32());
+list1.Add((int)reader.ReadInt32());
 global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)packedToken1, (global::ProtoBuf.ProtoReader)reader);
 }
-System.Collections.Generic.List<uint> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+System.Collections.Generic.List<int> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
 if(newList1 != null)
 {
-((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid = (System.Collections.Generic.List<uint>)newList1;
+((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid = (System.Collections.Generic.List<int>)newList1;
 }
 continue;
 }
@@ -301,9 +301,9 @@ if ((object)((global::sanguoprotocol.RemotePlayerInfo)obj).GetType() != (object)
 uint value1 = (uint)((global::sanguoprotocol.RemotePlayerInfo)obj).playerid;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
-uint value2 = (uint)((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid;
+int value2 = (int)((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 int value3 = (int)((global::sanguoprotocol.RemotePlayerInfo)obj).zhanLevel;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
@@ -330,7 +330,7 @@ continue;
 }
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RemotePlayerInfo()), reader);  }
-((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid = (int)reader.ReadInt32();
 continue;
 }
 if(num == 3) {
@@ -2098,9 +2098,9 @@ if ((object)((global::sanguoprotocol.SCTopItem)obj).GetType() != (object)typeof(
 int value1 = (int)((global::sanguoprotocol.SCTopItem)obj).rank;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
-uint value2 = (uint)((global::sanguoprotocol.SCTopItem)obj).playerID;
+int value2 = (int)((global::sanguoprotocol.SCTopItem)obj).playerID;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 string value3 = ((global::sanguoprotocol.SCTopItem)obj).playername;
 if(value3 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
@@ -2130,7 +2130,7 @@ continue;
 }
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTopItem()), reader);  }
-((global::sanguoprotocol.SCTopItem)obj).playerID = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.SCTopItem)obj).playerID = (int)reader.ReadInt32();
 continue;
 }
 if(num == 3) {
@@ -2175,12 +2175,12 @@ global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
 bool value2 = (bool)((global::sanguoprotocol.SCTopList)obj).changed;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value2, writer);
-uint value3 = (uint)((global::sanguoprotocol.SCTopList)obj).updateDate;
+int value3 = (int)((global::sanguoprotocol.SCTopList)obj).updateDate;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
-uint value4 = (uint)((global::sanguoprotocol.SCTopList)obj).nextResetDate;
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+int value4 = (int)((global::sanguoprotocol.SCTopList)obj).nextResetDate;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value4, writer);
 System.Collections.Generic.List<global::sanguoprotocol.SCTopItem> list5 = ((global::sanguoprotocol.SCTopList)obj).topItems;
 if(list5 != null)
 {
@@ -2218,12 +2218,12 @@ continue;
 }
 if(num == 3) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTopList()), reader);  }
-((global::sanguoprotocol.SCTopList)obj).updateDate = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.SCTopList)obj).updateDate = (int)reader.ReadInt32();
 continue;
 }
 if(num == 4) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTopList()), reader);  }
-((global::sanguoprotocol.SCTopList)obj).nextResetDate = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.SCTopList)obj).nextResetDate = (int)reader.ReadInt32();
 continue;
 }
 if(num == 5) {
@@ -3834,6 +3834,9 @@ if ((object)((global::sanguoprotocol.ChallengeDataNode)obj).GetType() != (object
 int value1 = (int)((global::sanguoprotocol.ChallengeDataNode)obj).iIndex;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.ChallengeDataNode)obj).iValue;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.ChallengeDataNode Read(global::sanguoprotocol.ChallengeDataNode obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -3842,6 +3845,11 @@ while((num = reader.ReadFieldHeader()) > 0)
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ChallengeDataNode()), reader);  }
 ((global::sanguoprotocol.ChallengeDataNode)obj).iIndex = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ChallengeDataNode()), reader);  }
+((global::sanguoprotocol.ChallengeDataNode)obj).iValue = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ChallengeDataNode()), reader);  }
@@ -4956,6 +4964,15 @@ global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoWriter.StartSubItem
 Write((global::sanguoprotocol.TechRestraint)item5, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token5, writer);
 }
+float value6 = (float)((global::sanguoprotocol.BattleTroop)obj).extramorale;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Fixed32, writer);
+global::ProtoBuf.ProtoWriter.WriteSingle((float)value6, writer);
+int value7 = (int)((global::sanguoprotocol.BattleTroop)obj).hitnum;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value7, writer);
+int value8 = (int)((global::sanguoprotocol.BattleTroop)obj).zhanli;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value8, writer);
 }
 private static global::sanguoprotocol.BattleTroop Read(global::sanguoprotocol.BattleTroop obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -5024,6 +5041,21 @@ global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token5, (
 if(item5 != null) {
 ((global::sanguoprotocol.BattleTroop)obj).tech = (global::sanguoprotocol.TechRestraint)item5;
 }
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).extramorale = (float)reader.ReadSingle();
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).hitnum = (int)reader.ReadInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).zhanli = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
@@ -5502,6 +5534,9 @@ if ((object)((global::sanguoprotocol.ActivityInfoData)obj).GetType() != (object)
 int value1 = (int)((global::sanguoprotocol.ActivityInfoData)obj).iID;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.ActivityInfoData)obj).iType;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.ActivityInfoData Read(global::sanguoprotocol.ActivityInfoData obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -5510,6 +5545,11 @@ while((num = reader.ReadFieldHeader()) > 0)
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ActivityInfoData()), reader);  }
 ((global::sanguoprotocol.ActivityInfoData)obj).iID = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ActivityInfoData()), reader);  }
+((global::sanguoprotocol.ActivityInfoData)obj).iType = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ActivityInfoData()), reader);  }
@@ -5573,11 +5613,51 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.MailAffixData obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.MailAffixData)obj).GetType() != (object)typeof(global::sanguoprotocol.MailAffixData)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.MailAffixData), ((global::sanguoprotocol.MailAffixData)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.MailAffixData)obj).bValid;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.MailAffixData)obj).iType;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+int value3 = (int)((global::sanguoprotocol.MailAffixData)obj).iAffixParam1;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+int value4 = (int)((global::sanguoprotocol.MailAffixData)obj).iNum;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value4, writer);
+int value5 = (int)((global::sanguoprotocol.MailAffixData)obj).bUsed;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value5, writer);
 }
 private static global::sanguoprotocol.MailAffixData Read(global::sanguoprotocol.MailAffixData obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).bValid = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).iType = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).iAffixParam1 = (int)reader.ReadInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).iNum = (int)reader.ReadInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).bUsed = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
 reader.SkipField();
 }
@@ -7026,6 +7106,17 @@ global::ProtoBuf.ProtoWriter.WriteString((string)value7, writer);
 uint value8 = (uint)((global::sanguoprotocol.GuildDetailInfo)obj).total_fighting;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
+uint value9 = (uint)((global::sanguoprotocol.GuildDetailInfo)obj).exp;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value9, writer);
+uint value10 = (uint)((global::sanguoprotocol.GuildDetailInfo)obj).money;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value10, writer);
+string value11 = ((global::sanguoprotocol.GuildDetailInfo)obj).notice;
+if(value11 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value11, writer);
+}
 }
 private static global::sanguoprotocol.GuildDetailInfo Read(global::sanguoprotocol.GuildDetailInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -7080,6 +7171,24 @@ if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj =
 ((global::sanguoprotocol.GuildDetailInfo)obj).total_fighting = (uint)reader.ReadUInt32();
 continue;
 }
+if(num == 9) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
+((global::sanguoprotocol.GuildDetailInfo)obj).exp = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 10) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
+((global::sanguoprotocol.GuildDetailInfo)obj).money = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 11) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
+string text11 = reader.ReadString();
+if(text11 != null) {
+((global::sanguoprotocol.GuildDetailInfo)obj).notice = (string)text11;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
 reader.SkipField();
 }
@@ -7111,6 +7220,9 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
 uint value7 = (uint)((global::sanguoprotocol.GuildMemberInfo)obj).last_online_time;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
+uint value8 = (uint)((global::sanguoprotocol.GuildMemberInfo)obj).last_donate_time;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
 }
 private static global::sanguoprotocol.GuildMemberInfo Read(global::sanguoprotocol.GuildMemberInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -7152,6 +7264,11 @@ continue;
 if(num == 7) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildMemberInfo()), reader);  }
 ((global::sanguoprotocol.GuildMemberInfo)obj).last_online_time = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildMemberInfo()), reader);  }
+((global::sanguoprotocol.GuildMemberInfo)obj).last_donate_time = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildMemberInfo()), reader);  }
@@ -8576,9 +8693,9 @@ finally
 enumerator2.Dispose();
 }
 }
-int value3 = (int)((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time;
+uint value3 = (uint)((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
 uint value4 = (uint)((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).guild_bid_count;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
@@ -8635,7 +8752,7 @@ continue;
 }
 if(num == 3) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCGetAllGuildWarBidInfo()), reader);  }
-((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time = (int)reader.ReadInt32();
+((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 4) {
@@ -8801,6 +8918,15 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value9, writer);
 uint value10 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).tired_layer;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value10, writer);
+uint value11 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).win_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value11, writer);
+uint value12 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value12, writer);
+uint value13 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).buy_battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value13, writer);
 }
 private static global::sanguoprotocol.GuildWarPlayerState Read(global::sanguoprotocol.GuildWarPlayerState obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -8857,6 +8983,21 @@ continue;
 if(num == 10) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
 ((global::sanguoprotocol.GuildWarPlayerState)obj).tired_layer = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 11) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerState)obj).win_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 12) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerState)obj).battle_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 13) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerState)obj).buy_battle_count = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
@@ -9005,6 +9146,12 @@ finally
 enumerator6.Dispose();
 }
 }
+uint value7 = (uint)((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_a;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
+uint value8 = (uint)((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_b;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
 }
 private static global::sanguoprotocol.GuildWarPairNode Read(global::sanguoprotocol.GuildWarPairNode obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -9092,6 +9239,16 @@ if(newList6 != null)
 {
 ((global::sanguoprotocol.GuildWarPairNode)obj).rlts_b = (System.Collections.Generic.List<uint>)newList6;
 }
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPairNode()), reader);  }
+((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_a = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPairNode()), reader);  }
+((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_b = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPairNode()), reader);  }
@@ -9247,6 +9404,15 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
 uint value2 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).round_idx;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+uint value3 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_idx;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
+uint value4 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_end_time;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
+uint value5 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).in_guild_war;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
 }
 private static global::sanguoprotocol.GuildWarGlobalInfo Read(global::sanguoprotocol.GuildWarGlobalInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -9260,6 +9426,21 @@ continue;
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
 ((global::sanguoprotocol.GuildWarGlobalInfo)obj).round_idx = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
+((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_idx = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
+((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_end_time = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
+((global::sanguoprotocol.GuildWarGlobalInfo)obj).in_guild_war = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
@@ -9623,11 +9804,11 @@ global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoWriter.StartSubItem
 Write((global::sanguoprotocol.GuildWarPairNode)item4, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
 }
-global::sanguoprotocol.GuildWarPlayerScore item5 = ((global::sanguoprotocol.SCGuildWarInfo)obj).player_info;
+global::sanguoprotocol.GuildWarPlayerState item5 = ((global::sanguoprotocol.SCGuildWarInfo)obj).player_info;
 if(item5 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
 global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item5, writer);
-Write((global::sanguoprotocol.GuildWarPlayerScore)item5, writer);
+Write((global::sanguoprotocol.GuildWarPlayerState)item5, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token5, writer);
 }
 global::sanguoprotocol.GuildWarPlayerState item6 = ((global::sanguoprotocol.SCGuildWarInfo)obj).self_state;
@@ -9722,10 +9903,10 @@ continue;
 if(num == 5) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCGuildWarInfo()), reader);  }
 global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
-global::sanguoprotocol.GuildWarPlayerScore item5 = (global::sanguoprotocol.GuildWarPlayerScore)Read((global::sanguoprotocol.GuildWarPlayerScore)((global::sanguoprotocol.SCGuildWarInfo)obj).player_info, reader);
+global::sanguoprotocol.GuildWarPlayerState item5 = (global::sanguoprotocol.GuildWarPlayerState)Read((global::sanguoprotocol.GuildWarPlayerState)((global::sanguoprotocol.SCGuildWarInfo)obj).player_info, reader);
 global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token5, (global::ProtoBuf.ProtoReader)reader);
 if(item5 != null) {
-((global::sanguoprotocol.SCGuildWarInfo)obj).player_info = (global::sanguoprotocol.GuildWarPlayerScore)item5;
+((global::sanguoprotocol.SCGuildWarInfo)obj).player_info = (global::sanguoprotocol.GuildWarPlayerState)item5;
 }
 continue;
 }
@@ -9943,11 +10124,19 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.GuildWarGuildScore obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.GuildWarGuildScore)obj).GetType() != (object)typeof(global::sanguoprotocol.GuildWarGuildScore)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GuildWarGuildScore), ((global::sanguoprotocol.GuildWarGuildScore)obj).GetType());
+uint value1 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).guild_id;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
 }
 private static global::sanguoprotocol.GuildWarGuildScore Read(global::sanguoprotocol.GuildWarGuildScore obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).guild_id = (uint)reader.ReadUInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
 reader.SkipField();
 }
@@ -10012,28 +10201,25 @@ if ((object)((global::sanguoprotocol.GuildWarPlayerScore)obj).GetType() != (obje
 uint value1 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).player_id;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
-string value2 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name;
-if(value2 != null) {
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-global::ProtoBuf.ProtoWriter.WriteString((string)value2, writer);
-}
-string value3 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name;
+uint value2 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_id;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+string value3 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name;
 if(value3 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
 global::ProtoBuf.ProtoWriter.WriteString((string)value3, writer);
 }
-uint value4 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).rank;
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
-uint value5 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win;
+string value4 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name;
+if(value4 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value4, writer);
+}
+uint value5 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).rank;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
-uint value6 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count;
+uint value6 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
-uint value7 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count;
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
 }
 private static global::sanguoprotocol.GuildWarPlayerScore Read(global::sanguoprotocol.GuildWarPlayerScore obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -10046,38 +10232,33 @@ continue;
 }
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-string text2 = reader.ReadString();
-if(text2 != null) {
-((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name = (string)text2;
-}
+((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_id = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 3) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
 string text3 = reader.ReadString();
 if(text3 != null) {
-((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name = (string)text3;
+((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name = (string)text3;
 }
 continue;
 }
 if(num == 4) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).rank = (uint)reader.ReadUInt32();
+string text4 = reader.ReadString();
+if(text4 != null) {
+((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name = (string)text4;
+}
 continue;
 }
 if(num == 5) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.GuildWarPlayerScore)obj).rank = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 6) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count = (uint)reader.ReadUInt32();
-continue;
-}
-if(num == 7) {
-if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }

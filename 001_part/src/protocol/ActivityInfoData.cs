@@ -3,5 +3,6 @@ namespace sanguoprotocol
     public partial class ActivityInfoData
     {
         public int iID;
+        public int iType;
     }
 }

@@ -9,5 +9,8 @@ namespace sanguoprotocol
         public List<EquipDesc> equipments = new List<EquipDesc>();
         public SkillCastQueue skillQueue;
         public TechRestraint tech;
+        public float extramorale;
+        public int hitnum;
+        public int zhanli;
     }
 }

@@ -3,5 +3,6 @@ namespace sanguoprotocol
     public partial class ChallengeDataNode
     {
         public int iIndex;
+        public int iValue;
     }
 }

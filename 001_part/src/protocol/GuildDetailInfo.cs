@@ -10,5 +10,8 @@ namespace sanguoprotocol
         public uint ranking;
         public string desc = "";
         public uint total_fighting;
+        public uint exp;
+        public uint money;
+        public string notice = "";
     }
 }

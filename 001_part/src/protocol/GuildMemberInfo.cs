@@ -9,5 +9,6 @@ namespace sanguoprotocol
         public uint total_contribution;
         public uint cur_contribution;
         public uint last_online_time;
+        public uint last_donate_time;
     }
 }

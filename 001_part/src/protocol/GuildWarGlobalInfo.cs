@@ -4,5 +4,8 @@ namespace sanguoprotocol
     {
         public uint guild_war_idx;
         public uint round_idx;
+        public uint stage_idx;
+        public uint stage_end_time;
+        public uint in_guild_war;
     }
 }

@@ -2,5 +2,6 @@ namespace sanguoprotocol
 {
     public partial class GuildWarGuildScore
     {
+        public uint guild_id;
     }
 }

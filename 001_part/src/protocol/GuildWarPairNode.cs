@@ -10,5 +10,7 @@ namespace sanguoprotocol
         public uint battle_score_b;
         public List<uint> rlts_a = new List<uint>();
         public List<uint> rlts_b = new List<uint>();
+        public uint battle_rlt_a;
+        public uint battle_rlt_b;
     }
 }

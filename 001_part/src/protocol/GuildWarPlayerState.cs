@@ -12,5 +12,8 @@ namespace sanguoprotocol
         public uint target_id;
         public uint fighting;
         public uint tired_layer;
+        public uint win_count;
+        public uint battle_count;
+        public uint buy_battle_count;
     }
 }

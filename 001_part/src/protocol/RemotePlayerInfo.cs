@@ -3,7 +3,7 @@ namespace sanguoprotocol
     public partial class RemotePlayerInfo
     {
         public uint playerid;
-        public uint avatarid;
+        public int avatarid;
         public int zhanLevel;
         public string playername = "";
         public int coreWarriorCardId;

@@ -8,7 +8,7 @@ namespace sanguoprotocol
         public uint cur_building_id;
         public uint guild_title;
         public GuildWarPairNode pair_info;
-        public GuildWarPlayerScore player_info;
+        public GuildWarPlayerState player_info;
         public GuildWarPlayerState self_state;
         public List<GuildWarPlayerState> player_states = new List<GuildWarPlayerState>();
         public List<BuildingStateNode> building_states = new List<BuildingStateNode>();

@@ -3,7 +3,7 @@ namespace sanguoprotocol
     public partial class SCTopItem
     {
         public int rank;
-        public uint playerID;
+        public int playerID;
         public string playername = "";
         public int maxZhanli;
         public int param1;

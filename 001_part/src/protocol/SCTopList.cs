@@ -6,8 +6,8 @@ namespace sanguoprotocol
     {
         public int topCsvID;
         public bool changed;
-        public uint updateDate;
-        public uint nextResetDate;
+        public int updateDate;
+        public int nextResetDate;
         public List<SCTopItem> topItems = new List<SCTopItem>();
     }
 }

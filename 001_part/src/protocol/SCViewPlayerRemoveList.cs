@@ -4,6 +4,6 @@ namespace sanguoprotocol
 {
     public partial class SCViewPlayerRemoveList
     {
-        public List<uint> playerid = new List<uint>();
+        public List<int> playerid = new List<int>();
     }
 }
