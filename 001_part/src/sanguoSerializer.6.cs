@@ -2750,11 +2750,27 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.CSLotteryCard obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.CSLotteryCard)obj).GetType() != (object)typeof(global::sanguoprotocol.CSLotteryCard)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CSLotteryCard), ((global::sanguoprotocol.CSLotteryCard)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.CSLotteryCard)obj).lotterytype;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.CSLotteryCard)obj).times;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.CSLotteryCard Read(global::sanguoprotocol.CSLotteryCard obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSLotteryCard()), reader);  }
+((global::sanguoprotocol.CSLotteryCard)obj).lotterytype = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSLotteryCard()), reader);  }
+((global::sanguoprotocol.CSLotteryCard)obj).times = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSLotteryCard()), reader);  }
 reader.SkipField();
 }
@@ -2763,11 +2779,47 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCLotteryCard obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCLotteryCard)obj).GetType() != (object)typeof(global::sanguoprotocol.SCLotteryCard)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCLotteryCard), ((global::sanguoprotocol.SCLotteryCard)obj).GetType());
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> list1 = ((global::sanguoprotocol.SCLotteryCard)obj).cards;
+if(list1 != null)
+{
+foreach(global::sanguoprotocol.SCDataCards.OneCard item1 in list1)
+{
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item1, writer);
+Write((global::sanguoprotocol.SCDataCards.OneCard)item1, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+}
+}
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> list2 = ((global::sanguoprotocol.SCLotteryCard)obj).liecards;
+if(list2 != null)
+{
+foreach(global::sanguoprotocol.SCDataCards.OneCard item2 in list2)
+{
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item2, writer);
+Write((global::sanguoprotocol.SCDataCards.OneCard)item2, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+}
+}
 }
 private static global::sanguoprotocol.SCLotteryCard Read(global::sanguoprotocol.SCLotteryCard obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCLotteryCard()), reader);  }
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+((global::sanguoprotocol.SCLotteryCard)obj).cards.Add((global::sanguoprotocol.SCDataCards.OneCard)Read((global::sanguoprotocol.SCDataCards.OneCard)null, reader));
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token1, (global::ProtoBuf.ProtoReader)reader);
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCLotteryCard()), reader);  }
+global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+((global::sanguoprotocol.SCLotteryCard)obj).liecards.Add((global::sanguoprotocol.SCDataCards.OneCard)Read((global::sanguoprotocol.SCDataCards.OneCard)null, reader));
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token2, (global::ProtoBuf.ProtoReader)reader);
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCLotteryCard()), reader);  }
 reader.SkipField();
 }

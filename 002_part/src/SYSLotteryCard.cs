@@ -17,6 +17,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
         MessageHelper.AddListener<int>(MessageName.MN_LotteryTypeChange, OnLotteryTypeChange);
         MessageHelper.AddListener<int>(MessageName.MN_LotteryTimesChange, OnLotteryTimesChange);
         MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_LOTTERY_CARD, new MessageDispatcher.GameMsgFunc(OnLotteryCardRsp));
+        MessageDispatcher.Instance().m_kOnSendLotteryRequest += SendLotteryRequest;
     }
 
     public int GetLotType()

@@ -6,6 +6,12 @@ using sanguoprotocol;
 
 public class UIBuzhenMain : MonoBehaviour 
 {
+    // Floor highlight passed to SetFloorType: the troop area while a troop is active; CELL clears it.
+    public enum FLOOR_TYPE
+    {
+        CELL = -1,
+        ACTIVE = 0,
+    }
     private bool m_bExitConfirm = false;
 	public List<UITexture> m_kTexListFloor = new List<UITexture>();
     public GameObject m_kWarriorItem;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using sanguoprotocol;
 
 /// <summary>
 /// Four-step troop tutorial. Each highlight in m_kGoList is shown in turn, and its click drives the

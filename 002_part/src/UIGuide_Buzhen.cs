@@ -1,4 +1,5 @@
 using UnityEngine;
+using sanguoprotocol;
 
 /// <summary>
 /// Formation tutorial with a single hint. The full-screen button appears after 0.5 s so an early

@@ -1,4 +1,5 @@
 using UnityEngine;
+using sanguoprotocol;
 
 /// <summary>
 /// Three-hint formation tutorial. Clicks beyond the last hint are ignored, so completion is sent

@@ -18,6 +18,11 @@ public class UIPortraitByGuid : MonoBehaviour
         m_kUIPortrait.SetGray(false);
     }
 
+    public void SetCard(int nCsvId)
+    {
+        SetCard(new Card(nCsvId, 1, 0));
+    }
+
     public void SetGray()
     {
         m_kUIPortrait.SetGray(true);

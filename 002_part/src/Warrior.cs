@@ -1175,7 +1175,7 @@ public class Warrior : MiliBase
     private void OnMSGObjectFadeBlack(FadeBlackCtrl.FadeOP eFadeOp)
     {
         // Fading to dark hides the group effect, and returning to normal shows it again.
-        if (eFadeOp == FadeBlackCtrl.FadeOP.FS_FADE_DARK)
+        if (eFadeOp == FadeBlackCtrl.FadeOP.FS_NORMAL_TO_DARK)
         {
             showFx(false);
         }

@@ -116,5 +116,7 @@ namespace sanguoprotocol
         SC_TOPLIST_ANS = 2106,
         SC_VICE_MASTER_TITLE_CHANGE = 2107,
         SC_VISIT_GUILD_MEMBER = 2108,
+        CS_LOTTERY_CARD = 2109,
+        SC_LOTTERY_CARD = 2110,
     }
 }
