@@ -5147,6 +5147,15 @@ global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoWriter.StartSubItem
 Write((global::sanguoprotocol.TechRestraint)item5, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token5, writer);
 }
+int value6 = (int)((global::sanguoprotocol.BattleTroop)obj).hitnum;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value6, writer);
+float value7 = (float)((global::sanguoprotocol.BattleTroop)obj).extramorale;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Fixed32, writer);
+global::ProtoBuf.ProtoWriter.WriteSingle((float)value7, writer);
+int value8 = (int)((global::sanguoprotocol.BattleTroop)obj).zhanli;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value8, writer);
 }
 private static global::sanguoprotocol.BattleTroop Read(global::sanguoprotocol.BattleTroop obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -5215,6 +5224,21 @@ global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token5, (
 if(item5 != null) {
 ((global::sanguoprotocol.BattleTroop)obj).tech = (global::sanguoprotocol.TechRestraint)item5;
 }
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).hitnum = (int)reader.ReadInt32();
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).extramorale = (float)reader.ReadSingle();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).zhanli = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }

@@ -119,7 +119,7 @@ public class CP_AreaTrigger : MonoBehaviour {
             cSMove.destposx = 0;
             cSMove.destposz = 0;
             cSMove.mapid = m_iChangeMapID;
-            Game.Instance().GetNetMsgSender().Send(cSMove, ProtocolType.CS_MOVE);
+            Game.Instance().GetNetMsgSender().Send(cSMove, sanguoprotocol.ProtocolType.CS_MOVE);
             //清除时发现的地图坐标和地图ID
             Singleton<SYSRemotePlayerSystem>.Instance().ResetPlayerInfo();
 		}

@@ -495,7 +495,7 @@ public class CityPlayer : MonoBehaviour
 
     private void CheckTuituUIOpen()
     {
-        if (Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.UI_None
+        if (Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.UI_NONE
             && m_bTuituOpen)
         {
             Singleton<UIManager>.Instance().ShowTuituUI();

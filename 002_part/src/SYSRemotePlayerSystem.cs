@@ -160,7 +160,7 @@ public class SYSRemotePlayerSystem:Singleton<SYSRemotePlayerSystem>
         {
             RemotePlayer aplayer = new RemotePlayer();
             aplayer.playerid = item.Key;
-            aplayer.avatarid = item.Value.avatarid;
+            aplayer.avatarid = (int)item.Value.avatarid;
             aplayer.zhanLevel = item.Value.zhanLevel;
             aplayer.playername = item.Value.playername;
             aplayer.coreWarriorCardId = item.Value.coreWarriorCardId;

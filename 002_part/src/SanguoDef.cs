@@ -107,6 +107,7 @@ public class CardNameColor
 public class WarriorDef
 {
     public static int ms_nMaxCardID = 10000;
+    public static int ms_nMaxWarriorCount1v1 = 5;
 }
 
 public class PlayerAvatarDef

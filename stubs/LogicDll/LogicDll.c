@@ -17,13 +17,13 @@
 #define ID_RANGE 10000
 
 /* SCBattleResult.ActionType as the protocol numbers it */
-enum { AT_Format = 0, AT_Idle = 1, AT_Move = 2, AT_Attack = 3, AT_SkillCast = 4, AT_Dead = 5, AT_Cure = 6,
-       AT_Win = 7, AT_PKStart = 8, AT_PKEnd = 9, AT_Passive = 10, AT_EquipPlace = 11, AT_EquipTrigger = 12,
-       AT_EquipEffect = 13 };
+enum { AT_Format = 0, AT_Move = 1, AT_Attack = 2, AT_SkillCast = 3, AT_Dead = 4, AT_Cure = 5, AT_Win = 6,
+       AT_PKStart = 7, AT_PKEnd = 8, AT_Passive = 9, AT_EquipPlace = 10, AT_EquipTrigger = 11,
+       AT_EquipEffect = 12, AT_Idle = 13 };
 /* EDamageType as the client numbers it */
 enum { DT_Hand2Hand = 0, DT_Sheji = 1, DT_FirstSkill = 10, DT_AfterFirstSkill = 30 };
 /* EMiliType: archers shoot from afar */
-enum { MT_GongBing = 1 };
+enum { MT_GongBing = 2 };
 /* ESkillTypeBit */
 enum { STB_Strenthen = 1, STB_Weaken = 2 };
 /* EDllRunMode */

@@ -9,5 +9,8 @@ namespace sanguoprotocol
         public List<EquipDesc> equipments = new List<EquipDesc>();
         public SkillCastQueue skillQueue;
         public TechRestraint tech;
+        public int hitnum;
+        public float extramorale;
+        public int zhanli;
     }
 }
