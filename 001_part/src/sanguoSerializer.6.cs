@@ -3315,11 +3315,101 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCTuituRewardAsset obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCTuituRewardAsset)obj).GetType() != (object)typeof(global::sanguoprotocol.SCTuituRewardAsset)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCTuituRewardAsset), ((global::sanguoprotocol.SCTuituRewardAsset)obj).GetType());
+System.Collections.Generic.List<int> list1 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kRewardID;
+if(list1 != null)
+{
+System.Collections.Generic.List<int>.Enumerator enumerator1 = list1.GetEnumerator();
+try
+{
+while(enumerator1.MoveNext())
+{
+int value1 = (int)enumerator1.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+}
+}
+finally
+{
+enumerator1.Dispose();
+}
+}
+System.Collections.Generic.List<int> list2 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kStatus;
+if(list2 != null)
+{
+System.Collections.Generic.List<int>.Enumerator enumerator2 = list2.GetEnumerator();
+try
+{
+while(enumerator2.MoveNext())
+{
+int value2 = (int)enumerator2.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+}
+}
+finally
+{
+enumerator2.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.SCTuituRewardAsset Read(global::sanguoprotocol.SCTuituRewardAsset obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTuituRewardAsset()), reader);  }
+System.Collections.Generic.List<int> old1 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kRewardID;
+System.Collections.Generic.List<int> list1 = (System.Collections.Generic.List<int>)(object)old1 ?? new System.Collections.Generic.List<int>();
+if(reader.WireType != global::ProtoBuf.WireType.String)
+{
+int fieldNumber1 = reader.FieldNumber;
+do
+{
+list1.Add((int)reader.ReadInt32());
+}
+while(reader.TryReadFieldHeader((int)fieldNumber1));
+}
+else
+{
+global::ProtoBuf.SubItemToken packedToken1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, (global::ProtoBuf.ProtoReader)reader))
+list1.Add((int)reader.ReadInt32());
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)packedToken1, (global::ProtoBuf.ProtoReader)reader);
+}
+System.Collections.Generic.List<int> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+if(newList1 != null)
+{
+((global::sanguoprotocol.SCTuituRewardAsset)obj).kRewardID = (System.Collections.Generic.List<int>)newList1;
+}
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTuituRewardAsset()), reader);  }
+System.Collections.Generic.List<int> old2 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kStatus;
+System.Collections.Generic.List<int> list2 = (System.Collections.Generic.List<int>)(object)old2 ?? new System.Collections.Generic.List<int>();
+if(reader.WireType != global::ProtoBuf.WireType.String)
+{
+int fieldNumber2 = reader.FieldNumber;
+do
+{
+list2.Add((int)reader.ReadInt32());
+}
+while(reader.TryReadFieldHeader((int)fieldNumber2));
+}
+else
+{
+global::ProtoBuf.SubItemToken packedToken2 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, (global::ProtoBuf.ProtoReader)reader))
+list2.Add((int)reader.ReadInt32());
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)packedToken2, (global::ProtoBuf.ProtoReader)reader);
+}
+System.Collections.Generic.List<int> newList2 = ((System.Object)old2 == (System.Object)list2)?null:list2;
+if(newList2 != null)
+{
+((global::sanguoprotocol.SCTuituRewardAsset)obj).kStatus = (System.Collections.Generic.List<int>)newList2;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTuituRewardAsset()), reader);  }
 reader.SkipField();
 }
@@ -7183,11 +7273,27 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.RepeatBattleResult obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.RepeatBattleResult)obj).GetType() != (object)typeof(global::sanguoprotocol.RepeatBattleResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.RepeatBattleResult), ((global::sanguoprotocol.RepeatBattleResult)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.RepeatBattleResult)obj).iCardID;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.RepeatBattleResult)obj).iWeaponID;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.RepeatBattleResult Read(global::sanguoprotocol.RepeatBattleResult obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResult()), reader);  }
+((global::sanguoprotocol.RepeatBattleResult)obj).iCardID = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResult()), reader);  }
+((global::sanguoprotocol.RepeatBattleResult)obj).iWeaponID = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResult()), reader);  }
 reader.SkipField();
 }
@@ -7196,11 +7302,51 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.RepeatBattleResultList obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.RepeatBattleResultList)obj).GetType() != (object)typeof(global::sanguoprotocol.RepeatBattleResultList)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.RepeatBattleResultList), ((global::sanguoprotocol.RepeatBattleResultList)obj).GetType());
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> list1 = ((global::sanguoprotocol.RepeatBattleResultList)obj).kResult;
+if(list1 != null)
+{
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>.Enumerator enumerator1 = list1.GetEnumerator();
+try
+{
+while(enumerator1.MoveNext())
+{
+global::sanguoprotocol.RepeatBattleResult item1 = enumerator1.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item1, writer);
+Write((global::sanguoprotocol.RepeatBattleResult)item1, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+}
+}
+finally
+{
+enumerator1.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.RepeatBattleResultList Read(global::sanguoprotocol.RepeatBattleResultList obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResultList()), reader);  }
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> old1 = ((global::sanguoprotocol.RepeatBattleResultList)obj).kResult;
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> list1 = (System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>)(object)old1 ?? new System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>();
+int fieldNumber1 = reader.FieldNumber;
+do
+{
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+global::sanguoprotocol.RepeatBattleResult item1 = (global::sanguoprotocol.RepeatBattleResult)Read((global::sanguoprotocol.RepeatBattleResult)null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token1, (global::ProtoBuf.ProtoReader)reader);
+list1.Add((global::sanguoprotocol.RepeatBattleResult)item1);
+}
+while(reader.TryReadFieldHeader((int)fieldNumber1));
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+if(newList1 != null)
+{
+((global::sanguoprotocol.RepeatBattleResultList)obj).kResult = (System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>)newList1;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResultList()), reader);  }
 reader.SkipField();
 }
@@ -8447,11 +8593,91 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.CompetitorInfo obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.CompetitorInfo)obj).GetType() != (object)typeof(global::sanguoprotocol.CompetitorInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorInfo), ((global::sanguoprotocol.CompetitorInfo)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.CompetitorInfo)obj).iSeasonID;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.CompetitorInfo)obj).iPoint;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+bool value3 = (bool)((global::sanguoprotocol.CompetitorInfo)obj).bOpen;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value3, writer);
+bool value4 = (bool)((global::sanguoprotocol.CompetitorInfo)obj).bResultShow;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value4, writer);
+bool value5 = (bool)((global::sanguoprotocol.CompetitorInfo)obj).bFinalsOpen;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value5, writer);
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> list6 = ((global::sanguoprotocol.CompetitorInfo)obj).kBattleRecord;
+if(list6 != null)
+{
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>.Enumerator enumerator6 = list6.GetEnumerator();
+try
+{
+while(enumerator6.MoveNext())
+{
+global::sanguoprotocol.CompetitorData item6 = enumerator6.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item6, writer);
+Write((global::sanguoprotocol.CompetitorData)item6, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token6, writer);
+}
+}
+finally
+{
+enumerator6.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.CompetitorInfo Read(global::sanguoprotocol.CompetitorInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).iSeasonID = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).iPoint = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).bOpen = (bool)reader.ReadBoolean();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).bResultShow = (bool)reader.ReadBoolean();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).bFinalsOpen = (bool)reader.ReadBoolean();
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> old6 = ((global::sanguoprotocol.CompetitorInfo)obj).kBattleRecord;
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> list6 = (System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>)(object)old6 ?? new System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>();
+int fieldNumber6 = reader.FieldNumber;
+do
+{
+global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+global::sanguoprotocol.CompetitorData item6 = (global::sanguoprotocol.CompetitorData)Read((global::sanguoprotocol.CompetitorData)null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token6, (global::ProtoBuf.ProtoReader)reader);
+list6.Add((global::sanguoprotocol.CompetitorData)item6);
+}
+while(reader.TryReadFieldHeader((int)fieldNumber6));
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> newList6 = ((System.Object)old6 == (System.Object)list6)?null:list6;
+if(newList6 != null)
+{
+((global::sanguoprotocol.CompetitorInfo)obj).kBattleRecord = (System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>)newList6;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
 reader.SkipField();
 }
@@ -10318,6 +10544,23 @@ if ((object)((global::sanguoprotocol.GuildWarGuildScore)obj).GetType() != (objec
 uint value1 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).guild_id;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
+string value2 = ((global::sanguoprotocol.GuildWarGuildScore)obj).guild_name;
+if(value2 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value2, writer);
+}
+uint value3 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).rank;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
+uint value4 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).round_win;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
+uint value5 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).win_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
+uint value6 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
 }
 private static global::sanguoprotocol.GuildWarGuildScore Read(global::sanguoprotocol.GuildWarGuildScore obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -10326,6 +10569,34 @@ while((num = reader.ReadFieldHeader()) > 0)
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
 ((global::sanguoprotocol.GuildWarGuildScore)obj).guild_id = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+string text2 = reader.ReadString();
+if(text2 != null) {
+((global::sanguoprotocol.GuildWarGuildScore)obj).guild_name = (string)text2;
+}
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).rank = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).round_win = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).win_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).battle_count = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }

@@ -2,5 +2,7 @@ namespace sanguoprotocol
 {
     public partial class RepeatBattleResult
     {
+        public int iCardID;
+        public int iWeaponID;
     }
 }
