@@ -10682,6 +10682,12 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
 uint value6 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
+uint value7 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
+uint value8 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
 }
 private static global::sanguoprotocol.GuildWarPlayerScore Read(global::sanguoprotocol.GuildWarPlayerScore obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -10721,6 +10727,16 @@ continue;
 if(num == 6) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
 ((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
