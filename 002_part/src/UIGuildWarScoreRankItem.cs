@@ -2,8 +2,7 @@ using UnityEngine;
 using sanguoprotocol;
 
 /// <summary>
-/// A row of the guild war ranking: rank, name, (guild of the player,) rounds won and battles won
-/// of all fought.
+/// A row of the guild war ranking: rank, name, (guild of the player,) rounds won.
 /// </summary>
 public class UIGuildWarScoreRankItem : MonoBehaviour
 {
@@ -11,7 +10,6 @@ public class UIGuildWarScoreRankItem : MonoBehaviour
     public UILabel m_kLabName;
     public UILabel m_kLabGuild;
     public UILabel m_kLabRoundWin;
-    public UILabel m_kLabWinCount;
 
     public void SetGuildData(GuildWarGuildScore kScore)
     {
@@ -20,7 +18,6 @@ public class UIGuildWarScoreRankItem : MonoBehaviour
         m_kLabName.text = kScore.guild_name;
         m_kLabGuild.text = string.Empty;
         m_kLabRoundWin.text = kScore.round_win.ToString();
-        m_kLabWinCount.text = kScore.win_count + "/" + kScore.battle_count;
     }
 
     public void SetMemberData(GuildWarPlayerScore kScore)
@@ -30,6 +27,5 @@ public class UIGuildWarScoreRankItem : MonoBehaviour
         m_kLabName.text = kScore.player_name;
         m_kLabGuild.text = kScore.guild_name;
         m_kLabRoundWin.text = kScore.round_win.ToString();
-        m_kLabWinCount.text = kScore.win_count + "/" + kScore.battle_count;
     }
 }

@@ -7,7 +7,5 @@ namespace sanguoprotocol
         public string guild_name = "";
         public uint rank;
         public uint round_win;
-        public uint win_count;
-        public uint battle_count;
     }
 }
