@@ -1,4 +1,3 @@
-using sanguoprotocol;
 using System.Collections.Generic;
 
 /// <summary>

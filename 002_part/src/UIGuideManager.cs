@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using sanguoprotocol;
 
 // 新手引导
 

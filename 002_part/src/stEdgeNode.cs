@@ -1,4 +1,3 @@
-using sanguoprotocol;
 
 /// <summary>
 /// Undirected edge between two vertex indices; the weight defaults to 1.
