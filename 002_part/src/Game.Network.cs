@@ -18,6 +18,8 @@ public partial class Game
             m_kNetReciever = new NetReciever(m_kNetMsgSender);
         }
         m_kNetReciever.Update();
+        Singleton<SYSCardSystem>.Instance().Update();
+        Singleton<SYSBuduiSystem>.Instance().Update();
     }
 
     /// <summary>

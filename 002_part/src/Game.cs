@@ -94,5 +94,9 @@ public partial class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        Singleton<UIManager>.Instance().Init();
+        Singleton<SYSCardSystem>.Instance().Init();
+        Singleton<SYSBuduiSystem>.Instance().Init();
+        Singleton<SYSLotteryCard>.Instance().Init();
     }
 }
