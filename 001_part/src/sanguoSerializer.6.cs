@@ -295,17 +295,17 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCViewPlayerRemoveList obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCViewPlayerRemoveList)obj).GetType() != (object)typeof(global::sanguoprotocol.SCViewPlayerRemoveList)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCViewPlayerRemoveList), ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).GetType());
-System.Collections.Generic.List<uint> list1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
+System.Collections.Generic.List<int> list1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
 if(list1 != null)
 {
-System.Collections.Generic.List<uint>.Enumerator enumerator1 = list1.GetEnumerator();
+System.Collections.Generic.List<int>.Enumerator enumerator1 = list1.GetEnumerator();
 try
 {
 while(enumerator1.MoveNext())
 {
-uint value1 = (uint)enumerator1.Current;
+int value1 = (int)enumerator1.Current;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
 }
 }
 finally
@@ -320,14 +320,14 @@ while((num = reader.ReadFieldHeader()) > 0)
 {
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCViewPlayerRemoveList()), reader);  }
-System.Collections.Generic.List<uint> old1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
-System.Collections.Generic.List<uint> list1 = (System.Collections.Generic.List<uint>)(object)old1 ?? new System.Collections.Generic.List<uint>();
+System.Collections.Generic.List<int> old1 = ((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid;
+System.Collections.Generic.List<int> list1 = (System.Collections.Generic.List<int>)(object)old1 ?? new System.Collections.Generic.List<int>();
 if(reader.WireType != global::ProtoBuf.WireType.String)
 {
 int fieldNumber1 = reader.FieldNumber;
 do
 {
-list1.Add((uint)reader.ReadUInt32());
+list1.Add((int)reader.ReadInt32());
 }
 while(reader.TryReadFieldHeader((int)fieldNumber1));
 }
@@ -335,13 +335,13 @@ else
 {
 global::ProtoBuf.SubItemToken packedToken1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
 while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, (global::ProtoBuf.ProtoReader)reader))
-list1.Add((uint)reader.ReadUInt32());
+list1.Add((int)reader.ReadInt32());
 global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)packedToken1, (global::ProtoBuf.ProtoReader)reader);
 }
-System.Collections.Generic.List<uint> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+System.Collections.Generic.List<int> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
 if(newList1 != null)
 {
-((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid = (System.Collections.Generic.List<uint>)newList1;
+((global::sanguoprotocol.SCViewPlayerRemoveList)obj).playerid = (System.Collections.Generic.List<int>)newList1;
 }
 continue;
 }
@@ -356,9 +356,9 @@ if ((object)((global::sanguoprotocol.RemotePlayerInfo)obj).GetType() != (object)
 uint value1 = (uint)((global::sanguoprotocol.RemotePlayerInfo)obj).playerid;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
-uint value2 = (uint)((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid;
+int value2 = (int)((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 int value3 = (int)((global::sanguoprotocol.RemotePlayerInfo)obj).zhanLevel;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
@@ -385,7 +385,7 @@ continue;
 }
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RemotePlayerInfo()), reader);  }
-((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.RemotePlayerInfo)obj).avatarid = (int)reader.ReadInt32();
 continue;
 }
 if(num == 3) {
@@ -2153,9 +2153,9 @@ if ((object)((global::sanguoprotocol.SCTopItem)obj).GetType() != (object)typeof(
 int value1 = (int)((global::sanguoprotocol.SCTopItem)obj).rank;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
-uint value2 = (uint)((global::sanguoprotocol.SCTopItem)obj).playerID;
+int value2 = (int)((global::sanguoprotocol.SCTopItem)obj).playerID;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 string value3 = ((global::sanguoprotocol.SCTopItem)obj).playername;
 if(value3 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
@@ -2185,7 +2185,7 @@ continue;
 }
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTopItem()), reader);  }
-((global::sanguoprotocol.SCTopItem)obj).playerID = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.SCTopItem)obj).playerID = (int)reader.ReadInt32();
 continue;
 }
 if(num == 3) {
@@ -2230,12 +2230,12 @@ global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
 bool value2 = (bool)((global::sanguoprotocol.SCTopList)obj).changed;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value2, writer);
-uint value3 = (uint)((global::sanguoprotocol.SCTopList)obj).updateDate;
+int value3 = (int)((global::sanguoprotocol.SCTopList)obj).updateDate;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
-uint value4 = (uint)((global::sanguoprotocol.SCTopList)obj).nextResetDate;
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+int value4 = (int)((global::sanguoprotocol.SCTopList)obj).nextResetDate;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value4, writer);
 System.Collections.Generic.List<global::sanguoprotocol.SCTopItem> list5 = ((global::sanguoprotocol.SCTopList)obj).topItems;
 if(list5 != null)
 {
@@ -2273,12 +2273,12 @@ continue;
 }
 if(num == 3) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTopList()), reader);  }
-((global::sanguoprotocol.SCTopList)obj).updateDate = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.SCTopList)obj).updateDate = (int)reader.ReadInt32();
 continue;
 }
 if(num == 4) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTopList()), reader);  }
-((global::sanguoprotocol.SCTopList)obj).nextResetDate = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.SCTopList)obj).nextResetDate = (int)reader.ReadInt32();
 continue;
 }
 if(num == 5) {
@@ -3367,11 +3367,101 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCTuituRewardAsset obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCTuituRewardAsset)obj).GetType() != (object)typeof(global::sanguoprotocol.SCTuituRewardAsset)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCTuituRewardAsset), ((global::sanguoprotocol.SCTuituRewardAsset)obj).GetType());
+System.Collections.Generic.List<int> list1 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kRewardID;
+if(list1 != null)
+{
+System.Collections.Generic.List<int>.Enumerator enumerator1 = list1.GetEnumerator();
+try
+{
+while(enumerator1.MoveNext())
+{
+int value1 = (int)enumerator1.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+}
+}
+finally
+{
+enumerator1.Dispose();
+}
+}
+System.Collections.Generic.List<int> list2 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kStatus;
+if(list2 != null)
+{
+System.Collections.Generic.List<int>.Enumerator enumerator2 = list2.GetEnumerator();
+try
+{
+while(enumerator2.MoveNext())
+{
+int value2 = (int)enumerator2.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+}
+}
+finally
+{
+enumerator2.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.SCTuituRewardAsset Read(global::sanguoprotocol.SCTuituRewardAsset obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTuituRewardAsset()), reader);  }
+System.Collections.Generic.List<int> old1 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kRewardID;
+System.Collections.Generic.List<int> list1 = (System.Collections.Generic.List<int>)(object)old1 ?? new System.Collections.Generic.List<int>();
+if(reader.WireType != global::ProtoBuf.WireType.String)
+{
+int fieldNumber1 = reader.FieldNumber;
+do
+{
+list1.Add((int)reader.ReadInt32());
+}
+while(reader.TryReadFieldHeader((int)fieldNumber1));
+}
+else
+{
+global::ProtoBuf.SubItemToken packedToken1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, (global::ProtoBuf.ProtoReader)reader))
+list1.Add((int)reader.ReadInt32());
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)packedToken1, (global::ProtoBuf.ProtoReader)reader);
+}
+System.Collections.Generic.List<int> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+if(newList1 != null)
+{
+((global::sanguoprotocol.SCTuituRewardAsset)obj).kRewardID = (System.Collections.Generic.List<int>)newList1;
+}
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTuituRewardAsset()), reader);  }
+System.Collections.Generic.List<int> old2 = ((global::sanguoprotocol.SCTuituRewardAsset)obj).kStatus;
+System.Collections.Generic.List<int> list2 = (System.Collections.Generic.List<int>)(object)old2 ?? new System.Collections.Generic.List<int>();
+if(reader.WireType != global::ProtoBuf.WireType.String)
+{
+int fieldNumber2 = reader.FieldNumber;
+do
+{
+list2.Add((int)reader.ReadInt32());
+}
+while(reader.TryReadFieldHeader((int)fieldNumber2));
+}
+else
+{
+global::ProtoBuf.SubItemToken packedToken2 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, (global::ProtoBuf.ProtoReader)reader))
+list2.Add((int)reader.ReadInt32());
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)packedToken2, (global::ProtoBuf.ProtoReader)reader);
+}
+System.Collections.Generic.List<int> newList2 = ((System.Object)old2 == (System.Object)list2)?null:list2;
+if(newList2 != null)
+{
+((global::sanguoprotocol.SCTuituRewardAsset)obj).kStatus = (System.Collections.Generic.List<int>)newList2;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCTuituRewardAsset()), reader);  }
 reader.SkipField();
 }
@@ -4077,6 +4167,9 @@ if ((object)((global::sanguoprotocol.ChallengeDataNode)obj).GetType() != (object
 int value1 = (int)((global::sanguoprotocol.ChallengeDataNode)obj).iIndex;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.ChallengeDataNode)obj).iValue;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.ChallengeDataNode Read(global::sanguoprotocol.ChallengeDataNode obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -4085,6 +4178,11 @@ while((num = reader.ReadFieldHeader()) > 0)
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ChallengeDataNode()), reader);  }
 ((global::sanguoprotocol.ChallengeDataNode)obj).iIndex = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ChallengeDataNode()), reader);  }
+((global::sanguoprotocol.ChallengeDataNode)obj).iValue = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ChallengeDataNode()), reader);  }
@@ -5199,6 +5297,15 @@ global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoWriter.StartSubItem
 Write((global::sanguoprotocol.TechRestraint)item5, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token5, writer);
 }
+float value6 = (float)((global::sanguoprotocol.BattleTroop)obj).extramorale;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Fixed32, writer);
+global::ProtoBuf.ProtoWriter.WriteSingle((float)value6, writer);
+int value7 = (int)((global::sanguoprotocol.BattleTroop)obj).hitnum;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value7, writer);
+int value8 = (int)((global::sanguoprotocol.BattleTroop)obj).zhanli;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value8, writer);
 }
 private static global::sanguoprotocol.BattleTroop Read(global::sanguoprotocol.BattleTroop obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -5267,6 +5374,21 @@ global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token5, (
 if(item5 != null) {
 ((global::sanguoprotocol.BattleTroop)obj).tech = (global::sanguoprotocol.TechRestraint)item5;
 }
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).extramorale = (float)reader.ReadSingle();
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).hitnum = (int)reader.ReadInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
+((global::sanguoprotocol.BattleTroop)obj).zhanli = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BattleTroop()), reader);  }
@@ -5745,6 +5867,9 @@ if ((object)((global::sanguoprotocol.ActivityInfoData)obj).GetType() != (object)
 int value1 = (int)((global::sanguoprotocol.ActivityInfoData)obj).iID;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.ActivityInfoData)obj).iType;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.ActivityInfoData Read(global::sanguoprotocol.ActivityInfoData obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -5753,6 +5878,11 @@ while((num = reader.ReadFieldHeader()) > 0)
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ActivityInfoData()), reader);  }
 ((global::sanguoprotocol.ActivityInfoData)obj).iID = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ActivityInfoData()), reader);  }
+((global::sanguoprotocol.ActivityInfoData)obj).iType = (int)reader.ReadInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.ActivityInfoData()), reader);  }
@@ -5816,11 +5946,51 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.MailAffixData obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.MailAffixData)obj).GetType() != (object)typeof(global::sanguoprotocol.MailAffixData)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.MailAffixData), ((global::sanguoprotocol.MailAffixData)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.MailAffixData)obj).bValid;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.MailAffixData)obj).iType;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+int value3 = (int)((global::sanguoprotocol.MailAffixData)obj).iAffixParam1;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+int value4 = (int)((global::sanguoprotocol.MailAffixData)obj).iNum;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value4, writer);
+int value5 = (int)((global::sanguoprotocol.MailAffixData)obj).bUsed;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value5, writer);
 }
 private static global::sanguoprotocol.MailAffixData Read(global::sanguoprotocol.MailAffixData obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).bValid = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).iType = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).iAffixParam1 = (int)reader.ReadInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).iNum = (int)reader.ReadInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
+((global::sanguoprotocol.MailAffixData)obj).bUsed = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.MailAffixData()), reader);  }
 reader.SkipField();
 }
@@ -7155,11 +7325,27 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.RepeatBattleResult obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.RepeatBattleResult)obj).GetType() != (object)typeof(global::sanguoprotocol.RepeatBattleResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.RepeatBattleResult), ((global::sanguoprotocol.RepeatBattleResult)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.RepeatBattleResult)obj).iCardID;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.RepeatBattleResult)obj).iWeaponID;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.RepeatBattleResult Read(global::sanguoprotocol.RepeatBattleResult obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResult()), reader);  }
+((global::sanguoprotocol.RepeatBattleResult)obj).iCardID = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResult()), reader);  }
+((global::sanguoprotocol.RepeatBattleResult)obj).iWeaponID = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResult()), reader);  }
 reader.SkipField();
 }
@@ -7168,11 +7354,51 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.RepeatBattleResultList obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.RepeatBattleResultList)obj).GetType() != (object)typeof(global::sanguoprotocol.RepeatBattleResultList)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.RepeatBattleResultList), ((global::sanguoprotocol.RepeatBattleResultList)obj).GetType());
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> list1 = ((global::sanguoprotocol.RepeatBattleResultList)obj).kResult;
+if(list1 != null)
+{
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>.Enumerator enumerator1 = list1.GetEnumerator();
+try
+{
+while(enumerator1.MoveNext())
+{
+global::sanguoprotocol.RepeatBattleResult item1 = enumerator1.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item1, writer);
+Write((global::sanguoprotocol.RepeatBattleResult)item1, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+}
+}
+finally
+{
+enumerator1.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.RepeatBattleResultList Read(global::sanguoprotocol.RepeatBattleResultList obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResultList()), reader);  }
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> old1 = ((global::sanguoprotocol.RepeatBattleResultList)obj).kResult;
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> list1 = (System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>)(object)old1 ?? new System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>();
+int fieldNumber1 = reader.FieldNumber;
+do
+{
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+global::sanguoprotocol.RepeatBattleResult item1 = (global::sanguoprotocol.RepeatBattleResult)Read((global::sanguoprotocol.RepeatBattleResult)null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token1, (global::ProtoBuf.ProtoReader)reader);
+list1.Add((global::sanguoprotocol.RepeatBattleResult)item1);
+}
+while(reader.TryReadFieldHeader((int)fieldNumber1));
+System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+if(newList1 != null)
+{
+((global::sanguoprotocol.RepeatBattleResultList)obj).kResult = (System.Collections.Generic.List<global::sanguoprotocol.RepeatBattleResult>)newList1;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.RepeatBattleResultList()), reader);  }
 reader.SkipField();
 }
@@ -7269,6 +7495,17 @@ global::ProtoBuf.ProtoWriter.WriteString((string)value7, writer);
 uint value8 = (uint)((global::sanguoprotocol.GuildDetailInfo)obj).total_fighting;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
+uint value9 = (uint)((global::sanguoprotocol.GuildDetailInfo)obj).exp;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value9, writer);
+uint value10 = (uint)((global::sanguoprotocol.GuildDetailInfo)obj).money;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value10, writer);
+string value11 = ((global::sanguoprotocol.GuildDetailInfo)obj).notice;
+if(value11 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value11, writer);
+}
 }
 private static global::sanguoprotocol.GuildDetailInfo Read(global::sanguoprotocol.GuildDetailInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -7323,6 +7560,24 @@ if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj =
 ((global::sanguoprotocol.GuildDetailInfo)obj).total_fighting = (uint)reader.ReadUInt32();
 continue;
 }
+if(num == 9) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
+((global::sanguoprotocol.GuildDetailInfo)obj).exp = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 10) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
+((global::sanguoprotocol.GuildDetailInfo)obj).money = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 11) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
+string text11 = reader.ReadString();
+if(text11 != null) {
+((global::sanguoprotocol.GuildDetailInfo)obj).notice = (string)text11;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildDetailInfo()), reader);  }
 reader.SkipField();
 }
@@ -7354,6 +7609,9 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
 uint value7 = (uint)((global::sanguoprotocol.GuildMemberInfo)obj).last_online_time;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
+uint value8 = (uint)((global::sanguoprotocol.GuildMemberInfo)obj).last_donate_time;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
 }
 private static global::sanguoprotocol.GuildMemberInfo Read(global::sanguoprotocol.GuildMemberInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -7395,6 +7653,11 @@ continue;
 if(num == 7) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildMemberInfo()), reader);  }
 ((global::sanguoprotocol.GuildMemberInfo)obj).last_online_time = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildMemberInfo()), reader);  }
+((global::sanguoprotocol.GuildMemberInfo)obj).last_donate_time = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildMemberInfo()), reader);  }
@@ -8382,11 +8645,91 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.CompetitorInfo obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.CompetitorInfo)obj).GetType() != (object)typeof(global::sanguoprotocol.CompetitorInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorInfo), ((global::sanguoprotocol.CompetitorInfo)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.CompetitorInfo)obj).iSeasonID;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.CompetitorInfo)obj).iPoint;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+bool value3 = (bool)((global::sanguoprotocol.CompetitorInfo)obj).bOpen;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value3, writer);
+bool value4 = (bool)((global::sanguoprotocol.CompetitorInfo)obj).bResultShow;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value4, writer);
+bool value5 = (bool)((global::sanguoprotocol.CompetitorInfo)obj).bFinalsOpen;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteBoolean((bool)value5, writer);
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> list6 = ((global::sanguoprotocol.CompetitorInfo)obj).kBattleRecord;
+if(list6 != null)
+{
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>.Enumerator enumerator6 = list6.GetEnumerator();
+try
+{
+while(enumerator6.MoveNext())
+{
+global::sanguoprotocol.CompetitorData item6 = enumerator6.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item6, writer);
+Write((global::sanguoprotocol.CompetitorData)item6, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token6, writer);
+}
+}
+finally
+{
+enumerator6.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.CompetitorInfo Read(global::sanguoprotocol.CompetitorInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).iSeasonID = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).iPoint = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).bOpen = (bool)reader.ReadBoolean();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).bResultShow = (bool)reader.ReadBoolean();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+((global::sanguoprotocol.CompetitorInfo)obj).bFinalsOpen = (bool)reader.ReadBoolean();
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> old6 = ((global::sanguoprotocol.CompetitorInfo)obj).kBattleRecord;
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> list6 = (System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>)(object)old6 ?? new System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>();
+int fieldNumber6 = reader.FieldNumber;
+do
+{
+global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+global::sanguoprotocol.CompetitorData item6 = (global::sanguoprotocol.CompetitorData)Read((global::sanguoprotocol.CompetitorData)null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token6, (global::ProtoBuf.ProtoReader)reader);
+list6.Add((global::sanguoprotocol.CompetitorData)item6);
+}
+while(reader.TryReadFieldHeader((int)fieldNumber6));
+System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> newList6 = ((System.Object)old6 == (System.Object)list6)?null:list6;
+if(newList6 != null)
+{
+((global::sanguoprotocol.CompetitorInfo)obj).kBattleRecord = (System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>)newList6;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CompetitorInfo()), reader);  }
 reader.SkipField();
 }
@@ -8819,9 +9162,9 @@ finally
 enumerator2.Dispose();
 }
 }
-int value3 = (int)((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time;
+uint value3 = (uint)((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
 uint value4 = (uint)((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).guild_bid_count;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
@@ -8878,7 +9221,7 @@ continue;
 }
 if(num == 3) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCGetAllGuildWarBidInfo()), reader);  }
-((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time = (int)reader.ReadInt32();
+((global::sanguoprotocol.SCGetAllGuildWarBidInfo)obj).bid_left_time = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 4) {
@@ -9044,6 +9387,15 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value9, writer);
 uint value10 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).tired_layer;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value10, writer);
+uint value11 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).win_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value11, writer);
+uint value12 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value12, writer);
+uint value13 = (uint)((global::sanguoprotocol.GuildWarPlayerState)obj).buy_battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value13, writer);
 }
 private static global::sanguoprotocol.GuildWarPlayerState Read(global::sanguoprotocol.GuildWarPlayerState obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -9100,6 +9452,21 @@ continue;
 if(num == 10) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
 ((global::sanguoprotocol.GuildWarPlayerState)obj).tired_layer = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 11) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerState)obj).win_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 12) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerState)obj).battle_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 13) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerState)obj).buy_battle_count = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerState()), reader);  }
@@ -9248,6 +9615,12 @@ finally
 enumerator6.Dispose();
 }
 }
+uint value7 = (uint)((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_a;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
+uint value8 = (uint)((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_b;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
 }
 private static global::sanguoprotocol.GuildWarPairNode Read(global::sanguoprotocol.GuildWarPairNode obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -9335,6 +9708,16 @@ if(newList6 != null)
 {
 ((global::sanguoprotocol.GuildWarPairNode)obj).rlts_b = (System.Collections.Generic.List<uint>)newList6;
 }
+continue;
+}
+if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPairNode()), reader);  }
+((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_a = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 8) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPairNode()), reader);  }
+((global::sanguoprotocol.GuildWarPairNode)obj).battle_rlt_b = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPairNode()), reader);  }
@@ -9490,6 +9873,15 @@ global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
 uint value2 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).round_idx;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+uint value3 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_idx;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
+uint value4 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_end_time;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
+uint value5 = (uint)((global::sanguoprotocol.GuildWarGlobalInfo)obj).in_guild_war;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
 }
 private static global::sanguoprotocol.GuildWarGlobalInfo Read(global::sanguoprotocol.GuildWarGlobalInfo obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -9503,6 +9895,21 @@ continue;
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
 ((global::sanguoprotocol.GuildWarGlobalInfo)obj).round_idx = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
+((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_idx = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
+((global::sanguoprotocol.GuildWarGlobalInfo)obj).stage_end_time = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
+((global::sanguoprotocol.GuildWarGlobalInfo)obj).in_guild_war = (uint)reader.ReadUInt32();
 continue;
 }
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGlobalInfo()), reader);  }
@@ -9866,11 +10273,11 @@ global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoWriter.StartSubItem
 Write((global::sanguoprotocol.GuildWarPairNode)item4, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
 }
-global::sanguoprotocol.GuildWarPlayerScore item5 = ((global::sanguoprotocol.SCGuildWarInfo)obj).player_info;
+global::sanguoprotocol.GuildWarPlayerState item5 = ((global::sanguoprotocol.SCGuildWarInfo)obj).player_info;
 if(item5 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
 global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item5, writer);
-Write((global::sanguoprotocol.GuildWarPlayerScore)item5, writer);
+Write((global::sanguoprotocol.GuildWarPlayerState)item5, writer);
 global::ProtoBuf.ProtoWriter.EndSubItem(token5, writer);
 }
 global::sanguoprotocol.GuildWarPlayerState item6 = ((global::sanguoprotocol.SCGuildWarInfo)obj).self_state;
@@ -9965,10 +10372,10 @@ continue;
 if(num == 5) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCGuildWarInfo()), reader);  }
 global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
-global::sanguoprotocol.GuildWarPlayerScore item5 = (global::sanguoprotocol.GuildWarPlayerScore)Read((global::sanguoprotocol.GuildWarPlayerScore)((global::sanguoprotocol.SCGuildWarInfo)obj).player_info, reader);
+global::sanguoprotocol.GuildWarPlayerState item5 = (global::sanguoprotocol.GuildWarPlayerState)Read((global::sanguoprotocol.GuildWarPlayerState)((global::sanguoprotocol.SCGuildWarInfo)obj).player_info, reader);
 global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token5, (global::ProtoBuf.ProtoReader)reader);
 if(item5 != null) {
-((global::sanguoprotocol.SCGuildWarInfo)obj).player_info = (global::sanguoprotocol.GuildWarPlayerScore)item5;
+((global::sanguoprotocol.SCGuildWarInfo)obj).player_info = (global::sanguoprotocol.GuildWarPlayerState)item5;
 }
 continue;
 }
@@ -10186,11 +10593,64 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.GuildWarGuildScore obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.GuildWarGuildScore)obj).GetType() != (object)typeof(global::sanguoprotocol.GuildWarGuildScore)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GuildWarGuildScore), ((global::sanguoprotocol.GuildWarGuildScore)obj).GetType());
+uint value1 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).guild_id;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
+string value2 = ((global::sanguoprotocol.GuildWarGuildScore)obj).guild_name;
+if(value2 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value2, writer);
+}
+uint value3 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).rank;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value3, writer);
+uint value4 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).round_win;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
+uint value5 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).win_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
+uint value6 = (uint)((global::sanguoprotocol.GuildWarGuildScore)obj).battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
 }
 private static global::sanguoprotocol.GuildWarGuildScore Read(global::sanguoprotocol.GuildWarGuildScore obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).guild_id = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+string text2 = reader.ReadString();
+if(text2 != null) {
+((global::sanguoprotocol.GuildWarGuildScore)obj).guild_name = (string)text2;
+}
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).rank = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 4) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).round_win = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 5) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).win_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 6) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
+((global::sanguoprotocol.GuildWarGuildScore)obj).battle_count = (uint)reader.ReadUInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarGuildScore()), reader);  }
 reader.SkipField();
 }
@@ -10255,28 +10715,31 @@ if ((object)((global::sanguoprotocol.GuildWarPlayerScore)obj).GetType() != (obje
 uint value1 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).player_id;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
-string value2 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name;
-if(value2 != null) {
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-global::ProtoBuf.ProtoWriter.WriteString((string)value2, writer);
-}
-string value3 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name;
+uint value2 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_id;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
+string value3 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name;
 if(value3 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
 global::ProtoBuf.ProtoWriter.WriteString((string)value3, writer);
 }
-uint value4 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).rank;
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value4, writer);
-uint value5 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win;
+string value4 = ((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name;
+if(value4 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value4, writer);
+}
+uint value5 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).rank;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value5, writer);
-uint value6 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count;
+uint value6 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value6, writer);
-uint value7 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count;
+uint value7 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value7, writer);
+uint value8 = (uint)((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value8, writer);
 }
 private static global::sanguoprotocol.GuildWarPlayerScore Read(global::sanguoprotocol.GuildWarPlayerScore obj, global::ProtoBuf.ProtoReader reader) {
 int num;
@@ -10289,36 +10752,41 @@ continue;
 }
 if(num == 2) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-string text2 = reader.ReadString();
-if(text2 != null) {
-((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name = (string)text2;
-}
+((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_id = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 3) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
 string text3 = reader.ReadString();
 if(text3 != null) {
-((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name = (string)text3;
+((global::sanguoprotocol.GuildWarPlayerScore)obj).player_name = (string)text3;
 }
 continue;
 }
 if(num == 4) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).rank = (uint)reader.ReadUInt32();
+string text4 = reader.ReadString();
+if(text4 != null) {
+((global::sanguoprotocol.GuildWarPlayerScore)obj).guild_name = (string)text4;
+}
 continue;
 }
 if(num == 5) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.GuildWarPlayerScore)obj).rank = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 6) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
-((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count = (uint)reader.ReadUInt32();
+((global::sanguoprotocol.GuildWarPlayerScore)obj).round_win = (uint)reader.ReadUInt32();
 continue;
 }
 if(num == 7) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
+((global::sanguoprotocol.GuildWarPlayerScore)obj).win_count = (uint)reader.ReadUInt32();
+continue;
+}
+if(num == 8) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.GuildWarPlayerScore()), reader);  }
 ((global::sanguoprotocol.GuildWarPlayerScore)obj).battle_count = (uint)reader.ReadUInt32();
 continue;

@@ -3,6 +3,7 @@ namespace sanguoprotocol
     public partial class GuildWarPlayerScore
     {
         public uint player_id;
+        public uint guild_id;
         public string player_name = "";
         public string guild_name = "";
         public uint rank;
