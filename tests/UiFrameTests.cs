@@ -1,0 +1,197 @@
+// Tests of the uiframe part: screens opened from their prefabs by UIManager, the confirm dialog's
+// callbacks, and the waiting overlay (UIBaffle) that SYSMsgWaitSystem puts up until a reply comes.
+// UiCardsWorld, the start shared with CardsTests and TroopsTests, is at the end.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using sanguoprotocol;
+using UnityEngine;
+using Xunit;
+
+public class UiFrameTests : IDisposable
+{
+    public UiFrameTests()
+    {
+        UiCardsWorld.Start();
+    }
+
+    public void Dispose()
+    {
+        UiCardsWorld.Stop();
+    }
+
+    [Fact]
+    public void ScreenOpensFromItsPrefabHidesTheOneBelowAndClosingShowsItAgain()
+    {
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        EngineHost.RegisterPrefab("UI/UI_CONVERSATION_Prefab", new GameObject("UI_CONVERSATION_Prefab"));
+        UIManager kUI = Singleton<UIManager>.Instance();
+
+        GameObject kMain = kUI.ShowMainUI();
+        GameObject kTalk = kUI.ShowUI(FULLSCREENUI.UI_CONVERSATION);
+        Assert.Equal("UI_CONVERSATION_Prefab(Clone)", kTalk.name);
+        Assert.False(kMain.activeSelf);
+        Assert.Equal(FULLSCREENUI.UI_CONVERSATION, kUI.GetStackTopUIType());
+
+        kUI.CloseUI(FULLSCREENUI.UI_CONVERSATION);
+        EngineHost.Frame();
+        Assert.True(kTalk == null);
+        Assert.True(kMain.activeSelf);
+        Assert.Equal(FULLSCREENUI.UI_MAIN, kUI.GetStackTopUIType());
+    }
+
+    [Fact]
+    public void ConfirmBoxCallsTheHandlerOfTheButtonPressedAndCloses()
+    {
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
+        List<string> kCalled = new List<string>();
+
+        GameObject kBox = Singleton<UIManager>.Instance().ShowConfirmAskUI("sure?", () => kCalled.Add("confirm"), () => kCalled.Add("cancel"));
+        EngineHost.Frame();
+        UIMessageBoxConfirm kConfirm = kBox.GetComponent<UIMessageBoxConfirm>();
+        Assert.Equal("sure?", kConfirm.m_kLabelDesc.text);
+        UICamera.Notify(kConfirm.m_confirmBtn, "OnClick", null);
+        EngineHost.Frame();
+
+        Assert.Equal(new[] { "confirm" }, kCalled);
+        Assert.True(kBox == null);
+    }
+
+    [Fact]
+    public void WaitingOverlayBlocksUntilTheAwaitedReplyArrives()
+    {
+        SYSMsgWaitSystem kWait = Singleton<SYSMsgWaitSystem>.Instance();
+        kWait.DisableScreenWaitForMsg(9101, 0.1f, 5.0f);
+        UIBaffle kBaffle = UnityEngine.Object.FindObjectOfType<UIBaffle>();
+        Assert.True(kBaffle != null);
+        Assert.False(kBaffle.m_kBtn.activeSelf);
+        Assert.True(EngineHost.RunUntil(() => kBaffle.m_kBtn.activeSelf, 100));
+
+        UiCardsWorld.Deliver(9102, new GameEvent());
+        EngineHost.Frame();
+        Assert.True(kBaffle != null);
+
+        UiCardsWorld.Deliver(9101, new GameEvent());
+        EngineHost.Frame();
+        Assert.True(kBaffle == null);
+        Assert.False(kWait.m_bShow);
+    }
+
+    [Fact]
+    public void WaitingOverlayGivesUpAfterItsCloseDelay()
+    {
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(9103, 0.1f, 1.0f);
+        UIBaffle kBaffle = UnityEngine.Object.FindObjectOfType<UIBaffle>();
+
+        Assert.True(EngineHost.RunUntil(() => kBaffle == null, 1000));
+        Assert.False(Singleton<SYSMsgWaitSystem>.Instance().m_bShow);
+    }
+}
+
+/// <summary>
+/// The client as the tests of the uiframe, cards and troops parts need it: Game's own start, once in
+/// the process (the systems it starts keep their state, as in the running client), then for every
+/// test a fresh engine world on a copy of the shipped data, the prefabs the editor would give the
+/// shared overlays, and a fresh game server stand-in that records what the client sends. Server
+/// messages are handed to MessageDispatcher as NetReciever hands a frame's body.
+/// </summary>
+internal static class UiCardsWorld
+{
+    public static GameServer Server;
+
+    public static void Start()
+    {
+        EngineHost.Reset();
+        string strDir = Path.Combine(Path.GetTempPath(), "uicards_" + Guid.NewGuid().ToString("N"));
+        CopyDir(Path.Combine(RepoRoot(), "Resources"), strDir);
+        EngineHost.Setup(strDir, Path.Combine(strDir, "save"));
+        Game kGame = Game.Instance();
+        if ((object)kGame == null || !kGame.IsInitialized)
+        {
+            new GameObject("Game").AddComponent<Game>();
+            Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
+        }
+        Singleton<UIManager>.Instance().ClearUI();
+        EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", BafflePrefab());
+
+        string strReplies = Path.Combine(strDir, "replies.json");
+        File.WriteAllText(strReplies, "{}");
+        Server = new GameServer(strReplies);
+        Server.Start(0);
+        Assert.True(Game.Instance().GetNetMsgSender().Connect("127.0.0.1", Server.Port));
+    }
+
+    public static void Stop()
+    {
+        Game.Instance().GetNetMsgSender().Close();
+        Server.Stop();
+        EngineHost.Reset();
+    }
+
+    /// <summary>
+    /// The requests of one type, once the server holds nCount of them (or after two seconds).
+    /// </summary>
+    public static List<T> Requests<T>(ProtocolType eType, int nCount)
+    {
+        List<T> kList = Server.ReceivedOf<T>((int)eType);
+        for (int i = 0; i < 200 && kList.Count < nCount; i++)
+        {
+            Thread.Sleep(10);
+            kList = Server.ReceivedOf<T>((int)eType);
+        }
+        return kList;
+    }
+
+    public static void Deliver(int iType, object kMsg)
+    {
+        MemoryStream kStream = new MemoryStream();
+        NetReciever.m_kSerializer.Serialize(kStream, kMsg);
+        MessageDispatcher.Instance().ProcessMsg(iType, kStream.ToArray());
+    }
+
+    public static GameObject ConfirmBoxPrefab()
+    {
+        GameObject kRoot = new GameObject("UI_MessageBox_Confirm_Prefab");
+        UIMessageBoxConfirm kBox = kRoot.AddComponent<UIMessageBoxConfirm>();
+        kBox.m_kLabelDesc = Child(kRoot, "desc").AddComponent<UILabel>();
+        kBox.m_confirmBtn = Child(kRoot, "confirm");
+        kBox.m_cancelBtn = Child(kRoot, "cancel");
+        return kRoot;
+    }
+
+    static GameObject BafflePrefab()
+    {
+        GameObject kRoot = new GameObject("UI_BAFFLE_Prefab");
+        kRoot.AddComponent<UIBaffle>().m_kBtn = Child(kRoot, "btn");
+        return kRoot;
+    }
+
+    public static GameObject Child(GameObject kParent, string strName)
+    {
+        GameObject kChild = new GameObject(strName);
+        kChild.transform.parent = kParent.transform;
+        return kChild;
+    }
+
+    static string RepoRoot()
+    {
+        string strDir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(strDir, "sanguo.csproj")))
+        {
+            strDir = Path.GetDirectoryName(strDir);
+        }
+        return strDir;
+    }
+
+    static void CopyDir(string strFrom, string strTo)
+    {
+        Directory.CreateDirectory(strTo);
+        foreach (string strFile in Directory.GetFiles(strFrom, "*", SearchOption.AllDirectories))
+        {
+            string strDest = Path.Combine(strTo, Path.GetRelativePath(strFrom, strFile));
+            Directory.CreateDirectory(Path.GetDirectoryName(strDest));
+            File.Copy(strFile, strDest);
+        }
+    }
+}
