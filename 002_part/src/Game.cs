@@ -95,6 +95,10 @@ public class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        Singleton<UIManager>.Instance().Init();
+        Singleton<SYSCardSystem>.Instance().Init();
+        Singleton<SYSBuduiSystem>.Instance().Init();
+        Singleton<SYSLotteryCard>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
@@ -236,6 +240,8 @@ public class Game : MonoBehaviour
             m_kNetReciever = new NetReciever(m_kNetMsgSender);
         }
         m_kNetReciever.Update();
+        Singleton<SYSCardSystem>.Instance().Update();
+        Singleton<SYSBuduiSystem>.Instance().Update();
     }
 
     /// <summary>
