@@ -2941,11 +2941,27 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.CSLotteryCard obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.CSLotteryCard)obj).GetType() != (object)typeof(global::sanguoprotocol.CSLotteryCard)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CSLotteryCard), ((global::sanguoprotocol.CSLotteryCard)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.CSLotteryCard)obj).lotterytype;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.CSLotteryCard)obj).times;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.CSLotteryCard Read(global::sanguoprotocol.CSLotteryCard obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSLotteryCard()), reader);  }
+((global::sanguoprotocol.CSLotteryCard)obj).lotterytype = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSLotteryCard()), reader);  }
+((global::sanguoprotocol.CSLotteryCard)obj).times = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSLotteryCard()), reader);  }
 reader.SkipField();
 }
@@ -2954,11 +2970,91 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCLotteryCard obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCLotteryCard)obj).GetType() != (object)typeof(global::sanguoprotocol.SCLotteryCard)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCLotteryCard), ((global::sanguoprotocol.SCLotteryCard)obj).GetType());
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> list1 = ((global::sanguoprotocol.SCLotteryCard)obj).cards;
+if(list1 != null)
+{
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>.Enumerator enumerator1 = list1.GetEnumerator();
+try
+{
+while(enumerator1.MoveNext())
+{
+global::sanguoprotocol.SCDataCards.OneCard item1 = enumerator1.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item1, writer);
+Write((global::sanguoprotocol.SCDataCards.OneCard)item1, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+}
+}
+finally
+{
+enumerator1.Dispose();
+}
+}
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> list2 = ((global::sanguoprotocol.SCLotteryCard)obj).liecards;
+if(list2 != null)
+{
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>.Enumerator enumerator2 = list2.GetEnumerator();
+try
+{
+while(enumerator2.MoveNext())
+{
+global::sanguoprotocol.SCDataCards.OneCard item2 = enumerator2.Current;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item2, writer);
+Write((global::sanguoprotocol.SCDataCards.OneCard)item2, writer);
+global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+}
+}
+finally
+{
+enumerator2.Dispose();
+}
+}
 }
 private static global::sanguoprotocol.SCLotteryCard Read(global::sanguoprotocol.SCLotteryCard obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCLotteryCard()), reader);  }
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> old1 = ((global::sanguoprotocol.SCLotteryCard)obj).cards;
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> list1 = (System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>)(object)old1 ?? new System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>();
+int fieldNumber1 = reader.FieldNumber;
+do
+{
+global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+global::sanguoprotocol.SCDataCards.OneCard item1 = (global::sanguoprotocol.SCDataCards.OneCard)Read((global::sanguoprotocol.SCDataCards.OneCard)null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token1, (global::ProtoBuf.ProtoReader)reader);
+list1.Add((global::sanguoprotocol.SCDataCards.OneCard)item1);
+}
+while(reader.TryReadFieldHeader((int)fieldNumber1));
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> newList1 = ((System.Object)old1 == (System.Object)list1)?null:list1;
+if(newList1 != null)
+{
+((global::sanguoprotocol.SCLotteryCard)obj).cards = (System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>)newList1;
+}
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCLotteryCard()), reader);  }
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> old2 = ((global::sanguoprotocol.SCLotteryCard)obj).liecards;
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> list2 = (System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>)(object)old2 ?? new System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>();
+int fieldNumber2 = reader.FieldNumber;
+do
+{
+global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem((global::ProtoBuf.ProtoReader)reader);
+global::sanguoprotocol.SCDataCards.OneCard item2 = (global::sanguoprotocol.SCDataCards.OneCard)Read((global::sanguoprotocol.SCDataCards.OneCard)null, reader);
+global::ProtoBuf.ProtoReader.EndSubItem((global::ProtoBuf.SubItemToken)token2, (global::ProtoBuf.ProtoReader)reader);
+list2.Add((global::sanguoprotocol.SCDataCards.OneCard)item2);
+}
+while(reader.TryReadFieldHeader((int)fieldNumber2));
+System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard> newList2 = ((System.Object)old2 == (System.Object)list2)?null:list2;
+if(newList2 != null)
+{
+((global::sanguoprotocol.SCLotteryCard)obj).liecards = (System.Collections.Generic.List<global::sanguoprotocol.SCDataCards.OneCard>)newList2;
+}
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCLotteryCard()), reader);  }
 reader.SkipField();
 }
@@ -9868,9 +9964,11 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.BuildingBattlePairNode obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.BuildingBattlePairNode)obj).GetType() != (object)typeof(global::sanguoprotocol.BuildingBattlePairNode)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.BuildingBattlePairNode), ((global::sanguoprotocol.BuildingBattlePairNode)obj).GetType());
-uint value1 = (uint)((global::sanguoprotocol.BuildingBattlePairNode)obj).battle_id;
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
+string value1 = ((global::sanguoprotocol.BuildingBattlePairNode)obj).battle_id;
+if(value1 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value1, writer);
+}
 uint value2 = (uint)((global::sanguoprotocol.BuildingBattlePairNode)obj).player_id_A;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value2, writer);
@@ -9887,7 +9985,10 @@ while((num = reader.ReadFieldHeader()) > 0)
 {
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.BuildingBattlePairNode()), reader);  }
-((global::sanguoprotocol.BuildingBattlePairNode)obj).battle_id = (uint)reader.ReadUInt32();
+string text1 = reader.ReadString();
+if(text1 != null) {
+((global::sanguoprotocol.BuildingBattlePairNode)obj).battle_id = (string)text1;
+}
 continue;
 }
 if(num == 2) {
@@ -11293,9 +11394,11 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.SCNotifyPlayerBattle obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.SCNotifyPlayerBattle)obj).GetType() != (object)typeof(global::sanguoprotocol.SCNotifyPlayerBattle)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCNotifyPlayerBattle), ((global::sanguoprotocol.SCNotifyPlayerBattle)obj).GetType());
-uint value1 = (uint)((global::sanguoprotocol.SCNotifyPlayerBattle)obj).battle_id;
-global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-global::ProtoBuf.ProtoWriter.WriteUInt32((uint)value1, writer);
+string value1 = ((global::sanguoprotocol.SCNotifyPlayerBattle)obj).battle_id;
+if(value1 != null) {
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+global::ProtoBuf.ProtoWriter.WriteString((string)value1, writer);
+}
 string value2 = ((global::sanguoprotocol.SCNotifyPlayerBattle)obj).target_name;
 if(value2 != null) {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
@@ -11311,7 +11414,10 @@ while((num = reader.ReadFieldHeader()) > 0)
 {
 if(num == 1) {
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.SCNotifyPlayerBattle()), reader);  }
-((global::sanguoprotocol.SCNotifyPlayerBattle)obj).battle_id = (uint)reader.ReadUInt32();
+string text1 = reader.ReadString();
+if(text1 != null) {
+((global::sanguoprotocol.SCNotifyPlayerBattle)obj).battle_id = (string)text1;
+}
 continue;
 }
 if(num == 2) {

@@ -2,7 +2,7 @@ namespace sanguoprotocol
 {
     public partial class BuildingBattlePairNode
     {
-        public uint battle_id;
+        public string battle_id = "";
         public uint player_id_A;
         public uint player_id_B;
         public uint winner_id;

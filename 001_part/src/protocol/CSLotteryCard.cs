@@ -2,5 +2,7 @@ namespace sanguoprotocol
 {
     public partial class CSLotteryCard
     {
+        public int lotterytype;
+        public int times;
     }
 }

@@ -5,6 +5,7 @@ namespace sanguoprotocol
     public enum ProtocolType
     {
         CS_MOVE = 4,
+        CS_TASK_FINISHED = 19,
         CS_CREATE_CHAR = 29,
         CS_FINISH_GUIDE = 301,
         N_ENTER_GAME = 1002,
@@ -116,5 +117,8 @@ namespace sanguoprotocol
         SC_TOPLIST_ANS = 2106,
         SC_VICE_MASTER_TITLE_CHANGE = 2107,
         SC_VISIT_GUILD_MEMBER = 2108,
+        MG_CG_REQ_BUY = 2109,
+        CS_LOTTERY_CARD = 2110,
+        SC_LOTTERY_CARD = 2111,
     }
 }

@@ -1,10 +1,9 @@
 namespace protocol.game
 {
-    // Message types written under this older name; CS_TASK_FINISHED is the number the task request
-    // carries in its prototype field.
-    public enum ProtocolType
+    // The two message types the shop and task code name under this older name.
+    public static class ProtocolType
     {
-        CS_TASK_FINISHED = 19,
-        MG_CG_REQ_BUY = 2109,
+        public const sanguoprotocol.ProtocolType CS_TASK_FINISHED = sanguoprotocol.ProtocolType.CS_TASK_FINISHED;
+        public const sanguoprotocol.ProtocolType MG_CG_REQ_BUY = sanguoprotocol.ProtocolType.MG_CG_REQ_BUY;
     }
 }
