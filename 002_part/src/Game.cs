@@ -59,6 +59,7 @@ public class Game : MonoBehaviour
 
     void Start()
     {
+        Singleton<SdkInterface>.Instance().InitSdk();
         StartCoroutine(Initialise());
     }
 
@@ -73,6 +74,23 @@ public class Game : MonoBehaviour
         else
         {
             Debug.LogError("Game: the string table is not loaded");
+        }
+
+        // The resource update: the server's package lists from the update address, compared with the local ones.
+        if (!string.IsNullOrEmpty(Singleton<SdkInterface>.Instance().Data.AssetBundlesUrl))
+        {
+            m_strInitializationDesc = ConstString.InitializationDescUpdatingUabList;
+            for (int i = 0; i < UabManager.UAB_LIST_FILENAMES.Length; i++)
+            {
+                SyncOperation kSync = new SyncOperation();
+                yield return StartCoroutine(Singleton<UabManager>.Instance().DownloadUabInfoLists(new UabInfoListType[] { (UabInfoListType)i }, kSync));
+                if (!kSync.IsDone)
+                {
+                    m_strInitializationDesc = ConstString.InitializationDescUpdateUabListFailed;
+                    yield break;
+                }
+                m_fInitializationPercentage = (i + 1) / (float)UabManager.UAB_LIST_FILENAMES.Length;
+            }
         }
 
         m_strInitializationDesc = ConstString.InitializationDescLoadingCsv;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player: the first scene's objects (the Game object carrying the Game
-// component) and the progress the Player logs while the client starts.
+// component, and the splash root carrying GameSequent) and the progress the Player logs while the client starts.
 using System;
 using UnityEngine;
 
@@ -11,6 +11,12 @@ public static partial class PlayerMain
     {
         GameObject kGame = new GameObject("Game");
         kGame.AddComponent<Game>();
+        // the splash root: GameSequent on a UI root, sizing its splash texture
+        GameObject kSplashRoot = new GameObject("SplashRoot");
+        kSplashRoot.AddComponent<UIRoot>();
+        GameSequent kSequent = kSplashRoot.AddComponent<GameSequent>();
+        kSequent.SplashRoot = kSplashRoot;
+        kSequent.Splash = NGUITools.AddChild(kSplashRoot).AddComponent<UITexture>();
         ms_fLastPercentage = -1.0f;
         bLoaded = true;
     }

@@ -16,8 +16,8 @@ namespace UnityEngine
             ms_calls.Add("new " + className);
         }
 
-        public void Call(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); }
-        public T Call<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); return default(T); }
+        public void Call(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
+        public T Call<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName + "(" + string.Join(", ", args) + ")"); return default(T); }
         public void CallStatic(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); }
         public T CallStatic<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); return default(T); }
         public T Get<T>(string fieldName) { return default(T); }
