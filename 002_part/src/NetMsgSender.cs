@@ -56,11 +56,6 @@ public class NetMsgSender
         return Send(kMsg, (int)eType);
     }
 
-    public bool Send(object kMsg, protocol.game.ProtocolType eType)
-    {
-        return Send(kMsg, (int)eType);
-    }
-
     public bool Send(object kMsg, int iMsgType)
     {
         if (m_kStream == null)

@@ -8,6 +8,15 @@ using UnityEngine;
 
 public class PlayerData
 {
+    // Quality steps in the order of CardNameColor's colours.
+    public enum PLAYER_QUALITY
+    {
+        PQ_GREEN_WHITE,
+        PQ_BLUE,
+        PQ_PURPLE,
+        PQ_ORANGE,
+    }
+
     private static PlayerData ms_kInstance;
 
     /// <summary>

@@ -2,6 +2,12 @@ using UnityEngine;
 
 public class SYSMsgWaitSystem : Singleton<SYSMsgWaitSystem>
 {
+    // Game events the wait overlay can wait for.
+    public enum GAME_EVENT_TYPE
+    {
+        GET = GameEventDef.GameEventTyp_ResProduceHarvest,
+    }
+
     private const string m_strBafflePrefab = "UI/UI_BAFFLE_Prefab";
     public bool m_bShow;                        //当前是否正在显示中
     private int m_iFrameCount;

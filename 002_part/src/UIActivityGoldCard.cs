@@ -139,7 +139,7 @@ public class UIActivityGoldCard : MonoBehaviour {
 
     void OnTitleReturn()
     {
-        MessageHelper.Broadcast(UI.MessageName.MN_BattleActivityFinish);
+        MessageHelper.Broadcast(MessageName.MN_BattleActivityFinish);
         Singleton<UIManager>.Instance().CloseGoldCardUI();
     }
 

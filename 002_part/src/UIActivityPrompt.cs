@@ -8,10 +8,10 @@ public class UIActivityPrompt : MonoBehaviour
     public UILabel m_kMsgBoxTitle;
     public UILabel m_kMsgBoxText;
 
-    public UILabel[] m_kActivityTitle = new UILabel[(int)UI.MessageName.MN_Count];
-    public UILabel[] m_kActivityText = new UILabel[(int)UI.MessageName.MN_Count];
-    public UITexture[] m_kActivityTexture = new UITexture[(int)UI.MessageName.MN_Count];
-    public GameObject[] m_kPanelActivity = new UnityEngine.GameObject[(int)UI.MessageName.MN_Count];
+    public UILabel[] m_kActivityTitle = new UILabel[(int)MessageName.MN_Count];
+    public UILabel[] m_kActivityText = new UILabel[(int)MessageName.MN_Count];
+    public UITexture[] m_kActivityTexture = new UITexture[(int)MessageName.MN_Count];
+    public GameObject[] m_kPanelActivity = new UnityEngine.GameObject[(int)MessageName.MN_Count];
     public UILabel m_kRichLabelName;
     public UITexture m_kRichPortrait;
 
@@ -30,7 +30,7 @@ public class UIActivityPrompt : MonoBehaviour
         m_kBtnBG.SetActive(true);
         UIEventListener.Get(m_kBtnBG).onClick += OnClick;
 
-        for (int i = 0; i < (int)UI.MessageName.MN_Count; i++)
+        for (int i = 0; i < (int)MessageName.MN_Count; i++)
         {
             if (m_kPanelActivity[i] != null)
             {
@@ -122,7 +122,7 @@ public class UIActivityPrompt : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        MessageHelper.Broadcast(UI.MessageName.MN_ActivityPromptFinish);
+        MessageHelper.Broadcast(MessageName.MN_ActivityPromptFinish);
     }
 
     void OnClick(GameObject kGo)
@@ -138,7 +138,7 @@ public class UIActivityPrompt : MonoBehaviour
         }
 
         // A click does nothing while any activity panel is still animating.
-        for (int i = 0; i < (int)UI.MessageName.MN_Count; i++)
+        for (int i = 0; i < (int)MessageName.MN_Count; i++)
         {
             if (m_kPanelActivity[i] != null && m_kPanelActivity[i].GetComponent<Animation>().isPlaying)
             {

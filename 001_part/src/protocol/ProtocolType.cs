@@ -1,6 +1,3 @@
-// Files that do not import sanguoprotocol name the message types as a global ProtocolType.
-global using ProtocolType = sanguoprotocol.ProtocolType;
-
 namespace sanguoprotocol
 {
     // Message types. The ones the code also writes as numbers keep those numbers; the rest
