@@ -99,6 +99,9 @@ public class Game : MonoBehaviour
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSBattleSystem>.Instance().Init();
+        Singleton<SYSRemotePlayerSystem>.Instance().Init();
+        Singleton<SYSRemoteEventSystem>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
@@ -242,7 +245,17 @@ public class Game : MonoBehaviour
         m_kNetReciever.Update();
         Singleton<SYSCardSystem>.Instance().Update();
         Singleton<SYSBuduiSystem>.Instance().Update();
+        Singleton<SYSBattleSystem>.Instance().Update();
+        // The remote players' view changes are applied once a second, not every frame.
+        m_fRemotePlayerTick += Time.deltaTime;
+        if (m_fRemotePlayerTick >= 1.0f)
+        {
+            m_fRemotePlayerTick = 0.0f;
+            Singleton<SYSRemotePlayerSystem>.Instance().Update();
+        }
     }
+
+    private float m_fRemotePlayerTick = 0.0f;
 
     /// <summary>
     /// Drops the connection; the next login connects again.
