@@ -1,7 +1,9 @@
 #!/usr/bin/env python3
 # Writes the data the start needs, in its plainest working form: every config table that
 # CsvManager loads (CSV/<Table>.bytes) and the string table (Critical/UTF8Strings.bytes), each
-# holding only its three header lines and no rows. The column names are read from the fields that
+# holding only its three header lines and no rows, except the rows that the start cannot do without
+# (ROWS: the three troop-kind restraint rows the battle system hands to the battle library, at 1, no
+# restraint). The column names are read from the fields that
 # each table's InitCSV fills. Files are scrambled as the loaders expect: every character XOR 0xFF,
 # written as UTF-8.
 import os
@@ -9,6 +11,9 @@ import re
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 SRC = os.path.join(HERE, '..', '002_part', 'src')
+
+
+ROWS = {'CSVRestraint': ['0,1,1,1', '1,1,1,1', '2,1,1,1']}
 
 
 def scramble(text):
@@ -37,7 +42,7 @@ def main():
     tables = re.findall(r'(CSV\w+)\.Instance\(\)', manager.split('public static void Init()')[1])
     for table in tables:
         header = ','.join(columns(open(os.path.join(SRC, table + '.cs'), encoding='utf-8-sig').read()))
-        write('CSV/%s.bytes' % table, [header, header, header])
+        write('CSV/%s.bytes' % table, [header, header, header] + ROWS.get(table, []))
     write('Critical/UTF8Strings.bytes', ['id,key,text'] * 3)
     print('%d tables and the string table written' % len(tables))
 
