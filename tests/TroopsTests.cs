@@ -77,7 +77,10 @@ public class TroopsTests : IDisposable
         SendTroops(2);
 
         // The forward of advance level 1 lends 0.3 of its force: 100 + 50 * 0.3.
-        Assert.Equal(115, SYSBuduiSystem.GetWarriorAbility(1, ECardAbility.CA_Wuli));
+        int nWuli;
+        Assert.True(Singleton<SYSCardSystem>.Instance().GetCardAbility(1, null, ECardAbility.CA_Wuli, out nWuli));
+        Assert.Equal(115, nWuli);
+        Assert.Equal(15, SYSBuduiSystem.RetinueBonus(1, ECardAbility.CA_Wuli));
         Assert.Equal(50, SYSBuduiSystem.GetWarriorAbility(2, ECardAbility.CA_Wuli));
     }
 

@@ -95,6 +95,7 @@ public class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        PlayerData.Instance().Init();
         Singleton<UIManager>.Instance().Init();
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();

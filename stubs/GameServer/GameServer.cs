@@ -101,6 +101,10 @@ public class GameServer
         catch (ObjectDisposedException)
         {
         }
+        catch (InvalidOperationException)
+        {
+            // stopped before the first accept
+        }
     }
 
     private void Serve(TcpClient kClient)
