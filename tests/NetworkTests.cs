@@ -1,11 +1,32 @@
 // Tests of the network part: server messages and game events routed to what the code registers.
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using sanguoprotocol;
+using UnityEngine;
 using Xunit;
 
-public class NetworkTests
+public partial class NetworkTests
 {
+    /// <summary>
+    /// A restarted client: no objects, and every instance the game keeps (ms_kInstance of a class or
+    /// of a Singleton) made anew on its next use.
+    /// </summary>
+    internal static void ResetClient()
+    {
+        EngineHost.Reset();
+        foreach (Type kType in typeof(MessageDispatcher).Assembly.GetTypes())
+        {
+            for (Type kHolder = kType; kHolder != null && !kHolder.ContainsGenericParameters; kHolder = kHolder.BaseType)
+            {
+                FieldInfo kField = kHolder.GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
+                if (kField != null)
+                    kField.SetValue(null, null);
+            }
+        }
+    }
+
     private static byte[] Encode(object kMsg)
     {
         MemoryStream kStream = new MemoryStream();

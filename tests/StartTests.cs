@@ -14,7 +14,7 @@ public partial class StartTests : IDisposable
 
     public StartTests()
     {
-        EngineHost.Reset();
+        NetworkTests.ResetClient();
         Directory.CreateDirectory(Path.Combine(m_strDir, "data"));
         Directory.CreateDirectory(Path.Combine(m_strDir, "persistent"));
         EngineHost.Setup(Path.Combine(m_strDir, "data"), Path.Combine(m_strDir, "persistent"));

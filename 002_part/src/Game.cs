@@ -95,6 +95,8 @@ public class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        PlayerData.Instance().Init();
+        SYSServerSystem.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
