@@ -96,6 +96,10 @@ public class Game : MonoBehaviour
     {
         Singleton<GameGlobalData>.Instance().Init();
         PlayerData.Instance().Init();
+        Singleton<UIManager>.Instance().Init();
+        Singleton<SYSCardSystem>.Instance().Init();
+        Singleton<SYSBuduiSystem>.Instance().Init();
+        Singleton<SYSLotteryCard>.Instance().Init();
         SYSServerSystem.Instance().Init();
     }
 
@@ -238,6 +242,8 @@ public class Game : MonoBehaviour
             m_kNetReciever = new NetReciever(m_kNetMsgSender);
         }
         m_kNetReciever.Update();
+        Singleton<SYSCardSystem>.Instance().Update();
+        Singleton<SYSBuduiSystem>.Instance().Update();
     }
 
     /// <summary>
