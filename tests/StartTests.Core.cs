@@ -29,6 +29,7 @@ public partial class StartTests
         Assert.Contains("client initialised", strLog);
         Assert.DoesNotContain("load failed", strLog);
         Assert.DoesNotContain("missing", strLog);
+        Assert.DoesNotContain("Exception", strLog);
     }
 
     [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player: the first scene's objects (the Game object carrying the Game
-// component) and the progress the Player logs while the client starts.
+// component, the splash root carrying GameSequent and its splash texture) and the progress the Player logs while the client starts.
 using System;
 using UnityEngine;
 
@@ -11,6 +11,13 @@ public static partial class PlayerMain
     {
         GameObject kGame = new GameObject("Game");
         kGame.AddComponent<Game>();
+        GameObject kSplashRoot = new GameObject("SplashRoot");
+        kSplashRoot.AddComponent<UIRoot>();
+        GameObject kSplash = new GameObject("Splash");
+        kSplash.transform.parent = kSplashRoot.transform;
+        GameSequent kSequent = kSplashRoot.AddComponent<GameSequent>();
+        kSequent.SplashRoot = kSplashRoot;
+        kSequent.Splash = kSplash.AddComponent<UITexture>();
         ms_fLastPercentage = -1.0f;
         bLoaded = true;
     }
