@@ -103,6 +103,7 @@ public class Game : MonoBehaviour
         Singleton<SYSBattleSystem>.Instance().Init();
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
+        SYSServerSystem.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
