@@ -24,18 +24,8 @@ public class SdkTests : IDisposable
 
     public SdkTests()
     {
-        EngineHost.Reset();
+        NetworkTests.ResetClient();
         Directory.CreateDirectory(m_strDir);
-        ResetSystems();
-    }
-
-    // Every system (each Singleton) is made again by the next start, from its settings.
-    static void ResetSystems()
-    {
-        foreach (Type t in typeof(Game).Assembly.GetTypes())
-            for (Type b = t.BaseType; b != null; b = b.BaseType)
-                if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>) && !b.ContainsGenericParameters)
-                    b.GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public void Dispose()
@@ -64,7 +54,6 @@ public class SdkTests : IDisposable
         Console.SetOut(kLog);
         try { PlayerMain.Main(kArgs.ToArray()); }
         finally { Console.SetOut(kOut); }
-        { var w = new StreamWriter("/tmp/sdkdbg_" + Guid.NewGuid().ToString("N").Substring(0,4) + ".log") { AutoFlush = true }; Console.SetOut(w); Console.SetError(w); w.WriteLine(kLog.ToString()); } //DBG
         return kLog.ToString();
     }
 
@@ -283,7 +272,9 @@ public class SdkTests : IDisposable
         kValue.transform.parent = kInput.transform;
         kValue.AddComponent<UILabel>().text = "42";
         EngineHost.RegisterPrefab("UI/UI_LOGIN_Prefab", kLogin.gameObject);
-        ResetSystems();
+        EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", Build<UIBaffle>(null).gameObject);
+        // the screen's fields asked the SDK; it is made again from the start's settings
+        typeof(Singleton<SdkInterface>).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 
         StartPlayer(strData, "--server", StartServer("{}"), "--serverlist", new Uri(strServerList).AbsoluteUri);
         Assert.True(EngineHost.RunUntil(() => Object.FindObjectOfType<UILoginReciever>() != null, 100));
@@ -298,8 +289,10 @@ public class SdkTests : IDisposable
         Assert.Equal(3, SYSServerSystem.Instance().GetSelectConnectInfo().m_iGameServerID);
         Assert.Equal("East", kList.m_kLabelSelectPartion.text);
         Click(kLogin.m_kBtnLogin);
-        Assert.Equal(ConstString.NetMantainance, SYSInfoSystem.Instance().m_kUIMessageNotices[SYSInfoSystem.Instance().m_kUIMessageNotices.Count - 1]);
+        Assert.Equal(new[] { ConstString.NetMantainance }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+        Thread.Sleep(100);
         EngineHost.RunFrames(20);
+        Assert.Empty(m_kServer.ReceivedOf<NCSLogin>(SYSLogin.MSG_LOGIN));
 
         Click(kLogin.m_kBtnSelectServer);
         Click(Tile("2").gameObject);
@@ -319,11 +312,14 @@ public class SdkTests : IDisposable
         for (int i = 0; i < 2; i++)
             new GameObject("part" + i).transform.parent = kSelect.m_kCharName.transform;
         EngineHost.RegisterPrefab("UI/UI_CHAR_CREATE_Prefab", kSelect.gameObject);
-        string strReplies = "{\"" + (int)ProtocolType.CS_CREATE_CHAR + "\":[{\"type\":" + (int)ProtocolType.SC_CHAR_CREATE_RESULT
+        // The server knows a player without a character (avatar -1) and accepts the name.
+        string strReplies = "{\"connect\":[{\"type\":9,\"class\":\"SCDataUser\",\"body\":{\"uiPlayerID\":7,\"avatarmodel\":-1}}],"
+            + "\"" + (int)ProtocolType.CS_CREATE_CHAR + "\":[{\"type\":" + (int)ProtocolType.SC_CHAR_CREATE_RESULT
             + ",\"class\":\"SCCreateCharResult\",\"body\":{\"result\":0}}]}";
         string strServer = StartServer(strReplies);
         StartPlayer(RepoResources(), "--server", strServer);
         Assert.True(Game.Instance().GetNetMsgSender().Connect("127.0.0.1", m_kServer.Port));
+        Assert.True(Wait(() => Game.Instance().GetCurScene() == ELevel.LVL_CharCreate && !Game.Instance().IsLoadingScene()));
 
         // The character creation scene's object loads the screen for a player without a character.
         new GameObject("CharCreate").AddComponent<CharCreateLevel>();
@@ -333,10 +329,12 @@ public class SdkTests : IDisposable
         kSelect.m_kCharName.text = " Hero ";
         Click(kSelect.m_kBtnNameInputOK);
 
-        Assert.True(Wait(() => m_kServer.ReceivedOf<CSCharActive>((int)ProtocolType.CS_CHAR_ACTIVE).Count > 0));
+        Assert.True(Wait(() => m_kServer.ReceivedOf<CSCreateChar>((int)ProtocolType.CS_CREATE_CHAR).Count > 0));
         CSCreateChar kCreate = m_kServer.ReceivedOf<CSCreateChar>((int)ProtocolType.CS_CREATE_CHAR)[0];
         Assert.Equal("Hero", kCreate.name);
         Assert.Equal(29, kCreate.prototype);
+        Assert.True(Wait(() => m_kServer.ReceivedOf<CSCharActive>((int)ProtocolType.CS_CHAR_ACTIVE).Count > 0));
+        Assert.Equal(7u, m_kServer.ReceivedOf<CSCharActive>((int)ProtocolType.CS_CHAR_ACTIVE)[0].iPlayerId);
 
         // Any other result is the name notice, and activates nothing.
         MemoryStream kBody = new MemoryStream();
