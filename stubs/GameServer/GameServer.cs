@@ -101,6 +101,9 @@ public class GameServer
         catch (ObjectDisposedException)
         {
         }
+        catch (InvalidOperationException)
+        {
+        }
     }
 
     private void Serve(TcpClient kClient)
