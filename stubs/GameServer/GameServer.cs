@@ -103,6 +103,7 @@ public class GameServer
         }
         catch (InvalidOperationException)
         {
+            // stopped before the first accept
         }
     }
 
