@@ -224,8 +224,8 @@ public class GuildWarTests : IDisposable
     public void BattleRecordFromTheRecordAddressIsPlayed()
     {
         BattleData kRecord = new BattleData { id = "r-77", limitround = 0 };
-        kRecord.attack = new BattleTroop { pid = 901 };
-        kRecord.defence = new BattleTroop { pid = 902 };
+        kRecord.attack = new BattleTroop { pid = 901, tech = new TechRestraint() };
+        kRecord.defence = new BattleTroop { pid = 902, tech = new TechRestraint() };
         string strFile = Path.Combine(m_kWorld.Dir, "record.bin");
         using (FileStream kOut = File.Create(strFile))
         {
