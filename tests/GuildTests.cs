@@ -8,7 +8,6 @@ using System.IO;
 using Path = System.IO.Path;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using sanguoprotocol;
 using UnityEngine;
 using Xunit;
@@ -221,80 +220,48 @@ public class GuildTests : IDisposable
 }
 
 /// <summary>
-/// The client for the guild and guild war tests: Game's own start, once in the process, on a copy
-/// of the shipped data; then for every test a fresh engine world and a fresh game server stand-in
-/// recording what the client sends. Server messages are handed to MessageDispatcher as NetReciever
-/// hands a frame's body. Missing string table keys read as their names, so texts can be told apart.
+/// The client for the guild and guild war tests: UiCardsWorld (Game's own start once in the
+/// process, a fresh engine world on a copy of the shipped data and a fresh game server stand-in per
+/// test), with a Game object that runs coroutines (scene loads), and missing string table keys
+/// reading as their names so texts can be told apart.
 /// </summary>
 internal sealed class GuildWorld : IDisposable
 {
-    readonly string m_strDir = Path.Combine(Path.GetTempPath(), "guild_" + Guid.NewGuid().ToString("N"));
-    readonly GameServer m_kServer;
+    readonly string m_strDir;
 
     public GuildWorld()
     {
-        EngineHost.Reset();
-        CopyDir(Path.Combine(RepoRoot(), "Resources"), m_strDir);
-        EngineHost.Setup(m_strDir, Path.Combine(m_strDir, "save"));
-        Game kGame = Game.Instance();
-        if ((object)kGame == null)
-        {
-            new GameObject("Game").AddComponent<Game>();
-            Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
-        }
-        else if (kGame == null)
+        UiCardsWorld.Start();
+        m_strDir = Application.dataPath;
+        if (Game.Instance() == null)
         {
             // The engine keeps the Game object for the whole run; the stand-in's Reset destroyed it.
             // A disabled one takes its place (its coroutines run) without starting the client again.
-            kGame = new GameObject("Game").AddComponent<Game>();
+            Game kGame = new GameObject("Game").AddComponent<Game>();
             kGame.enabled = false;
             typeof(Game).GetProperty("IsInitialized").SetValue(kGame, true);
+            Assert.True(kGame.GetNetMsgSender().Connect("127.0.0.1", UiCardsWorld.Server.Port));
         }
-        Singleton<UIManager>.Instance().ClearUI();
-        GameObject kBaffle = new GameObject("UI_BAFFLE_Prefab");
-        GameObject kBtn = new GameObject("btn");
-        kBtn.transform.parent = kBaffle.transform;
-        kBaffle.AddComponent<UIBaffle>().m_kBtn = kBtn;
-        EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", kBaffle);
         SYSServerSystem.Instance().BeConnectLan = true;
-
-        string strReplies = Path.Combine(m_strDir, "replies.json");
-        File.WriteAllText(strReplies, "{}");
-        m_kServer = new GameServer(strReplies);
-        m_kServer.Start(0);
-        Assert.True(Game.Instance().GetNetMsgSender().Connect("127.0.0.1", m_kServer.Port));
     }
 
     public string Dir { get { return m_strDir; } }
 
     public void Dispose()
     {
-        Game.Instance().GetNetMsgSender().Close();
-        m_kServer.Stop();
         SYSServerSystem.Instance().BeConnectLan = false;
-        EngineHost.Reset();
-        Directory.Delete(m_strDir, true);
+        UiCardsWorld.Stop();
+        Directory.Delete(Dir, true);
     }
 
-    /// <summary>
-    /// The requests of one type, once the server holds nCount of them (or after two seconds).
-    /// </summary>
     public List<T> Requests<T>(sanguoprotocol.ProtocolType eType, int nCount)
     {
-        List<T> kList = m_kServer.ReceivedOf<T>((int)eType);
-        for (int i = 0; i < 200 && kList.Count < nCount; i++)
-        {
-            Thread.Sleep(10);
-            kList = m_kServer.ReceivedOf<T>((int)eType);
-        }
-        return kList;
+        return UiCardsWorld.Requests<T>(eType, nCount);
     }
 
     public void Deliver(int iType, object kMsg)
     {
-        MemoryStream kStream = new MemoryStream();
-        NetReciever.m_kSerializer.Serialize(kStream, kMsg);
-        MessageDispatcher.Instance().ProcessMsg(iType, kStream.ToArray());
+        UiCardsWorld.Deliver(iType, kMsg);
     }
 
     /// <summary>
@@ -330,31 +297,11 @@ internal sealed class GuildWorld : IDisposable
         char[] arrChars = (string.Join("\n", new[] { strHeader, strHeader, strHeader }) + "\n" + string.Join("\n", arrRows) + "\n").ToCharArray();
         for (int i = 0; i < arrChars.Length; i++)
             arrChars[i] = (char)(arrChars[i] ^ 0xFF);
-        File.WriteAllBytes(Path.Combine(m_strDir, "CSV", strName + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
+        File.WriteAllBytes(Path.Combine(Dir, "CSV", strName + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
         Type kType = typeof(Game).Assembly.GetType(strName);
         kType.GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         MethodInfo kPreloaded = kType.GetMethod("IsAssetPreloaded");
         Assert.True(EngineHost.RunUntil(() => (bool)kPreloaded.Invoke(null, null), 10));
         kType.GetMethod("Instance").Invoke(null, null);
-    }
-
-    static string RepoRoot()
-    {
-        string strDir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(strDir, "sanguo.csproj")))
-        {
-            strDir = Path.GetDirectoryName(strDir);
-        }
-        return strDir;
-    }
-
-    static void CopyDir(string strFrom, string strTo)
-    {
-        foreach (string strFile in Directory.GetFiles(strFrom, "*", SearchOption.AllDirectories))
-        {
-            string strDest = Path.Combine(strTo, Path.GetRelativePath(strFrom, strFile));
-            Directory.CreateDirectory(Path.GetDirectoryName(strDest));
-            File.Copy(strFile, strDest);
-        }
     }
 }

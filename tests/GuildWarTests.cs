@@ -234,12 +234,12 @@ public class GuildWarTests : IDisposable
         // The record address is a setting the channel data reads when the SDK is made.
         EngineHost.Settings["battlerecord"] = new Uri(strFile).AbsoluteUri;
         typeof(Singleton<SdkInterface>).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", ConfirmBoxPrefab());
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
         War.m_bFighting = false;
 
         GameObject kRow = new GameObject("pair");
         UIGuildWarriorPair kPair = kRow.AddComponent<UIGuildWarriorPair>();
-        kPair.m_kFight = Child(kRow, "fight");
+        kPair.m_kFight = UiCardsWorld.Child(kRow, "fight");
         kPair.m_kWarriors = new[] { Warrior(kRow, "red"), Warrior(kRow, "blue") };
         kPair.Data = new UIGuildWarriorPair.UIData { red = new BuildingPlayerNode { player_id = 901 }, blue = new BuildingPlayerNode { player_id = 902 }, battle = "r-77" };
         EngineHost.Frame();
@@ -253,34 +253,17 @@ public class GuildWarTests : IDisposable
         Assert.Equal(8, Singleton<SYSBattleSystem>.Instance().m_kBattleData.runmode);
     }
 
-    static GameObject Child(GameObject kParent, string strName)
-    {
-        GameObject kChild = new GameObject(strName);
-        kChild.transform.parent = kParent.transform;
-        return kChild;
-    }
-
     static UIGuildWarriorInfo Warrior(GameObject kParent, string strName)
     {
-        GameObject kObj = Child(kParent, strName);
+        GameObject kObj = UiCardsWorld.Child(kParent, strName);
         UIGuildWarriorInfo kInfo = kObj.AddComponent<UIGuildWarriorInfo>();
-        kInfo.m_kHead = Child(kObj, "head").AddComponent<UITexture>();
-        kInfo.m_kName = Child(kObj, "name").AddComponent<UILabel>();
-        kInfo.m_kOfficalRank = Child(kObj, "rank").AddComponent<UILabel>();
-        kInfo.m_kNum = Child(kObj, "num").AddComponent<UISprite>();
-        kInfo.m_kLevel = Child(kObj, "level").AddComponent<UISprite>();
-        kInfo.m_kTexTired = Child(kObj, "tired").AddComponent<UITexture>();
-        kInfo.m_kBtnDetail = Child(kObj, "detail");
+        kInfo.m_kHead = UiCardsWorld.Child(kObj, "head").AddComponent<UITexture>();
+        kInfo.m_kName = UiCardsWorld.Child(kObj, "name").AddComponent<UILabel>();
+        kInfo.m_kOfficalRank = UiCardsWorld.Child(kObj, "rank").AddComponent<UILabel>();
+        kInfo.m_kNum = UiCardsWorld.Child(kObj, "num").AddComponent<UISprite>();
+        kInfo.m_kLevel = UiCardsWorld.Child(kObj, "level").AddComponent<UISprite>();
+        kInfo.m_kTexTired = UiCardsWorld.Child(kObj, "tired").AddComponent<UITexture>();
+        kInfo.m_kBtnDetail = UiCardsWorld.Child(kObj, "detail");
         return kInfo;
-    }
-
-    static GameObject ConfirmBoxPrefab()
-    {
-        GameObject kRoot = new GameObject("UI_MessageBox_Confirm_Prefab");
-        UIMessageBoxConfirm kBox = kRoot.AddComponent<UIMessageBoxConfirm>();
-        kBox.m_kLabelDesc = Child(kRoot, "desc").AddComponent<UILabel>();
-        kBox.m_confirmBtn = Child(kRoot, "confirm");
-        kBox.m_cancelBtn = Child(kRoot, "cancel");
-        return kRoot;
     }
 }
