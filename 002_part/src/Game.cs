@@ -122,6 +122,8 @@ public class Game : MonoBehaviour
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
         SYSServerSystem.Instance().Init();
+        Singleton<SYSGuild>.Instance().Init();
+        Singleton<SYSGuildBattleSystem>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
