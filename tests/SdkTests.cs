@@ -162,6 +162,19 @@ public class SdkTests : IDisposable
         UICamera.Notify(kButton, "OnClick", null);
     }
 
+    // A copy of the shipped data that a test may change.
+    string CopyData()
+    {
+        string strData = Path.Combine(m_strDir, "data");
+        foreach (string strFile in Directory.GetFiles(RepoResources(), "*.bytes", SearchOption.AllDirectories))
+        {
+            string strCopy = Path.Combine(strData, Path.GetRelativePath(RepoResources(), strFile));
+            Directory.CreateDirectory(Path.GetDirectoryName(strCopy));
+            File.Copy(strFile, strCopy);
+        }
+        return strData;
+    }
+
     static void WriteScrambled(string strFile, params string[] arrLines)
     {
         char[] arrChars = (string.Join("\n", arrLines) + "\n").ToCharArray();
@@ -233,8 +246,14 @@ public class SdkTests : IDisposable
         File.WriteAllText(Path.Combine(strUpdate, "Uab2.lst"), "");
         File.WriteAllText(Path.Combine(strLocal, "U.lst"), "Critical/same|2|m1|10|1|d|s|1\nCritical/newer|2|m2|20|1|d|s|1\nCritical/unfinished|1|m3|40|1|d|s|0\n");
 
-        string strLog = StartPlayer(RepoResources(), "--update", new Uri(strUpdate).AbsoluteUri + "/");
-        Assert.True(Wait(() => Game.Instance().IsInitialized));
+        string strData = CopyData();
+        WriteScrambled(Path.Combine(strData, "Critical", "UTF8Strings.bytes"), "id,key,text", "id,key,text", "id,key,text", "1,InitializationDescUpdatingUabList,Updating lists");
+
+        string strLog = StartPlayer(strData, "--update", new Uri(strUpdate).AbsoluteUri + "/");
+        List<float> kProgress = new List<float>();
+        Assert.True(Wait(() => { kProgress.Add(Game.Instance().InitializationPercentage); return Game.Instance().IsInitialized; }));
+        Assert.Contains(1 / 3f, kProgress);
+        Assert.Contains(2 / 3f, kProgress);
 
         UabManager kUab = Singleton<UabManager>.Instance();
         Assert.Equal(0x60L, kUab.GetNewUabTotalSize(UabInfoListType.Critical));
@@ -242,20 +261,14 @@ public class SdkTests : IDisposable
         Assert.Equal(0L, kUab.GetNewUabTotalSize(UabInfoListType.Deferred));
         Assert.Equal("Critical/same", kUab.GetCachedUabsPath("same"));
         Assert.Equal(string.Empty, kUab.GetCachedUabsPath("newer"));
-        Assert.Contains("progress 0 " + ConstString.InitializationDescUpdatingUabList, strLog);
+        Assert.Contains("progress 0 Updating lists", strLog);
     }
 
     [Fact]
     public void LoginScreenLogsInToTheChosenServerUnlessItIsInMaintenance()
     {
         // The shipped data with three servers; the channel's server list puts server 3 in maintenance.
-        string strData = Path.Combine(m_strDir, "data");
-        foreach (string strFile in Directory.GetFiles(RepoResources(), "*.bytes", SearchOption.AllDirectories))
-        {
-            string strCopy = Path.Combine(strData, Path.GetRelativePath(RepoResources(), strFile));
-            Directory.CreateDirectory(Path.GetDirectoryName(strCopy));
-            File.Copy(strFile, strCopy);
-        }
+        string strData = CopyData();
         string strHeader = "id,nServerIndex,nCupTeamGroupID,strName";
         WriteScrambled(Path.Combine(strData, "CSV", "CSVServerList.bytes"), strHeader, strHeader, strHeader, "1,1,1,North", "2,2,1,South", "3,3,1,East");
         string strServerList = Path.Combine(m_strDir, "servers.json");
