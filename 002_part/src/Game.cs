@@ -95,10 +95,15 @@ public class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        PlayerData.Instance().Init();
         Singleton<UIManager>.Instance().Init();
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSShopSystem>.Instance().Init();
+        Singleton<SYSTaskSystem>.Instance().Init();
+        Singleton<SysResProduce>.Instance().Init();
+        Singleton<SYSOther>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
