@@ -102,6 +102,7 @@ public class Game : MonoBehaviour
         Singleton<SYSLotteryCard>.Instance().Init();
         Singleton<SYSShopSystem>.Instance().Init();
         Singleton<SYSTaskSystem>.Instance().Init();
+        Singleton<SYSBroadcastSystem>.Instance().Init();
         Singleton<SysResProduce>.Instance().Init();
         Singleton<SYSOther>.Instance().Init();
     }
