@@ -104,6 +104,8 @@ public class Game : MonoBehaviour
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
         SYSServerSystem.Instance().Init();
+        Singleton<SYSGuild>.Instance().Init();
+        Singleton<SYSGuildBattleSystem>.Instance().Init();
         Singleton<SYSShopSystem>.Instance().Init();
         Singleton<SYSTaskSystem>.Instance().Init();
         Singleton<SYSBroadcastSystem>.Instance().Init();
