@@ -1,4 +1,4 @@
 public enum ESubSubType
 {
-    ESST_SHOP_MONEY = 1,
+    ESST_SHOP_MONEY = 4,
 }
