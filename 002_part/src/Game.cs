@@ -99,6 +99,16 @@ public class Game : MonoBehaviour
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSMagicWeapon>.Instance().Init();
+        SYSAreaPathSystem.Instance().Init();
+        Singleton<SYSSMarket>.Instance().Init();
+        Singleton<SYSChat>.Instance().Init();
+        Singleton<SYSMailSystem>.Instance().Init();
+        Singleton<SYSFriendSystemKK>.Instance().Init();
+        Singleton<SYSBroadcastSystem>.Instance().Init();
+        Singleton<SYSRankingSystem>.Instance().Init();
+        Singleton<SYSNoticeSystem>.Instance().Init();
+        SYSNameSystem.Instance();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
