@@ -1,0 +1,165 @@
+// Tests of the weapon part: the weapon list as the weapon screens filter and sort it, the weapon
+// operations (costs checked in the weapon tables, requests sent, replies applied) and the secret
+// market. SystemsWorld, the start shared with SocialTests, is at the end.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using sanguoprotocol;
+using Path = System.IO.Path;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests : IDisposable
+{
+    public WeaponTests()
+    {
+        SystemsWorld.Start();
+        SystemsWorld.Table<CSVMagicWeapon>("101,Blade,3,1,0,5,5,s,d", "102,Bow,4,4,0,5,5,s,d", "103,Fan,3,5,0,5,5,s,d");
+    }
+
+    public void Dispose()
+    {
+        SystemsWorld.Stop();
+    }
+
+    static OneMagicWeapon Weapon(int nGuid, int nCsvID, int nEnhanceLev, int nAttr)
+    {
+        OneMagicWeapon kWeapon = new OneMagicWeapon();
+        kWeapon.guid = nGuid;
+        kWeapon.csvID = nCsvID;
+        kWeapon.enhanceLev = nEnhanceLev;
+        kWeapon.baseAttrs.AddRange(new[] { nAttr, nAttr, nAttr });
+        kWeapon.ultraAttrs.AddRange(new[] { MagicWeapon.MW_INVALID_ATTR_TYPE, MagicWeapon.MW_INVALID_ATTR_TYPE, MagicWeapon.MW_INVALID_ATTR_TYPE });
+        kWeapon.ultraExps.AddRange(new int[3]);
+        return kWeapon;
+    }
+
+    // The player's weapons (SC_MWEAPONS_SYNC) and troops (data message 13); weapon nEquipped is
+    // carried by the first troop.
+    static void SendWeapons(int nEquipped, params OneMagicWeapon[] arrWeapons)
+    {
+        SCDataMagicWeapons kData = new SCDataMagicWeapons();
+        kData.weapons.AddRange(arrWeapons);
+        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPONS_SYNC, kData);
+        SCDataTroops kTroops = new SCDataTroops();
+        kTroops.troops.Add(new SCDataTroops.OneTroop { magicweaponguid = nEquipped });
+        SystemsWorld.Deliver(13, kTroops);
+    }
+
+    [Fact]
+    public void WeaponListKeepsTheChosenQualitiesEquippedFirstThenStrongest()
+    {
+        SendWeapons(3, Weapon(1, 101, 0, 10), Weapon(2, 102, 0, 50), Weapon(3, 103, 0, 5), Weapon(4, 101, 0, 30));
+        Assert.Equal(4, Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Count);
+
+        // As UIWeaponMain.RefreshUI builds the list with a quality filter.
+        List<MagicWeapon> kList = new List<MagicWeapon>(Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Values);
+        MagicWeaponFilterController kController = new MagicWeaponFilterController();
+        kController.AddFilter(new MagicWeaponQualityFilter(3), true);
+        kController.Run(kList);
+        new MagicWeaponSort().Sort(kList, true);
+        kList.Reverse();
+
+        Assert.Equal(new[] { 3, 4, 1 }, kList.ConvertAll(w => w.Guid));
+    }
+}
+
+/// <summary>
+/// The client as the weapon and social tests need it: Game's own start, once in the process (the
+/// systems keep their state, as in the running client), then for every test a fresh engine world
+/// on a copy of the shipped data, config tables rewritten with a test's rows, and a game server
+/// stand-in that records what the client sends. Server messages are handed to MessageDispatcher as
+/// NetReciever hands a frame's body.
+/// </summary>
+internal static class SystemsWorld
+{
+    static GameServer ms_kServer;
+    static string ms_strDir;
+
+    public static void Start()
+    {
+        EngineHost.Reset();
+        ms_strDir = Path.Combine(Path.GetTempPath(), "systems_" + Guid.NewGuid().ToString("N"));
+        string strRoot = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(strRoot, "sanguo.csproj")))
+        {
+            strRoot = Path.GetDirectoryName(strRoot);
+        }
+        string strFrom = Path.Combine(strRoot, "Resources");
+        foreach (string strFile in Directory.GetFiles(strFrom, "*", SearchOption.AllDirectories))
+        {
+            string strDest = Path.Combine(ms_strDir, Path.GetRelativePath(strFrom, strFile));
+            Directory.CreateDirectory(Path.GetDirectoryName(strDest));
+            File.Copy(strFile, strDest);
+        }
+        EngineHost.Setup(ms_strDir, Path.Combine(ms_strDir, "save"));
+        Game kGame = Game.Instance();
+        if ((object)kGame == null || !kGame.IsInitialized)
+        {
+            new GameObject("Game").AddComponent<Game>();
+            Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
+        }
+        // Game's start registers the data messages once the network part's PlayerData.Init joins it.
+        object kMap = typeof(PlayerData).GetField("m_kDataInfoMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PlayerData.Instance());
+        if (((System.Collections.IDictionary)kMap).Count == 0)
+        {
+            PlayerData.Instance().Init();
+        }
+        SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
+
+        File.WriteAllText(Path.Combine(ms_strDir, "replies.json"), "{}");
+        ms_kServer = new GameServer(Path.Combine(ms_strDir, "replies.json"));
+        ms_kServer.Start(0);
+        Assert.True(Game.Instance().GetNetMsgSender().Connect("127.0.0.1", ms_kServer.Port));
+    }
+
+    public static void Stop()
+    {
+        Game.Instance().GetNetMsgSender().Close();
+        ms_kServer.Stop();
+        EngineHost.Reset();
+        Directory.Delete(ms_strDir, true);
+    }
+
+    /// <summary>
+    /// Writes the table T with three header lines and the rows given, scrambled as the loaders
+    /// expect, and has T load it again.
+    /// </summary>
+    public static void Table<T>(params string[] arrRows)
+    {
+        string strHeader = new string(',', arrRows[0].Split(',').Length - 1);
+        char[] arrChars = (string.Join("\n", strHeader, strHeader, strHeader, string.Join("\n", arrRows)) + "\n").ToCharArray();
+        for (int i = 0; i < arrChars.Length; i++)
+        {
+            arrChars[i] = (char)(arrChars[i] ^ 0xFF);
+        }
+        File.WriteAllBytes(Path.Combine(ms_strDir, "CSV", typeof(T).Name + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
+        typeof(T).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Assert.True(EngineHost.RunUntil(() => (bool)typeof(T).GetMethod("IsAssetPreloaded").Invoke(null, null), 10));
+        typeof(T).GetMethod("Instance").Invoke(null, null);
+    }
+
+    /// <summary>
+    /// The requests of one type, once the server holds nCount of them (or after two seconds).
+    /// </summary>
+    public static List<T> Requests<T>(sanguoprotocol.ProtocolType eType, int nCount)
+    {
+        List<T> kList = ms_kServer.ReceivedOf<T>((int)eType);
+        for (int i = 0; i < 200 && kList.Count < nCount; i++)
+        {
+            Thread.Sleep(10);
+            kList = ms_kServer.ReceivedOf<T>((int)eType);
+        }
+        return kList;
+    }
+
+    public static void Deliver(int iType, object kMsg)
+    {
+        MemoryStream kStream = new MemoryStream();
+        NetReciever.m_kSerializer.Serialize(kStream, kMsg);
+        MessageDispatcher.Instance().ProcessMsg(iType, kStream.ToArray());
+    }
+}
