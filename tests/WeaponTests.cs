@@ -65,6 +65,78 @@ public class WeaponTests : IDisposable
 
         Assert.Equal(new[] { 3, 4, 1 }, kList.ConvertAll(w => w.Guid));
     }
+
+    static MagicWeapon Owned(int nGuid)
+    {
+        return Singleton<SYSMagicWeapon>.Instance().GetMagicWeapon(nGuid);
+    }
+
+    static GameEvent Event(params int[] arrInts)
+    {
+        GameEvent kEvent = new GameEvent();
+        kEvent.intparam.AddRange(arrInts);
+        return kEvent;
+    }
+
+    [Fact]
+    public void UpgradeIsRefusedWithoutTheCardSoulOfItsLevelThenSentAndTheReplyRaisesTheLevel()
+    {
+        SystemsWorld.Table<CSVMagicWeaponConf>("1,10|20,10|20,1,1,1,1,1,1,5");
+        SystemsWorld.Table<CSVMagicWeaponEnhance>("4,1|1|1,1|1|1,1|1|1,1|1|1,1|1|1,2|2|2,300,50,0.5,0");
+        SendWeapons(0, Weapon(7, 999, 3, 10));
+        SystemsWorld.Assets(200, 80, 0);
+        EngineHost.RegisterPrefab("UI/UIWeaponItem_Prefab", SystemsWorld.Build<UIMagicWeapon>().gameObject);
+        UIWeaponUpgrade kPanel = SystemsWorld.Build<UIWeaponUpgrade>();
+        EngineHost.Frame();
+
+        kPanel.SetWeapon(Owned(7));
+        Assert.Equal("300", kPanel.m_kNeedCardSoul.text);
+        UICamera.Notify(kPanel.m_kBtnConfirm, "OnClick", null);
+        Assert.Equal(new[] { ConstString.CardSoulNotEnough }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+
+        SystemsWorld.Assets(300, 80, 0);
+        UICamera.Notify(kPanel.m_kBtnConfirm, "OnClick", null);
+        GameEvent kReq = Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_ENHANCE, 1));
+        Assert.Equal(new[] { 7 }, kReq.intparam);
+
+        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_ENHANCE, Event(7, 1, 4));
+        Assert.Equal(4, Owned(7).GetEnhanceLev());
+    }
+
+    [Fact]
+    public void RecastSmritiAndDecomposeTakeTheirTableRowsAndTheirRepliesApply()
+    {
+        SystemsWorld.Table<CSVMagicWeaponFormula>(
+            "501,1,3,2,1,100,7,3,0,1|2|3|4|5|6,1|1|1|1|1|1,1|1|1|1|1|1,1|1|1|1|1|1,Fire,s,d",
+            "502,1,3,2,2,100,7,3,0,1|2|3|4|5|6,1|1|1|1|1|1,1|1|1|1|1|1,1|1|1|1|1|1,Ice,s,d",
+            "503,4,4,2,1,100,7,3,0,1|2|3|4|5|6,1|1|1|1|1|1,1|1|1|1|1|1,1|1|1|1|1|1,Wind,s,d");
+        SystemsWorld.Table<CSVSmriti>("6,0,0,0,0,250");
+        SendWeapons(0, Weapon(1, 101, 0, 10), Weapon(2, 101, 6, 10), Weapon(3, 102, 0, 10));
+        SystemsWorld.Assets(0, 0, 2);
+        SYSMagicWeapon kSys = Singleton<SYSMagicWeapon>.Instance();
+
+        // Recast: a first formula of the weapon's type and quality.
+        CSVMagicWeaponFormula.Item kFormula = Assert.Single(kSys.GetMatchFormulas(1));
+        Assert.Equal(501, kFormula.id);
+        kSys.Recast(1, kFormula.id);
+        Assert.Equal(new[] { 1, 501 }, Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_RECAST, 1)).intparam);
+        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_RECAST, Event(1, 501, 0));
+        Assert.Equal(501, Owned(1).FormulaID);
+
+        // Smriti: level 6 costs 250 diamonds' worth; the two reels held pay 200 of it.
+        int nReels, nDiamonds;
+        kSys.GetWeaponSmritiCost(6, out nReels, out nDiamonds);
+        Assert.Equal(new[] { 2, 50 }, new[] { nReels, nDiamonds });
+        kSys.OnReqSmritiWeapon(2, 1);
+        Assert.Equal(new[] { 2, 1 }, Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_SMRITI, 1)).intparam);
+        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_SMRITI, Event(2, 1, 6, 0));
+        Assert.Equal(new[] { 0, 6 }, new[] { Owned(2).GetEnhanceLev(), Owned(1).GetEnhanceLev() });
+
+        kSys.Decompose(new List<int> { 3 });
+        Assert.Equal(new[] { 3 }, Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
+        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
+        Assert.Null(Owned(3));
+    }
 }
 
 /// <summary>
@@ -109,6 +181,7 @@ internal static class SystemsWorld
             PlayerData.Instance().Init();
         }
         SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
+        EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", Build<UIBaffle>().gameObject);
 
         File.WriteAllText(Path.Combine(ms_strDir, "replies.json"), "{}");
         ms_kServer = new GameServer(Path.Combine(ms_strDir, "replies.json"));
@@ -161,5 +234,39 @@ internal static class SystemsWorld
         MemoryStream kStream = new MemoryStream();
         NetReciever.m_kSerializer.Serialize(kStream, kMsg);
         MessageDispatcher.Instance().ProcessMsg(iType, kStream.ToArray());
+    }
+    /// <summary>
+    /// The player's card soul, blood and smriti reels (data message 22).
+    /// </summary>
+    public static void Assets(int nCardSoul, int nBlood, int nSmritiReel)
+    {
+        SCDataMyAssets kAssets = new SCDataMyAssets();
+        kAssets.nCardSoul = nCardSoul;
+        kAssets.nBlood = nBlood;
+        kAssets.nSmritiReel = nSmritiReel;
+        Deliver(22, kAssets);
+    }
+
+    /// <summary>
+    /// The editor's part for one screen: an object with the component T whose GameObject and NGUI
+    /// widget fields each get a child object of their own, woken once they are set.
+    /// </summary>
+    public static T Build<T>() where T : Component
+    {
+        GameObject kRoot = new GameObject(typeof(T).Name);
+        kRoot.SetActive(false);
+        T kComp = kRoot.AddComponent<T>();
+        foreach (FieldInfo kField in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            bool bWidget = kField.FieldType.Assembly == typeof(UILabel).Assembly && typeof(Component).IsAssignableFrom(kField.FieldType);
+            if (kField.GetValue(kComp) == null && (kField.FieldType == typeof(GameObject) || bWidget))
+            {
+                GameObject kChild = new GameObject(kField.Name);
+                kChild.transform.parent = kRoot.transform;
+                kField.SetValue(kComp, bWidget ? (object)kChild.AddComponent(kField.FieldType) : kChild);
+            }
+        }
+        kRoot.SetActive(true);
+        return kComp;
     }
 }
