@@ -137,6 +137,49 @@ public class WeaponTests : IDisposable
         SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
         Assert.Null(Owned(3));
     }
+
+    [Fact]
+    public void MarketStockArrivesAndAPurchaseIsCheckedAgainstItsDiscountedPriceBeforeItIsSent()
+    {
+        SystemsWorld.Table<CSVSMarketItem>("3001,5,0,10,0,2,0,300,d", "3002,5,0,20,0,2,0,100,d");
+        EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", SystemsWorld.Build<UIMessageBoxConfirm>().gameObject);
+        SYSSMarket kMarket = Singleton<SYSSMarket>.Instance();
+
+        kMarket.QuerySMarket((int)SYSSMarket.Market.MK_POINT);
+        GameEvent kQuery = Assert.Single(SystemsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        Assert.Equal(SYSSMarket.EVENT_QUERY_SMARKET, kQuery.eventtype);
+        GameEvent kStock = Event(1, 1, 50, 2, 3001, 3002, 0, 1);
+        kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
+        SystemsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        SYSSMarket.SMarket kShown = kMarket.GetSMarket();
+        Assert.Equal(new[] { 3001, 3002 }, kShown.m_arrItems);
+
+        // The first goods' tile as UISMarket fills it.
+        UISMarketItem kTile = SystemsWorld.Build<UISMarketItem>();
+        UISMarketItem.MarketItemData kData = new UISMarketItem.MarketItemData();
+        kData.iCsvID = kShown.m_arrItems[0];
+        kData.iBuyCount = kShown.m_arrBuyCount[0];
+        kData.fDiscount = kShown.m_fDiscount;
+        kData.iMarketID = kMarket.GetSMarketID();
+        kTile.Data = kData;
+        Assert.Equal(150, kTile.m_iPriceCount);
+        float fStart = Time.time;
+        Assert.True(EngineHost.RunUntil(() => Time.time > fStart + 1.5f, 1000));
+
+        SystemsWorld.Assets(149, 0, 0);
+        UICamera.Notify(kTile.gameObject, "OnClick", null);
+        Assert.Equal(new[] { SYSInfoSystem.Instance().GetResourceName(ERewardType.RT_CardSoul, 0) + ConstString.UI_NOT_ENOUGH + "!" }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+        SystemsWorld.Assets(150, 0, 0);
+        UICamera.Notify(kTile.gameObject, "OnClick", null);
+        EngineHost.Frame();
+        UIMessageBoxConfirm kBox = Array.Find(UnityEngine.Object.FindObjectsOfType<UIMessageBoxConfirm>(), b => b.name.EndsWith("(Clone)"));
+        UICamera.Notify(kBox.m_confirmBtn, "OnClick", null);
+
+        GameEvent kBuy = SystemsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
+        Assert.Equal(SYSSMarket.EVENT_BUY_SMARKET, kBuy.eventtype);
+        Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
+    }
 }
 
 /// <summary>
