@@ -217,12 +217,6 @@ internal static class SystemsWorld
             new GameObject("Game").AddComponent<Game>();
             Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
         }
-        // Game's start registers the data messages once the network part's PlayerData.Init joins it.
-        object kMap = typeof(PlayerData).GetField("m_kDataInfoMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PlayerData.Instance());
-        if (((System.Collections.IDictionary)kMap).Count == 0)
-        {
-            PlayerData.Instance().Init();
-        }
         SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
         EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", Build<UIBaffle>().gameObject);
 

@@ -95,6 +95,7 @@ public class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        PlayerData.Instance().Init();
         Singleton<UIManager>.Instance().Init();
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
@@ -109,6 +110,10 @@ public class Game : MonoBehaviour
         Singleton<SYSRankingSystem>.Instance().Init();
         Singleton<SYSNoticeSystem>.Instance().Init();
         SYSNameSystem.Instance();
+        Singleton<SYSBattleSystem>.Instance().Init();
+        Singleton<SYSRemotePlayerSystem>.Instance().Init();
+        Singleton<SYSRemoteEventSystem>.Instance().Init();
+        SYSServerSystem.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
@@ -252,7 +257,17 @@ public class Game : MonoBehaviour
         m_kNetReciever.Update();
         Singleton<SYSCardSystem>.Instance().Update();
         Singleton<SYSBuduiSystem>.Instance().Update();
+        Singleton<SYSBattleSystem>.Instance().Update();
+        // The remote players' view changes are applied once a second, not every frame.
+        m_fRemotePlayerTick += Time.deltaTime;
+        if (m_fRemotePlayerTick >= 1.0f)
+        {
+            m_fRemotePlayerTick = 0.0f;
+            Singleton<SYSRemotePlayerSystem>.Instance().Update();
+        }
     }
+
+    private float m_fRemotePlayerTick = 0.0f;
 
     /// <summary>
     /// Drops the connection; the next login connects again.
