@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using sanguoprotocol;
 using Path = System.IO.Path;
 using UnityEngine;
@@ -22,7 +21,7 @@ public class WeaponTests : IDisposable
 
     public void Dispose()
     {
-        SystemsWorld.Stop();
+        UiCardsWorld.Stop();
     }
 
     static OneMagicWeapon Weapon(int nGuid, int nCsvID, int nEnhanceLev, int nAttr)
@@ -43,10 +42,10 @@ public class WeaponTests : IDisposable
     {
         SCDataMagicWeapons kData = new SCDataMagicWeapons();
         kData.weapons.AddRange(arrWeapons);
-        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPONS_SYNC, kData);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPONS_SYNC, kData);
         SCDataTroops kTroops = new SCDataTroops();
         kTroops.troops.Add(new SCDataTroops.OneTroop { magicweaponguid = nEquipped });
-        SystemsWorld.Deliver(13, kTroops);
+        UiCardsWorld.Deliver(13, kTroops);
     }
 
     [Fact]
@@ -96,10 +95,10 @@ public class WeaponTests : IDisposable
 
         SystemsWorld.Assets(300, 80, 0);
         UICamera.Notify(kPanel.m_kBtnConfirm, "OnClick", null);
-        GameEvent kReq = Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_ENHANCE, 1));
+        GameEvent kReq = Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_ENHANCE, 1));
         Assert.Equal(new[] { 7 }, kReq.intparam);
 
-        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_ENHANCE, Event(7, 1, 4));
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_ENHANCE, Event(7, 1, 4));
         Assert.Equal(4, Owned(7).GetEnhanceLev());
     }
 
@@ -119,8 +118,8 @@ public class WeaponTests : IDisposable
         CSVMagicWeaponFormula.Item kFormula = Assert.Single(kSys.GetMatchFormulas(1));
         Assert.Equal(501, kFormula.id);
         kSys.Recast(1, kFormula.id);
-        Assert.Equal(new[] { 1, 501 }, Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_RECAST, 1)).intparam);
-        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_RECAST, Event(1, 501, 0));
+        Assert.Equal(new[] { 1, 501 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_RECAST, 1)).intparam);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_RECAST, Event(1, 501, 0));
         Assert.Equal(501, Owned(1).FormulaID);
 
         // Smriti: level 6 costs 250 diamonds' worth; the two reels held pay 200 of it.
@@ -128,13 +127,13 @@ public class WeaponTests : IDisposable
         kSys.GetWeaponSmritiCost(6, out nReels, out nDiamonds);
         Assert.Equal(new[] { 2, 50 }, new[] { nReels, nDiamonds });
         kSys.OnReqSmritiWeapon(2, 1);
-        Assert.Equal(new[] { 2, 1 }, Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_SMRITI, 1)).intparam);
-        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_SMRITI, Event(2, 1, 6, 0));
+        Assert.Equal(new[] { 2, 1 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_SMRITI, 1)).intparam);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_SMRITI, Event(2, 1, 6, 0));
         Assert.Equal(new[] { 0, 6 }, new[] { Owned(2).GetEnhanceLev(), Owned(1).GetEnhanceLev() });
 
         kSys.Decompose(new List<int> { 3 });
-        Assert.Equal(new[] { 3 }, Assert.Single(SystemsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
-        SystemsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
+        Assert.Equal(new[] { 3 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
         Assert.Null(Owned(3));
     }
 
@@ -143,15 +142,15 @@ public class WeaponTests : IDisposable
     {
         SystemsWorld.Table<CSVSMarketItem>("3001,5,0,10,0,2,0,300,d", "3002,5,0,20,0,2,0,100,d");
         EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
-        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", SystemsWorld.Build<UIMessageBoxConfirm>().gameObject);
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
         SYSSMarket kMarket = Singleton<SYSSMarket>.Instance();
 
         kMarket.QuerySMarket((int)SYSSMarket.Market.MK_POINT);
-        GameEvent kQuery = Assert.Single(SystemsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        GameEvent kQuery = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
         Assert.Equal(SYSSMarket.EVENT_QUERY_SMARKET, kQuery.eventtype);
         GameEvent kStock = Event(1, 1, 50, 2, 3001, 3002, 0, 1);
         kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
-        SystemsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
         SYSSMarket.SMarket kShown = kMarket.GetSMarket();
         Assert.Equal(new[] { 3001, 3002 }, kShown.m_arrItems);
 
@@ -176,62 +175,23 @@ public class WeaponTests : IDisposable
         UIMessageBoxConfirm kBox = Array.Find(UnityEngine.Object.FindObjectsOfType<UIMessageBoxConfirm>(), b => b.name.EndsWith("(Clone)"));
         UICamera.Notify(kBox.m_confirmBtn, "OnClick", null);
 
-        GameEvent kBuy = SystemsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
+        GameEvent kBuy = UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
         Assert.Equal(SYSSMarket.EVENT_BUY_SMARKET, kBuy.eventtype);
         Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
     }
 }
 
 /// <summary>
-/// The client as the weapon and social tests need it: Game's own start, once in the process (the
-/// systems keep their state, as in the running client), then for every test a fresh engine world
-/// on a copy of the shipped data, config tables rewritten with a test's rows, and a game server
-/// stand-in that records what the client sends. Server messages are handed to MessageDispatcher as
-/// NetReciever hands a frame's body.
+/// What the weapon and social tests add to UiCardsWorld (Game's own start once in the process, a
+/// fresh engine world and game server stand-in per test): config tables rewritten with a test's
+/// rows, the player's assets, and the editor's part for a screen.
 /// </summary>
 internal static class SystemsWorld
 {
-    static GameServer ms_kServer;
-    static string ms_strDir;
-
     public static void Start()
     {
-        EngineHost.Reset();
-        ms_strDir = Path.Combine(Path.GetTempPath(), "systems_" + Guid.NewGuid().ToString("N"));
-        string strRoot = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(strRoot, "sanguo.csproj")))
-        {
-            strRoot = Path.GetDirectoryName(strRoot);
-        }
-        string strFrom = Path.Combine(strRoot, "Resources");
-        foreach (string strFile in Directory.GetFiles(strFrom, "*", SearchOption.AllDirectories))
-        {
-            string strDest = Path.Combine(ms_strDir, Path.GetRelativePath(strFrom, strFile));
-            Directory.CreateDirectory(Path.GetDirectoryName(strDest));
-            File.Copy(strFile, strDest);
-        }
-        EngineHost.Setup(ms_strDir, Path.Combine(ms_strDir, "save"));
-        Game kGame = Game.Instance();
-        if ((object)kGame == null || !kGame.IsInitialized)
-        {
-            new GameObject("Game").AddComponent<Game>();
-            Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
-        }
+        UiCardsWorld.Start();
         SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
-        EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", Build<UIBaffle>().gameObject);
-
-        File.WriteAllText(Path.Combine(ms_strDir, "replies.json"), "{}");
-        ms_kServer = new GameServer(Path.Combine(ms_strDir, "replies.json"));
-        ms_kServer.Start(0);
-        Assert.True(Game.Instance().GetNetMsgSender().Connect("127.0.0.1", ms_kServer.Port));
-    }
-
-    public static void Stop()
-    {
-        Game.Instance().GetNetMsgSender().Close();
-        ms_kServer.Stop();
-        EngineHost.Reset();
-        Directory.Delete(ms_strDir, true);
     }
 
     /// <summary>
@@ -246,32 +206,12 @@ internal static class SystemsWorld
         {
             arrChars[i] = (char)(arrChars[i] ^ 0xFF);
         }
-        File.WriteAllBytes(Path.Combine(ms_strDir, "CSV", typeof(T).Name + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
+        File.WriteAllBytes(Path.Combine(Application.dataPath, "CSV", typeof(T).Name + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
         typeof(T).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Assert.True(EngineHost.RunUntil(() => (bool)typeof(T).GetMethod("IsAssetPreloaded").Invoke(null, null), 10));
         typeof(T).GetMethod("Instance").Invoke(null, null);
     }
 
-    /// <summary>
-    /// The requests of one type, once the server holds nCount of them (or after two seconds).
-    /// </summary>
-    public static List<T> Requests<T>(sanguoprotocol.ProtocolType eType, int nCount)
-    {
-        List<T> kList = ms_kServer.ReceivedOf<T>((int)eType);
-        for (int i = 0; i < 200 && kList.Count < nCount; i++)
-        {
-            Thread.Sleep(10);
-            kList = ms_kServer.ReceivedOf<T>((int)eType);
-        }
-        return kList;
-    }
-
-    public static void Deliver(int iType, object kMsg)
-    {
-        MemoryStream kStream = new MemoryStream();
-        NetReciever.m_kSerializer.Serialize(kStream, kMsg);
-        MessageDispatcher.Instance().ProcessMsg(iType, kStream.ToArray());
-    }
     /// <summary>
     /// The player's card soul, blood and smriti reels (data message 22).
     /// </summary>
@@ -281,7 +221,7 @@ internal static class SystemsWorld
         kAssets.nCardSoul = nCardSoul;
         kAssets.nBlood = nBlood;
         kAssets.nSmritiReel = nSmritiReel;
-        Deliver(22, kAssets);
+        UiCardsWorld.Deliver(22, kAssets);
     }
 
     /// <summary>
