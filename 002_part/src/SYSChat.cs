@@ -88,10 +88,10 @@ public class SYSChat : Singleton<SYSChat>
         msg.strTargetName = targetName;
         msg.strContent = str;
 
-        // Nothing is sent when there are no troops (id 0), because the message needs a head card
-        // from the strongest troop.
+        // Nothing is sent when no troop has a commander (id -1), because the message needs a head
+        // card from the strongest troop.
         int GUID = SYSBuduiSystem.GetMaxZhanliGuiIDInTroops();
-        if(0 == GUID)
+        if(0 >= GUID)
         {
             return;
         }
