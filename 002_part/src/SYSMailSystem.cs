@@ -24,10 +24,6 @@ public class SYSMailSystem : Singleton<SYSMailSystem>
     {
     }
 
-    /// <summary>
-    /// The mail request is raised as a local game event rather than sent here, so whatever listens
-    /// for GE_GET_MAIL_DETAIL_INFO does the network work.
-    /// </summary>
     public void ReqGetDetailMailInfo(int iMailID)
     {
         Singleton<SYSEventSystem>.Instance().SendGameEvent(EventType.GE_GET_MAIL_DETAIL_INFO, iMailID);
