@@ -118,7 +118,6 @@ public class Game : MonoBehaviour
         Singleton<SYSGuildBattleSystem>.Instance().Init();
         Singleton<SYSShopSystem>.Instance().Init();
         Singleton<SYSTaskSystem>.Instance().Init();
-        Singleton<SYSBroadcastSystem>.Instance().Init();
         Singleton<SysResProduce>.Instance().Init();
         Singleton<SYSOther>.Instance().Init();
     }
