@@ -99,6 +99,9 @@ public class Game : MonoBehaviour
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSArenaSystem>.Instance().Init();
+        Singleton<SYSChallengeSystem>.Instance().Init();
+        Singleton<SYSActivitySystem>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
@@ -242,6 +245,9 @@ public class Game : MonoBehaviour
         m_kNetReciever.Update();
         Singleton<SYSCardSystem>.Instance().Update();
         Singleton<SYSBuduiSystem>.Instance().Update();
+        Singleton<SYSArenaSystem>.Instance().Update();
+        Singleton<SYSChallengeSystem>.Instance().Update();
+        Singleton<SYSActivitySystem>.Instance().Update();
     }
 
     /// <summary>

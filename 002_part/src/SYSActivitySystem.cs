@@ -227,6 +227,7 @@ public partial class SYSActivitySystem : Singleton<SYSActivitySystem>
                 if (rItem != null)
                 {
                     activity.Init(rItem);
+                    activity.InitEx(rItem);
                 }
                 activity.SetInfo(activityInfo.kActivityInfo[i]);
 

@@ -1,0 +1,260 @@
+// Tests of the arena part: the arena data, target, rank and records from the server taken in by
+// SYSArenaSystem with its levels from the table; the trials opened, changed and repeated through
+// SYSChallengeSystem; the competitor ladder's state and requests; the cup team battle's JSON from the
+// battle-record address as its screens read it, and a bet's reward claimed. TableFile, the table
+// writer shared with ActivityTests, is at the end.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using sanguoprotocol;
+using UnityEngine;
+using Xunit;
+
+public class ArenaTests : IDisposable
+{
+    public ArenaTests()
+    {
+        UiCardsWorld.Start();
+    }
+
+    public void Dispose()
+    {
+        UiCardsWorld.Stop();
+    }
+
+    static GameEvent Event(int nType, params int[] arrInts)
+    {
+        GameEvent kEvent = new GameEvent();
+        kEvent.eventtype = nType;
+        kEvent.intparam.AddRange(arrInts);
+        return kEvent;
+    }
+
+    [Fact]
+    public void ArenaDataFromTheServerReachesTheArenaSystemAndALevelUpReadsTheLevelTable()
+    {
+        TableFile.Load<CSVArenaLevel>(25, TableFile.Row(0, 41, 1, 1, 3, "Bronze"), TableFile.Row(0, 42, 1, 1, 3, "Silver"), TableFile.Row(0, 43, 1, 2, 3, "Gold"));
+        SYSArenaSystem kArena = Singleton<SYSArenaSystem>.Instance();
+
+        ArenaAesst kAsset = new ArenaAesst();
+        kAsset.iArenaLevel = 42;
+        kAsset.iCurSeasonID = 6;
+        UiCardsWorld.Deliver(550, kAsset);
+        ArenaBattleInfo kTarget = new ArenaBattleInfo();
+        kTarget.strName = "rival";
+        kTarget.iCardID.Add(91001);
+        UiCardsWorld.Deliver(552, kTarget);
+        ArenaTotalRank kRank = new ArenaTotalRank();
+        kRank.iMyRank = 12;
+        UiCardsWorld.Deliver(557, kRank);
+        ArenaBattleRecordInfo kRecords = new ArenaBattleRecordInfo();
+        kRecords.kBattleInfo.Add(new ArenaBattleInfoData { iID = 3, iPoint = 25, strName = "won" });
+        kRecords.kBattleInfo.Add(new ArenaBattleInfoData { iID = 0, iPoint = 9 });
+        UiCardsWorld.Deliver(561, kRecords);
+
+        Assert.Equal(6, kArena.GetSeasonNum());
+        Assert.Equal("rival", PlayerData.Instance().GetDataObject<ArenaBattleInfo>(DataTypeIndex.DTI_ArenaBattleInfo).strName);
+        Assert.Equal(12, PlayerData.Instance().GetDataObject<ArenaTotalRank>(DataTypeIndex.DTI_ArenaTotalRank).iMyRank);
+        ArenaBattleRecordData kRecord = Assert.Single(kArena.m_iArenaInfoList);
+        Assert.Equal("won", kRecord.m_strTargetName);
+        Assert.Equal(25, kRecord.m_iPoint);
+
+        // Silver to gold crosses a level type, so the outline effect is raised too.
+        kArena.m_bShowOutLineFX = false;
+        UiCardsWorld.Deliver(700, Event(GameEventID.GameEventId_ArenaLevelChange, 43));
+        Assert.Equal(43, kArena.m_iShowLevelUp);
+        Assert.True(kArena.m_bShowFX);
+        Assert.True(kArena.m_bShowOutLineFX);
+        Assert.Equal("Gold", CSVArenaLevel.Instance().GetItem(kArena.m_iShowLevelUp).strName);
+    }
+
+    [Fact]
+    public void TrialOpensByIndexChangesAndTakesTheRepeatResults()
+    {
+        TableFile.Load<CSVCard>(56, TableFile.Row(0, 93001, 46, 507));
+        TableFile.Load<CSVChallenge>(19, TableFile.Row(0, 8, 1, "trial", 2, 507));
+        SYSChallengeSystem kTrials = Singleton<SYSChallengeSystem>.Instance();
+        kTrials.m_bShowChallengeUI = false;
+
+        UiCardsWorld.Deliver(700, Event(GameEventID.UI_OPEN_CHALLENGE_UI, 8));
+        Assert.True(kTrials.m_bShowChallengeUI);
+        Assert.Equal(93001, kTrials.m_nCardId);
+        kTrials.m_bShowChallengeUI = false;
+
+        kTrials.SetChallengeIndex(8);
+        Assert.True(kTrials.SendChangeIndexRequest());
+        GameEvent kChange = Assert.Single(UiCardsWorld.Requests<GameEvent>((ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        Assert.Equal(GameEventID.CLICK_CHALLENGE_ITEM, kChange.eventtype);
+        Assert.Equal(new List<int> { 8 }, kChange.intparam);
+
+        kTrials.onReqRepeatChallenge(8);
+        Assert.Equal(new List<int> { 8 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_Challenge_RepeatLevel, 1)).intparam);
+        int nDirty = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_ChallengeRepeat);
+        RepeatChallengeResultList kResults = new RepeatChallengeResultList();
+        kResults.kResult.Add(new RepeatChallengeResult { iCardID = 93001, bGetItem = true });
+        UiCardsWorld.Deliver((int)ProtocolType.CS_ChallengeUseRepeatResult, kResults);
+        EngineHost.Frame();
+
+        Assert.Equal(nDirty + 1, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_ChallengeRepeat));
+        Assert.True(Assert.Single(kTrials.GetRepeatResult().kResult).bGetItem);
+        Assert.False(Singleton<SYSMsgWaitSystem>.Instance().m_bShow);
+    }
+
+    [Fact]
+    public void CompetitorStateAndRankComeFromTheServerAndItsSeasonTimeFromTheTable()
+    {
+        TableFile.Load<CSVCompetitorInfo>(5, TableFile.Row(0, 3, 1, "first week", 2, "second week"));
+        SYSCompetitor kCup = Singleton<SYSCompetitor>.Instance();
+        CompetitorInfo kInfo = new CompetitorInfo();
+        kInfo.iSeasonID = 3;
+        kInfo.iPoint = 140;
+        kInfo.bOpen = true;
+        kInfo.kBattleRecord.Add(new CompetitorData { strWinName = "me", iPoint = 15 });
+        UiCardsWorld.Deliver(654, kInfo);
+        ArenaTotalRank kRank = new ArenaTotalRank();
+        kRank.iMyRank = 4;
+        UiCardsWorld.Deliver(652, kRank);
+
+        Assert.Equal(140, kCup.m_iCompetitotPoint);
+        Assert.Equal(4, kCup.m_iMyRank);
+        Assert.Equal("me", Assert.Single(kCup.m_kBattleRecordList).strWinName);
+        Assert.Equal("first week", kCup.GetSuperPVPString());
+
+        kCup.ReqFindTarget();
+        kCup.ReqCancelFindTarget();
+        List<GameEvent> kSent = UiCardsWorld.Requests<GameEvent>((ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2);
+        Assert.Equal(new[] { SYSCompetitor.EVENT_REQ_FIND_TARGET, SYSCompetitor.EVENT_REQ_CANCEL_FIND }, kSent.ConvertAll(e => e.eventtype));
+        Assert.All(kSent, e => Assert.Equal(new List<int> { 3 }, e.intparam));
+        Assert.True(kCup.m_bCancelFind);
+
+        // Once the ladder closes and the finals open, the season shows the finals' time.
+        kInfo.bOpen = false;
+        kInfo.bFinalsOpen = true;
+        UiCardsWorld.Deliver(654, kInfo);
+        Assert.Equal("second week", kCup.GetSuperPVPString());
+    }
+
+    [Fact]
+    public void CupTeamDataComesFromTheBattleRecordAddressAndABetsRewardIsClaimed()
+    {
+        string strFile = Path.Combine(Application.persistentDataPath, "cup.json");
+        Directory.CreateDirectory(Application.persistentDataPath);
+        EngineHost.Settings["battlerecord"] = new Uri(strFile).AbsoluteUri;
+        typeof(Singleton<SdkInterface>).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        SYSTeamBattleSystem kCup = Singleton<SYSTeamBattleSystem>.Instance();
+        int nPlayer = PlayerData.Instance().GetPlayerID();
+
+        Answer(strFile, SYSTeamBattleSystem.DataVersion.Notice, kCup.UpdateSelfInfo,
+            "{\"groupid\": 2, \"seasonid\": 5, \"round\": 1, \"stage\": 1, \"notice\": [\"go\"]}");
+        Answer(strFile, SYSTeamBattleSystem.DataVersion.Winner, kCup.UpdateTeamInfo,
+            "[{\"teamid\": 0, \"teamname\": \"red\", \"members\": \"" + nPlayer + " 77\"}, {\"teamid\": 2, \"teamname\": \"blue\", \"members\": \"88\"}]");
+        Answer(strFile, SYSTeamBattleSystem.DataVersion.Member, () => kCup.UpdateMemberInfo(new List<int> { 88 }),
+            "[{\"playerid\": 88, \"teamid\": 2, \"name\": \"guan\", \"csvids\": \"91001 91002\", \"challenges\": [{\"round\": 1, \"attack\": 2, \"defence\": 1, \"lose\": 0}]}]");
+        Answer(strFile, SYSTeamBattleSystem.DataVersion.Records, () => kCup.UpdateRecordsInfo(1, 0, 2),
+            "[{\"battleid\": \"b9\", \"attackname\": \"guan\", \"defencename\": \"zhang\", \"win\": 1}]");
+        Answer(strFile, SYSTeamBattleSystem.DataVersion.MyBet, kCup.UpdateBetsInfo,
+            "[{\"round\": 0, \"teamid\": 2, \"stage\": 0, \"price\": 3, \"reward\": 6, \"got\": 0}]");
+
+        Assert.Equal(2, kCup.GetGroupID());
+        Assert.True(kCup.CanGuess());
+        Assert.Equal(new List<string> { "go" }, kCup.GetLeaveMessage());
+        Assert.Equal(0, kCup.GetTeamByPID(nPlayer));
+        Assert.Equal("blue", kCup.GetTeamName(2));
+        // Round 1 pairs team 0 with team 2 (the other half of the block 0..3).
+        Assert.Equal(2, kCup.GetTeamAndMemberRelation(2, nPlayer));
+        Assert.Equal(new List<int> { 91001, 91002 }, kCup.GetMemberWarriors(88));
+        Assert.True(kCup.HaveFight(1, 88));
+        Assert.True(Assert.Single(kCup.GetRecord(1, 0, 2)).win);
+        SYSTeamBattleSystem.OwnBet kBet = Assert.Single(kCup.GetOwnHistoryBets());
+        Assert.Equal(2, kBet.teamid);
+
+        // The bet's row on the personal bets screen claims its reward for the round.
+        GameObject kRow = new GameObject("bet");
+        kRow.SetActive(false);
+        UIBetItem kItem = kRow.AddComponent<UIBetItem>();
+        kItem.m_kButton = UiCardsWorld.Child(kRow, "button");
+        kItem.m_kButton.AddComponent<BoxCollider>();
+        kItem.m_kFilter = UiCardsWorld.Child(kRow, "filler").AddComponent<CP_LabelFiller>();
+        kItem.m_kLabel = UiCardsWorld.Child(kRow, "label");
+        kItem.m_kLabelGot = UiCardsWorld.Child(kRow, "got");
+        kItem.m_kButtonBG = UiCardsWorld.Child(kRow, "bg");
+        kRow.SetActive(true);
+        kItem.Fill(kBet);
+        Assert.True(kItem.m_kLabel.activeSelf);
+        UICamera.Notify(kItem.m_kButton, "OnClick", null);
+        Assert.Equal(new List<int> { 0 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_CUP_TEAM_GET_REWARD, 1)).intparam);
+        UiCardsWorld.Deliver(700, Event(68, 0));
+        Assert.True(kItem.m_kLabelGot.activeSelf);
+        Assert.False(kItem.m_kLabel.activeSelf);
+    }
+
+    // One answer of the battle-record address, taken in once its data version moves on.
+    static void Answer(string strFile, SYSTeamBattleSystem.DataVersion eVersion, Action rRequest, string strJson)
+    {
+        File.WriteAllText(strFile, strJson);
+        int nVersion = Singleton<SYSTeamBattleSystem>.Instance().GetDataVersion(eVersion);
+        rRequest();
+        Assert.True(EngineHost.RunUntil(() => Singleton<SYSTeamBattleSystem>.Instance().GetDataVersion(eVersion) != nVersion, 500));
+    }
+}
+
+/// <summary>
+/// A config table as the game ships it: three header lines and the rows, each character XOR 0xFF,
+/// written into the data folder of the running world and read again through the table's own loader.
+/// </summary>
+internal static class TableFile
+{
+    public static void Load<T>(int nColumns, params string[][] arrRows)
+    {
+        string[] arrHeader = new string[nColumns];
+        for (int i = 0; i < nColumns; i++)
+        {
+            arrHeader[i] = "c" + i;
+        }
+        StringBuilder kText = new StringBuilder();
+        for (int i = 0; i < 3; i++)
+        {
+            kText.Append(string.Join(",", arrHeader)).Append('\n');
+        }
+        foreach (string[] arrRow in arrRows)
+        {
+            string[] arrCells = new string[nColumns];
+            for (int i = 0; i < nColumns; i++)
+            {
+                arrCells[i] = i < arrRow.Length && arrRow[i] != null ? arrRow[i] : "0";
+            }
+            kText.Append(string.Join(",", arrCells)).Append('\n');
+        }
+        char[] arrChars = kText.ToString().ToCharArray();
+        for (int i = 0; i < arrChars.Length; i++)
+        {
+            arrChars[i] = (char)(arrChars[i] ^ 0xFF);
+        }
+        File.WriteAllBytes(Path.Combine(Application.dataPath, "CSV", typeof(T).Name + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
+
+        typeof(T).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Func<bool> rPreloaded = (Func<bool>)Delegate.CreateDelegate(typeof(Func<bool>), typeof(T).GetMethod("IsAssetPreloaded"));
+        Assert.True(EngineHost.RunUntil(rPreloaded, 10));
+        typeof(T).GetMethod("Instance").Invoke(null, null);
+    }
+
+    /// <summary>
+    /// A row given as column index and value pairs; the other columns hold 0.
+    /// </summary>
+    public static string[] Row(params object[] arrPairs)
+    {
+        List<string> kCells = new List<string>();
+        for (int i = 0; i + 1 < arrPairs.Length; i += 2)
+        {
+            int nColumn = (int)arrPairs[i];
+            while (kCells.Count <= nColumn)
+            {
+                kCells.Add(null);
+            }
+            kCells[nColumn] = arrPairs[i + 1].ToString();
+        }
+        return kCells.ToArray();
+    }
+}
