@@ -95,6 +95,7 @@ public class Game : MonoBehaviour
     private void InitSystems()
     {
         Singleton<GameGlobalData>.Instance().Init();
+        PlayerData.Instance().Init();
         Singleton<UIManager>.Instance().Init();
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
@@ -102,6 +103,7 @@ public class Game : MonoBehaviour
         Singleton<SYSArenaSystem>.Instance().Init();
         Singleton<SYSChallengeSystem>.Instance().Init();
         Singleton<SYSActivitySystem>.Instance().Init();
+        SYSServerSystem.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
