@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Path = System.IO.Path;
 using System.Reflection;
 using System.Text;
 using sanguoprotocol;
@@ -85,7 +86,7 @@ public class ArenaTests : IDisposable
 
         kTrials.SetChallengeIndex(8);
         Assert.True(kTrials.SendChangeIndexRequest());
-        GameEvent kChange = Assert.Single(UiCardsWorld.Requests<GameEvent>((ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        GameEvent kChange = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
         Assert.Equal(GameEventID.CLICK_CHALLENGE_ITEM, kChange.eventtype);
         Assert.Equal(new List<int> { 8 }, kChange.intparam);
 
@@ -124,7 +125,7 @@ public class ArenaTests : IDisposable
 
         kCup.ReqFindTarget();
         kCup.ReqCancelFindTarget();
-        List<GameEvent> kSent = UiCardsWorld.Requests<GameEvent>((ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2);
+        List<GameEvent> kSent = UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2);
         Assert.Equal(new[] { SYSCompetitor.EVENT_REQ_FIND_TARGET, SYSCompetitor.EVENT_REQ_CANCEL_FIND }, kSent.ConvertAll(e => e.eventtype));
         Assert.All(kSent, e => Assert.Equal(new List<int> { 3 }, e.intparam));
         Assert.True(kCup.m_bCancelFind);
@@ -139,12 +140,15 @@ public class ArenaTests : IDisposable
     [Fact]
     public void CupTeamDataComesFromTheBattleRecordAddressAndABetsRewardIsClaimed()
     {
-        string strFile = Path.Combine(Application.persistentDataPath, "cup.json");
-        Directory.CreateDirectory(Application.persistentDataPath);
+        // A client started afresh, so that its channel data reads the battle-record setting and Game
+        // runs the requests' coroutines.
+        string strFile = Path.Combine(Path.GetTempPath(), "cup_" + Guid.NewGuid().ToString("N") + ".json");
         EngineHost.Settings["battlerecord"] = new Uri(strFile).AbsoluteUri;
-        typeof(Singleton<SdkInterface>).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        UiCardsWorld.Stop();
+        NetworkTests.ResetClient();
+        UiCardsWorld.Start();
         SYSTeamBattleSystem kCup = Singleton<SYSTeamBattleSystem>.Instance();
-        int nPlayer = PlayerData.Instance().GetPlayerID();
+        int nPlayer = (int)PlayerData.Instance().GetPlayerID();
 
         Answer(strFile, SYSTeamBattleSystem.DataVersion.Notice, kCup.UpdateSelfInfo,
             "{\"groupid\": 2, \"seasonid\": 5, \"round\": 1, \"stage\": 1, \"notice\": [\"go\"]}");
@@ -188,6 +192,7 @@ public class ArenaTests : IDisposable
         UiCardsWorld.Deliver(700, Event(68, 0));
         Assert.True(kItem.m_kLabelGot.activeSelf);
         Assert.False(kItem.m_kLabel.activeSelf);
+        File.Delete(strFile);
     }
 
     // One answer of the battle-record address, taken in once its data version moves on.
@@ -196,7 +201,12 @@ public class ArenaTests : IDisposable
         File.WriteAllText(strFile, strJson);
         int nVersion = Singleton<SYSTeamBattleSystem>.Instance().GetDataVersion(eVersion);
         rRequest();
-        Assert.True(EngineHost.RunUntil(() => Singleton<SYSTeamBattleSystem>.Instance().GetDataVersion(eVersion) != nVersion, 500));
+        for (int i = 0; i < 300 && Singleton<SYSTeamBattleSystem>.Instance().GetDataVersion(eVersion) == nVersion; i++)
+        {
+            EngineHost.Frame();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.NotEqual(nVersion, Singleton<SYSTeamBattleSystem>.Instance().GetDataVersion(eVersion));
     }
 }
 

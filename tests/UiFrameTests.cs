@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Path = System.IO.Path;
 using System.Threading;
 using sanguoprotocol;
 using UnityEngine;
@@ -132,7 +133,7 @@ internal static class UiCardsWorld
     /// <summary>
     /// The requests of one type, once the server holds nCount of them (or after two seconds).
     /// </summary>
-    public static List<T> Requests<T>(ProtocolType eType, int nCount)
+    public static List<T> Requests<T>(sanguoprotocol.ProtocolType eType, int nCount)
     {
         List<T> kList = Server.ReceivedOf<T>((int)eType);
         for (int i = 0; i < 200 && kList.Count < nCount; i++)
