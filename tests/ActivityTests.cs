@@ -1,0 +1,262 @@
+// Tests of the activity part: the activities the server opens built from their table rows, the
+// card activities' join, mode and draw result, the yellow battle's replies, the rich card, the
+// recharge activities (luna card, recharge back) with their refusals, the rebate rewards and the
+// invite-friend page. Activity replies are game events of type 15, the type the CR gold card screen
+// waits on.
+using System;
+using System.Collections.Generic;
+using sanguoprotocol;
+using UnityEngine;
+using Xunit;
+
+public class ActivityTests : IDisposable
+{
+    const int ACTIVITY_EVENT = 15;
+
+    public ActivityTests()
+    {
+        UiCardsWorld.Start();
+    }
+
+    public void Dispose()
+    {
+        UiCardsWorld.Stop();
+    }
+
+    // The activity table's rows, then the server's list of open activities (message 902).
+    static void OpenActivities(string[][] arrRows, params int[] arrIdAndType)
+    {
+        TableFile.Load<CSVActivity>(31, arrRows);
+        ActivityInfo kInfo = new ActivityInfo();
+        for (int i = 0; i + 1 < arrIdAndType.Length; i += 2)
+        {
+            kInfo.kActivityInfo.Add(new ActivityInfoData { iID = arrIdAndType[i], iType = arrIdAndType[i + 1] });
+        }
+        UiCardsWorld.Deliver(902, kInfo);
+    }
+
+    static T Activity<T>(int nId) where T : SYSAcivityBase
+    {
+        return Assert.IsType<T>(Singleton<SYSActivitySystem>.Instance().GetAcivity(nId));
+    }
+
+    static void Reply(int nId, List<string> kStrings, params int[] arrInts)
+    {
+        GameEvent kEvent = new GameEvent();
+        kEvent.eventtype = ACTIVITY_EVENT;
+        kEvent.intparam.Add(nId);
+        kEvent.intparam.AddRange(arrInts);
+        if (kStrings != null)
+        {
+            kEvent.strparam.AddRange(kStrings);
+        }
+        UiCardsWorld.Deliver(700, kEvent);
+    }
+
+    static List<List<int>> Sent(int nCount)
+    {
+        return UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_ACTIVITY_EVENT, nCount).ConvertAll(e => e.intparam);
+    }
+
+    [Fact]
+    public void ActivitiesTheServerOpensAreBuiltFromTheirRowsAndCloseWhenItDropsThem()
+    {
+        OpenActivities(new[] {
+            TableFile.Row(0, 9101, 1, 2, 18, 1, 23, "week", 27, "sword"),
+            TableFile.Row(0, 9102, 1, 5808, 28, "bow"),
+            TableFile.Row(0, 9103, 1, 3, 27, "daily"),
+            TableFile.Row(0, 9104, 1, 16, 13, 3),
+            TableFile.Row(0, 9105, 1, 17, 13, 5, 14, 41, 29, "100|200|300"),
+            TableFile.Row(0, 9106, 1, 8, 13, 3, 14, 4, 22, 50) },
+            9101, 2, 9102, 5808, 9103, 3, 9104, 16, 9105, 17, 9106, 8, 9199, 4);
+        ActivityAsset kAsset = new ActivityAsset();
+        kAsset.kActivityAsset.Add(new ActivityPlayerData { iID = 9101, iParam = { 100, 40, 0, 0 } });
+        UiCardsWorld.Deliver(903, kAsset);
+        EngineHost.Frame();
+
+        SYSActivitySystem kSystem = Singleton<SYSActivitySystem>.Instance();
+        Assert.Equal("week", Activity<SYSActivityGoldCard>(9101).m_strTime);
+        Assert.Equal("sword", Activity<SYSActivityGoldCard>(9101).GetCardDes(0));
+        Assert.True(Activity<SYSActivityGoldCard>(9101).IsGotOneCard());
+        Assert.Equal("bow", Activity<SYSActivityCRGoldCard>(9102).GetCardDes(1));
+        Assert.Equal("daily", Activity<SYSActivityLoginReward>(9103).m_strTime);
+        Assert.Equal(new List<int> { 2 }, Activity<SYSActivityChallenge>(9104).GetActivityState());
+        Assert.Equal(new[] { 100, 200, 300 }, Activity<SYSActivityEquipment>(9105).m_kZhanliList);
+        Assert.Equal(41, Activity<SYSActivityEquipment>(9105).m_iLevelID1);
+        Assert.Equal(1, Activity<SYSActivityExtraReward>(9106).GetLotTypeState(4));
+        Assert.Equal(50, Activity<SYSActivityExtraReward>(9106).GetRewardNum());
+        Assert.Equal(typeof(SYSAcivityBase), kSystem.GetAcivity(9199).GetType());
+        Assert.True(kSystem.IsActivtiyOpen(9106));
+        Assert.Contains(9199, kSystem.GetOpenActivity());
+
+        // The server's list is the whole truth: what it leaves out closes.
+        ActivityInfo kInfo = new ActivityInfo();
+        kInfo.kActivityInfo.Add(new ActivityInfoData { iID = 9101, iType = 2 });
+        UiCardsWorld.Deliver(902, kInfo);
+        EngineHost.Frame();
+        Assert.True(kSystem.IsActivtiyOpen(9101));
+        Assert.False(kSystem.IsActivtiyOpen(9106));
+        Assert.DoesNotContain(9106, kSystem.GetOpenActivity());
+    }
+
+    [Fact]
+    public void CardActivitiesJoinChooseAModeAndTakeTheDrawResult()
+    {
+        OpenActivities(new[] { TableFile.Row(0, 9201, 1, 2), TableFile.Row(0, 9202, 1, 5808) }, 9201, 2, 9202, 5808);
+        SYSActivityGoldCard kGold = Activity<SYSActivityGoldCard>(9201);
+        SYSActivityCRGoldCard kCR = Activity<SYSActivityCRGoldCard>(9202);
+
+        Singleton<SYSActivitySystem>.Instance().JoinActivity(9202);
+        kGold.SelectCardDifficulty(1, EActivityGoldCardBattleMode.BM_Medium);
+        kCR.SelectCardDifficulty(3, EActivityCRGoldCardBattleMode.BM_Hard);
+        Assert.Equal(new[] {
+            new List<int> { 9202, 0 },
+            new List<int> { 9201, 1, 1, (int)EActivityGoldCardBattleMode.BM_Medium },
+            new List<int> { 9202, 1, 3, (int)EActivityCRGoldCardBattleMode.BM_Hard } }, Sent(3));
+        Assert.Equal(9202, Singleton<SYSActivitySystem>.Instance().GetCurrentActivityID());
+
+        Reply(9202, null, 5, 3, 30, 65);
+        Reply(9201, null, 5, 1, 10, 20);
+        Assert.Equal(65, kCR.GetResult().m_nCurPercent);
+        Assert.Equal(3, kCR.GetResult().m_nCardIndex);
+        Assert.Equal(10, kGold.GetResult().m_nOriPercent);
+        kCR.DeleteResult();
+        Assert.Null(kCR.GetResult());
+    }
+
+    [Fact]
+    public void YellowBattleSendsItsRequestsAndKeepsWhatItsRepliesTell()
+    {
+        TableFile.Load<CSVYellowBattleNPCOpen>(4, TableFile.Row(0, (int)EActivityYellowBattleNPC.YBNPC_Zhangmancheng, 1, 600));
+        TableFile.Load<CSVYellowBattleNotice>(3, TableFile.Row(0, 7, 2, "{0} took {1}"));
+        OpenActivities(new[] { TableFile.Row(0, 9301, 1, 5) }, 9301, 5);
+        SYSActivityYellowBattle kBattle = Activity<SYSActivityYellowBattle>(9301);
+        kBattle.SetUIOpen(true);
+
+        Singleton<SYSActivitySystem>.Instance().JoinActivity(9301);
+        kBattle.SendJoinReq(2);
+        Assert.Equal(new[] { new List<int> { 9301, 1 }, new List<int> { 9301, 2, 2 } }, Sent(2));
+
+        Reply(9301, null, SYSActivityYellowBattle.YB_MSG_ENTER, 500, 40, 7, 0);
+        Reply(9301, null, SYSActivityYellowBattle.YB_MSG_JOIN, 3, 4);
+        Reply(9301, new List<string> { "liu", "guan" }, SYSActivityYellowBattle.YB_MSG_RANK, (int)YellowBattleRank.EPlayers, 12, 9);
+        // Notices count only while the player is in the battle.
+        Reply(9301, new List<string> { "zhang" }, SYSActivityYellowBattle.YB_MSG_NOTICE, 7, 30);
+        Assert.Equal(string.Empty, kBattle.GetNoticeFront());
+        kBattle.SetInYellowBattle(true);
+        Reply(9301, new List<string> { "zhang" }, SYSActivityYellowBattle.YB_MSG_NOTICE, 7, 30);
+
+        Assert.Equal(500, kBattle.GetActivityZhanli());
+        Assert.Equal(40, kBattle.GetPlayerInfo().m_nFatigue);
+        Assert.True(kBattle.GetFirstEnter());
+        Assert.True(kBattle.IsNpcOpen(EActivityYellowBattleNPC.YBNPC_Zhangmancheng));
+        Assert.Equal(3, kBattle.GetBattleLevel());
+        Assert.Equal("liu", kBattle.GetRankPlayers()[1].m_sName);
+        Assert.Equal(9, kBattle.GetRankPlayers()[2].m_nKilledWarriors);
+        Assert.Equal("zhang took 30", kBattle.GetNoticeFront());
+        kBattle.RemoveNoticeFront();
+        Assert.Equal(string.Empty, kBattle.GetNoticeFront());
+    }
+
+    [Fact]
+    public void RichCardEntryIsRefusedWithoutOrdersAndItsStartTellsTheLuck()
+    {
+        OpenActivities(new[] { TableFile.Row(0, 9401, 1, 1) }, 9401, 1);
+        SYSAcivityRichCard kRich = Activity<SYSAcivityRichCard>(9401);
+        List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
+        kNotices.Clear();
+
+        Singleton<SYSActivitySystem>.Instance().JoinActivity(9401);
+        Assert.Equal(new List<int> { 9401, (int)ACTIVITY_EVENT_RICH_CARD.RC_TYPE_ENTER }, Assert.Single(Sent(1)));
+        Reply(9401, null, (int)ACTIVITY_EVENT_RICH_CARD.RC_TYPE_ENTER, -1);
+        Assert.Equal(new List<string> { ConstString.MilitaryOrdersNotEnough }, kNotices);
+        Assert.Equal(0, kRich.GetLevel());
+
+        Reply(9401, null, (int)ACTIVITY_EVENT_RICH_CARD.RC_TYPE_START, 8, 1250);
+        Assert.Equal(8, kRich.GetLuckNum());
+        Assert.Equal(1.25f, kRich.GetZhanRatio());
+    }
+
+    [Fact]
+    public void LunaCardBuyIsRefusedOutOfItsPeriodOrWhenPaidAndRechargeBackReadsItsTier()
+    {
+        TableFile.Load<CSVShopMoney>(13, TableFile.Row(0, 61, 3, (int)SdkSource.CR_Japanese_GooglePlay, 12, 1), TableFile.Row(0, 62, 7, 30));
+        OpenActivities(new[] { TableFile.Row(0, 9501, 1, 14, 26, "61"), TableFile.Row(0, 9502, 1, 15, 26, "20|30") }, 9501, 14, 9502, 15);
+        SYSActivityLunaCard kLuna = Activity<SYSActivityLunaCard>(9501);
+        List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
+        kNotices.Clear();
+        Assert.Equal(61, kLuna.GetGoodID());
+
+        SCLunaCardAsset kCards = new SCLunaCardAsset();
+        kCards.kLunaCardDatas.Add(new SCLunaCardData { iActivityID = 9501, iBuyEndTime = 1 });
+        UiCardsWorld.Deliver(63, kCards);
+        kLuna.RequestBuyLunaCard();
+        kCards.kLunaCardDatas[0].iBuyEndTime = int.MaxValue;
+        kCards.kLunaCardDatas[0].bPaid = true;
+        UiCardsWorld.Deliver(63, kCards);
+        kLuna.RequestBuyLunaCard();
+        Assert.Equal(new List<string> { ConstString.out_of_buy_period, ConstString.luna_card_in_cd }, kNotices);
+
+        // Good 62 is tier 30, the second of the activity's tiers: bit 1 of the flags.
+        SYSActivityNormalRechargeBack kBack = Activity<SYSActivityNormalRechargeBack>(9502);
+        SCRechargeBackAsset kFlags = new SCRechargeBackAsset();
+        kFlags.bitFlag = new byte[] { 2 };
+        UiCardsWorld.Deliver(61, kFlags);
+        Assert.True(kBack.CanRechargeBack(62));
+        kFlags.bitFlag = new byte[] { 1 };
+        UiCardsWorld.Deliver(61, kFlags);
+        Assert.False(kBack.CanRechargeBack(62));
+    }
+
+    [Fact]
+    public void RebateReadsItsStepsAndHandsTheRewardedStepToItsScreen()
+    {
+        OpenActivities(new[] { TableFile.Row(0, 9601, 1, 9, 15, 2, 16, 100, 17, 300, 28, "box1|box2") }, 9601, 9);
+        SYSActivityAccumulation kRebate = Activity<SYSActivityAccumulation>(9601);
+        List<int> kRewarded = new List<int>();
+        kRebate.m_kOnRewarded = (s, r) => { kRewarded.Add(s); kRewarded.Add(r); };
+
+        Reply(9601, null, (int)SYSActivityAccumulation.ACTIVITYEVENTTYPE.EVENT_TYPE_REWARDED, 1, 4);
+
+        Assert.Equal(new List<int> { 1, 4 }, kRewarded);
+        Assert.Equal(2, kRebate.GetStepNum());
+        Assert.Equal(300, kRebate.GetStepThreshold(1));
+        Assert.Equal(new List<string> { "box1", "box2" }, kRebate.GetTreasureBoxNames());
+    }
+
+    [Fact]
+    public void InviteFriendPageShowsEachRewardsStateAndClaimsAReachedOne()
+    {
+        TableFile.Load<CSVInviteConfig>(7, TableFile.Row(0, 1, 2, 1), TableFile.Row(0, 2, 2, 3), TableFile.Row(0, 3, 2, 5));
+        TableFile.Load<CSVActivity>(31, TableFile.Row(0, 9701, 1, 7));
+        InviteAesst kInvites = new InviteAesst();
+        kInvites.iInviteState.AddRange(new[] { UIActivityInviteFriend.MAX_INVITE_COUNT, 4, 2 });
+        UiCardsWorld.Deliver(467, kInvites);
+
+        GameObject kPage = new GameObject("invite");
+        UIActivityInviteFriend kScreen = kPage.AddComponent<UIActivityInviteFriend>();
+        kScreen.m_kGrid = UiCardsWorld.Child(kPage, "grid").AddComponent<UIGrid>();
+        kScreen.m_kLabMyID = UiCardsWorld.Child(kPage, "id").AddComponent<UILabel>();
+        GameObject kRow = UiCardsWorld.Child(kPage, "row");
+        kScreen.m_kItem = kRow.AddComponent<UIActivityInviteFriendItem>();
+        kScreen.m_kItem.m_kBtnConfirm = UiCardsWorld.Child(kRow, "confirm");
+        kScreen.m_kItem.m_kLabDes = UiCardsWorld.Child(kRow, "des").AddComponent<UILabel>();
+        kScreen.m_kItem.m_kObjSuccess = UiCardsWorld.Child(kRow, "done");
+
+        kScreen.SetData(9701);
+
+        UIActivityInviteFriendItem[] arrRows = kScreen.m_kGrid.GetComponentsInChildren<UIActivityInviteFriendItem>();
+        Assert.Equal(3, arrRows.Length);
+        Assert.True(arrRows[0].m_kObjSuccess.activeSelf);
+        Assert.False(arrRows[0].m_kBtnConfirm.activeSelf);
+        Assert.True(arrRows[1].m_kBtnConfirm.activeSelf);
+        Assert.Equal(string.Format(ConstString.UI_INVITE_STETE, 3, 3), arrRows[1].m_kLabDes.text);
+        Assert.False(arrRows[2].m_kBtnConfirm.activeSelf);
+        Assert.False(arrRows[2].m_kObjSuccess.activeSelf);
+
+        UICamera.Notify(arrRows[1].m_kBtnConfirm, "OnClick", null);
+        GameEvent kClaim = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        Assert.Equal(GameEventID.GE_InviteAwardReq, kClaim.eventtype);
+        Assert.Equal(new List<int> { 1 }, kClaim.intparam);
+    }
+}
