@@ -71,6 +71,71 @@ public class ArenaTests : IDisposable
         Assert.Equal("Gold", CSVArenaLevel.Instance().GetItem(kArena.m_iShowLevelUp).strName);
     }
 
+    // A client started afresh, its Game object alive to run the systems' frame updates and coroutines.
+    static void FreshClient()
+    {
+        UiCardsWorld.Stop();
+        NetworkTests.ResetClient();
+        UiCardsWorld.Start();
+    }
+
+    [Fact]
+    public void ArenaScreenOpensOnRequestAndItsRewardPanelsComeFromTheTables()
+    {
+        FreshClient();
+        TableFile.Load<CSVArenaLevel>(25, TableFile.Row(0, 42, 1, 2, 2, 3, 3, "Silver", 8, 100), TableFile.Row(0, 43, 1, 3, 3, "Gold"));
+        TableFile.Load<CSVArenaSeasonRewardClient>(10, TableFile.Row(0, 1, 1, 5, 4, 42, 8, "old"),
+            TableFile.Row(0, 2, 1, 6, 4, 42, 7, "lose 5", 8, "win 9"), TableFile.Row(0, 3, 1, 6, 4, 43, 8, "win 20"));
+        TableFile.Load<CSVArenaLevelReward>(5, TableFile.Row(0, 1, 1, "7 1|8 2|9 3", 3, 1, 4, 900),
+            TableFile.Row(0, 2, 1, "7 1|8 40|9 3", 3, 2, 4, 500), TableFile.Row(0, 3, 1, "7 1|8 40|9 3", 3, 2, 4, 500),
+            TableFile.Row(0, 4, 1, "7 1|8 25|9 3", 3, 3, 4, 300), TableFile.Row(0, 5, 1, "7 1|8 25|9 3", 3, 3, 4, 300));
+        ArenaAesst kAsset = new ArenaAesst();
+        kAsset.iArenaLevel = 42;
+        kAsset.iCurSeasonID = 6;
+        UiCardsWorld.Deliver(550, kAsset);
+        ArenaTotalRank kRank = new ArenaTotalRank();
+        kRank.iMyRank = 5;
+        UiCardsWorld.Deliver(557, kRank);
+
+        // The editor's part: the arena prefab with its widgets; the city's camera and main screen under it.
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        GameObject kPrefab = UiCardsWorld.Child(kAssets, "UI_Arena_Prefab");
+        UIArena kTemplate = kPrefab.AddComponent<UIArena>();
+        Widgets.Fill(kTemplate);
+        foreach (UICheckbox kTab in new[] { kTemplate.m_kBtnSeasonReward, kTemplate.m_kBtnCompetitionReward, kTemplate.m_kbtnKingReward })
+        {
+            UiCardsWorld.Child(kTab.gameObject, "label").AddComponent<UILabel>();
+        }
+        EngineHost.RegisterPrefab("UI/UI_Arena_Prefab", kPrefab);
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        Camera kCity = new GameObject("city camera").AddComponent<Camera>();
+        kCity.gameObject.tag = "MainCamera";
+        Singleton<UIManager>.Instance().ShowMainUI();
+
+        Singleton<SYSArenaSystem>.Instance().m_bShowUIArena = true;
+        EngineHost.Frame();
+        UIArena kArena = UnityEngine.Object.FindObjectOfType<UIArena>();
+        Assert.Equal(FULLSCREENUI.UI_ARENA, Singleton<UIManager>.Instance().GetStackTopUIType());
+        Assert.False(Singleton<SYSArenaSystem>.Instance().m_bShowUIArena);
+        Assert.False(kCity.enabled);
+
+        // The reward tabs call their handlers by name, as the prefab's checkboxes do.
+        kArena.SendMessage("OnShowCompetitionReward");
+        Assert.Equal("win 9", kArena.m_kLabNowRewardWin.text);
+        Assert.Equal("lose 5", kArena.m_kLabNowRewardFail.text);
+        Assert.Equal("win 20", kArena.m_kLabNextRewardWin.text);
+        Assert.Equal("yin_3", kArena.m_kSpriteNowRankingNum.spriteName);
+
+        // Rank 5 is in the band of rows 4 and 5; the next better band starts at rank 3.
+        kArena.SendMessage("OnShowKingReward");
+        Assert.True(kArena.m_kPanelKing.activeSelf);
+        Assert.False(kArena.m_kNotInRank.activeSelf);
+        Assert.Equal(ConstString.ArenaNextReward + string.Format(ConstString.ArenaRanking, 3), kArena.m_kLabNextRankingKing.text);
+        Assert.Equal(new[] { "Three3_Tex", "Zero0_Tex", "Zero0_Tex" }, Array.ConvertAll(kArena.m_kNowRewardNum1, k => k.spriteName)[0..3]);
+        Assert.True(kArena.m_kNextRewardArr[2].activeSelf);
+    }
+
     [Fact]
     public void TrialOpensByIndexChangesAndTakesTheRepeatResults()
     {
@@ -140,13 +205,10 @@ public class ArenaTests : IDisposable
     [Fact]
     public void CupTeamDataComesFromTheBattleRecordAddressAndABetsRewardIsClaimed()
     {
-        // A client started afresh, so that its channel data reads the battle-record setting and Game
-        // runs the requests' coroutines.
+        // The channel data of the fresh client reads the battle-record setting.
         string strFile = Path.Combine(Path.GetTempPath(), "cup_" + Guid.NewGuid().ToString("N") + ".json");
         EngineHost.Settings["battlerecord"] = new Uri(strFile).AbsoluteUri;
-        UiCardsWorld.Stop();
-        NetworkTests.ResetClient();
-        UiCardsWorld.Start();
+        FreshClient();
         SYSTeamBattleSystem kCup = Singleton<SYSTeamBattleSystem>.Instance();
         int nPlayer = (int)PlayerData.Instance().GetPlayerID();
 
@@ -266,5 +328,53 @@ internal static class TableFile
             kCells[nColumn] = arrPairs[i + 1].ToString();
         }
         return kCells.ToArray();
+    }
+}
+
+/// <summary>
+/// The editor's part for one screen: every public widget field of a component that the prefab would
+/// have set (objects, widgets, arrays of them) gets a child object carrying it; widget scripts of the
+/// game get theirs in turn.
+/// </summary>
+internal static class Widgets
+{
+    public static void Fill(Component kOwner)
+    {
+        foreach (FieldInfo kField in kOwner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (kField.FieldType.IsArray && IsWidget(kField.FieldType.GetElementType()))
+            {
+                Array arrItems = (Array)kField.GetValue(kOwner) ?? Array.CreateInstance(kField.FieldType.GetElementType(), 5);
+                for (int i = 0; i < arrItems.Length; i++)
+                {
+                    arrItems.SetValue(arrItems.GetValue(i) ?? Make(kOwner, kField.Name + i, kField.FieldType.GetElementType()), i);
+                }
+                kField.SetValue(kOwner, arrItems);
+            }
+            else if (IsWidget(kField.FieldType) && kField.GetValue(kOwner) == null)
+            {
+                kField.SetValue(kOwner, Make(kOwner, kField.Name, kField.FieldType));
+            }
+        }
+    }
+
+    static bool IsWidget(Type kType)
+    {
+        return kType == typeof(GameObject) || (typeof(Component).IsAssignableFrom(kType) && !kType.IsAbstract);
+    }
+
+    static object Make(Component kOwner, string strName, Type kType)
+    {
+        GameObject kChild = UiCardsWorld.Child(kOwner.gameObject, strName);
+        if (kType == typeof(GameObject))
+        {
+            return kChild;
+        }
+        Component kWidget = kChild.AddComponent(kType);
+        if (kType.Assembly == typeof(UIArena).Assembly)
+        {
+            Fill(kWidget);
+        }
+        return kWidget;
     }
 }
