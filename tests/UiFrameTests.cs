@@ -7,6 +7,7 @@ using System.IO;
 using Path = System.IO.Path;
 using System.Threading;
 using sanguoprotocol;
+using Path = System.IO.Path;
 using UnityEngine;
 using Xunit;
 

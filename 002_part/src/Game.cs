@@ -103,7 +103,12 @@ public class Game : MonoBehaviour
         Singleton<SYSArenaSystem>.Instance().Init();
         Singleton<SYSChallengeSystem>.Instance().Init();
         Singleton<SYSActivitySystem>.Instance().Init();
+        Singleton<SYSBattleSystem>.Instance().Init();
+        Singleton<SYSRemotePlayerSystem>.Instance().Init();
+        Singleton<SYSRemoteEventSystem>.Instance().Init();
         SYSServerSystem.Instance().Init();
+        Singleton<SYSGuild>.Instance().Init();
+        Singleton<SYSGuildBattleSystem>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
@@ -250,7 +255,17 @@ public class Game : MonoBehaviour
         Singleton<SYSArenaSystem>.Instance().Update();
         Singleton<SYSChallengeSystem>.Instance().Update();
         Singleton<SYSActivitySystem>.Instance().Update();
+        Singleton<SYSBattleSystem>.Instance().Update();
+        // The remote players' view changes are applied once a second, not every frame.
+        m_fRemotePlayerTick += Time.deltaTime;
+        if (m_fRemotePlayerTick >= 1.0f)
+        {
+            m_fRemotePlayerTick = 0.0f;
+            Singleton<SYSRemotePlayerSystem>.Instance().Update();
+        }
     }
+
+    private float m_fRemotePlayerTick = 0.0f;
 
     /// <summary>
     /// Drops the connection; the next login connects again.
