@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Path = System.IO.Path;
 using System.Threading;
 using sanguoprotocol;
 using Path = System.IO.Path;
