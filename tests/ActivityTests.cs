@@ -1,8 +1,8 @@
 // Tests of the activity part: the activities the server opens built from their table rows, the
 // card activities' join, mode and draw result, the yellow battle's replies, the rich card, the
-// recharge activities (luna card, recharge back) with their refusals, the rebate rewards and the
-// invite-friend page. Activity replies are game events of type 15, the type the CR gold card screen
-// waits on.
+// recharge activities (luna card, recharge back) with their refusals, the equipment screen and its
+// refusals, the rebate rewards and the invite-friend page. Activity replies are game events of
+// type 15, the type the CR gold card screen waits on.
 using System;
 using System.Collections.Generic;
 using sanguoprotocol;
@@ -66,9 +66,8 @@ public class ActivityTests : IDisposable
             TableFile.Row(0, 9102, 1, 5808, 28, "bow"),
             TableFile.Row(0, 9103, 1, 3, 27, "daily"),
             TableFile.Row(0, 9104, 1, 16, 13, 3),
-            TableFile.Row(0, 9105, 1, 17, 13, 5, 14, 41, 29, "100|200|300"),
             TableFile.Row(0, 9106, 1, 8, 13, 3, 14, 4, 22, 50) },
-            9101, 2, 9102, 5808, 9103, 3, 9104, 16, 9105, 17, 9106, 8, 9199, 4);
+            9101, 2, 9102, 5808, 9103, 3, 9104, 16, 9106, 8, 9199, 4);
         ActivityAsset kAsset = new ActivityAsset();
         kAsset.kActivityAsset.Add(new ActivityPlayerData { iID = 9101, iParam = { 100, 40, 0, 0 } });
         UiCardsWorld.Deliver(903, kAsset);
@@ -81,8 +80,6 @@ public class ActivityTests : IDisposable
         Assert.Equal("bow", Activity<SYSActivityCRGoldCard>(9102).GetCardDes(1));
         Assert.Equal("daily", Activity<SYSActivityLoginReward>(9103).m_strTime);
         Assert.Equal(new List<int> { 2 }, Activity<SYSActivityChallenge>(9104).GetActivityState());
-        Assert.Equal(new[] { 100, 200, 300 }, Activity<SYSActivityEquipment>(9105).m_kZhanliList);
-        Assert.Equal(41, Activity<SYSActivityEquipment>(9105).m_iLevelID1);
         Assert.Equal(1, Activity<SYSActivityExtraReward>(9106).GetLotTypeState(4));
         Assert.Equal(50, Activity<SYSActivityExtraReward>(9106).GetRewardNum());
         Assert.Equal(typeof(SYSAcivityBase), kSystem.GetAcivity(9199).GetType());
@@ -206,6 +203,36 @@ public class ActivityTests : IDisposable
         kFlags.bitFlag = new byte[] { 1 };
         UiCardsWorld.Deliver(61, kFlags);
         Assert.False(kBack.CanRechargeBack(62));
+    }
+
+    [Fact]
+    public void EquipmentScreenShowsTheChosenModeAndRefusesABattleWithoutChancesOrOnceClosed()
+    {
+        OpenActivities(new[] { TableFile.Row(0, 9801, 1, 17, 13, 2, 14, 41, 16, 43, 26, "0 1 0|0 1 0|0 2 0", 27, "0 3 0|0 6 0|0 9 0", 28, "supplies", 29, "100|200|300") }, 9801, 17);
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        Widgets.Fill(UiCardsWorld.Child(kAssets, "UI_Activity_Equipment_Prefab").AddComponent<UIActivityEquipment>());
+        EngineHost.RegisterPrefab("UI/UI_Activity_Equipment_Prefab", kAssets.transform.GetChild(0).gameObject);
+        EngineHost.RegisterPrefab("UI/UI_TITLE_Prefab", new GameObject("UI_TITLE_Prefab"));
+        List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
+        kNotices.Clear();
+
+        Singleton<SYSActivitySystem>.Instance().JoinActivity(9801);
+        EngineHost.Frame();
+        UIActivityEquipment kScreen = UnityEngine.Object.FindObjectOfType<UIActivityEquipment>();
+        Assert.Equal("supplies", kScreen.m_kLabName.text);
+        Assert.Equal(ConstString.UI_WarEquipment_Zhanli + "100", kScreen.m_kLabLimit.text);
+        UICamera.Notify(kScreen.m_kBtnHard, "OnClick", null);
+        Assert.Equal(ConstString.UI_WarEquipment_Zhanli + "300", kScreen.m_kLabLimit.text);
+        Assert.Equal("X  9", kScreen.m_kLabResCount.text);
+
+        EquipmentActivityAsset kUsed = new EquipmentActivityAsset();
+        kUsed.Data.Add(new EquipmentActivityData { ActivityID = 9801, Count = 2 });
+        UiCardsWorld.Deliver(87, kUsed);
+        UICamera.Notify(kScreen.m_kBtnBattle, "OnClick", null);
+        UiCardsWorld.Deliver(902, new ActivityInfo());
+        UICamera.Notify(kScreen.m_kBtnBattle, "OnClick", null);
+        Assert.Equal(new List<string> { ConstString.UI_WarEquipment_No_Chance, ConstString.UI_WarEquipment_Activity_Close }, kNotices);
     }
 
     [Fact]
