@@ -103,6 +103,16 @@ public class Game : MonoBehaviour
         Singleton<SYSArenaSystem>.Instance().Init();
         Singleton<SYSChallengeSystem>.Instance().Init();
         Singleton<SYSActivitySystem>.Instance().Init();
+        Singleton<SYSMagicWeapon>.Instance().Init();
+        SYSAreaPathSystem.Instance().Init();
+        Singleton<SYSSMarket>.Instance().Init();
+        Singleton<SYSChat>.Instance().Init();
+        Singleton<SYSMailSystem>.Instance().Init();
+        Singleton<SYSFriendSystemKK>.Instance().Init();
+        Singleton<SYSBroadcastSystem>.Instance().Init();
+        Singleton<SYSRankingSystem>.Instance().Init();
+        Singleton<SYSNoticeSystem>.Instance().Init();
+        SYSNameSystem.Instance();
         Singleton<SYSBattleSystem>.Instance().Init();
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
