@@ -24,9 +24,9 @@ public class ActivityTests : IDisposable
     }
 
     // The activity table's rows, then the server's list of open activities (message 902).
-    static void OpenActivities(string[][] arrRows, params int[] arrIdAndType)
+    static void OpenActivities(string[] arrRows, params int[] arrIdAndType)
     {
-        TableFile.Load<CSVActivity>(31, arrRows);
+        SystemsWorld.Table<CSVActivity>(arrRows);
         ActivityInfo kInfo = new ActivityInfo();
         for (int i = 0; i + 1 < arrIdAndType.Length; i += 2)
         {
@@ -62,11 +62,11 @@ public class ActivityTests : IDisposable
     public void ActivitiesTheServerOpensAreBuiltFromTheirRowsAndCloseWhenItDropsThem()
     {
         OpenActivities(new[] {
-            TableFile.Row(0, 9101, 1, 2, 18, 1, 23, "week", 27, "sword"),
-            TableFile.Row(0, 9102, 1, 5808, 28, "bow"),
-            TableFile.Row(0, 9103, 1, 3, 27, "daily"),
-            TableFile.Row(0, 9104, 1, 16, 13, 3),
-            TableFile.Row(0, 9106, 1, 8, 13, 3, 14, 4, 22, 50) },
+            TableFile.Row(31, 0, 9101, 1, 2, 18, 1, 23, "week", 27, "sword"),
+            TableFile.Row(31, 0, 9102, 1, 5808, 28, "bow"),
+            TableFile.Row(31, 0, 9103, 1, 3, 27, "daily"),
+            TableFile.Row(31, 0, 9104, 1, 16, 13, 3),
+            TableFile.Row(31, 0, 9106, 1, 8, 13, 3, 14, 4, 22, 50) },
             9101, 2, 9102, 5808, 9103, 3, 9104, 16, 9106, 8, 9199, 4);
         ActivityAsset kAsset = new ActivityAsset();
         kAsset.kActivityAsset.Add(new ActivityPlayerData { iID = 9101, iParam = { 100, 40, 0, 0 } });
@@ -99,7 +99,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void CardActivitiesJoinChooseAModeAndTakeTheDrawResult()
     {
-        OpenActivities(new[] { TableFile.Row(0, 9201, 1, 2), TableFile.Row(0, 9202, 1, 5808) }, 9201, 2, 9202, 5808);
+        OpenActivities(new[] { TableFile.Row(31, 0, 9201, 1, 2), TableFile.Row(31, 0, 9202, 1, 5808) }, 9201, 2, 9202, 5808);
         SYSActivityGoldCard kGold = Activity<SYSActivityGoldCard>(9201);
         SYSActivityCRGoldCard kCR = Activity<SYSActivityCRGoldCard>(9202);
 
@@ -124,9 +124,9 @@ public class ActivityTests : IDisposable
     [Fact]
     public void YellowBattleSendsItsRequestsAndKeepsWhatItsRepliesTell()
     {
-        TableFile.Load<CSVYellowBattleNPCOpen>(4, TableFile.Row(0, (int)EActivityYellowBattleNPC.YBNPC_Zhangmancheng, 1, 600));
-        TableFile.Load<CSVYellowBattleNotice>(3, TableFile.Row(0, 7, 2, "{0} took {1}"));
-        OpenActivities(new[] { TableFile.Row(0, 9301, 1, 5) }, 9301, 5);
+        SystemsWorld.Table<CSVYellowBattleNPCOpen>(TableFile.Row(4, 0, (int)EActivityYellowBattleNPC.YBNPC_Zhangmancheng, 1, 600));
+        SystemsWorld.Table<CSVYellowBattleNotice>(TableFile.Row(3, 0, 7, 2, "{0} took {1}"));
+        OpenActivities(new[] { TableFile.Row(31, 0, 9301, 1, 5) }, 9301, 5);
         SYSActivityYellowBattle kBattle = Activity<SYSActivityYellowBattle>(9301);
         kBattle.SetUIOpen(true);
 
@@ -158,7 +158,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void RichCardEntryIsRefusedWithoutOrdersAndItsStartTellsTheLuck()
     {
-        OpenActivities(new[] { TableFile.Row(0, 9401, 1, 1) }, 9401, 1);
+        OpenActivities(new[] { TableFile.Row(31, 0, 9401, 1, 1) }, 9401, 1);
         SYSAcivityRichCard kRich = Activity<SYSAcivityRichCard>(9401);
         List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
         kNotices.Clear();
@@ -177,8 +177,8 @@ public class ActivityTests : IDisposable
     [Fact]
     public void LunaCardBuyIsRefusedOutOfItsPeriodOrWhenPaidAndRechargeBackReadsItsTier()
     {
-        TableFile.Load<CSVShopMoney>(13, TableFile.Row(0, 61, 3, (int)SdkSource.CR_Japanese_GooglePlay, 12, 1), TableFile.Row(0, 62, 7, 30));
-        OpenActivities(new[] { TableFile.Row(0, 9501, 1, 14, 26, "61"), TableFile.Row(0, 9502, 1, 15, 26, "20|30") }, 9501, 14, 9502, 15);
+        SystemsWorld.Table<CSVShopMoney>(TableFile.Row(13, 0, 61, 3, (int)SdkSource.CR_Japanese_GooglePlay, 12, 1), TableFile.Row(13, 0, 62, 7, 30));
+        OpenActivities(new[] { TableFile.Row(31, 0, 9501, 1, 14, 26, "61"), TableFile.Row(31, 0, 9502, 1, 15, 26, "20|30") }, 9501, 14, 9502, 15);
         SYSActivityLunaCard kLuna = Activity<SYSActivityLunaCard>(9501);
         List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
         kNotices.Clear();
@@ -208,7 +208,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void EquipmentScreenShowsTheChosenModeAndRefusesABattleWithoutChancesOrOnceClosed()
     {
-        OpenActivities(new[] { TableFile.Row(0, 9801, 1, 17, 13, 2, 14, 41, 16, 43, 26, "0 1 0|0 1 0|0 2 0", 27, "0 3 0|0 6 0|0 9 0", 28, "supplies", 29, "100|200|300") }, 9801, 17);
+        OpenActivities(new[] { TableFile.Row(31, 0, 9801, 1, 17, 13, 2, 14, 41, 16, 43, 26, "0 1 0|0 1 0|0 2 0", 27, "0 3 0|0 6 0|0 9 0", 28, "supplies", 29, "100|200|300") }, 9801, 17);
         GameObject kAssets = new GameObject("assets");
         kAssets.SetActive(false);
         Widgets.Fill(UiCardsWorld.Child(kAssets, "UI_Activity_Equipment_Prefab").AddComponent<UIActivityEquipment>());
@@ -238,7 +238,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void RebateReadsItsStepsAndHandsTheRewardedStepToItsScreen()
     {
-        OpenActivities(new[] { TableFile.Row(0, 9601, 1, 9, 15, 2, 16, 100, 17, 300, 28, "box1|box2") }, 9601, 9);
+        OpenActivities(new[] { TableFile.Row(31, 0, 9601, 1, 9, 15, 2, 16, 100, 17, 300, 28, "box1|box2") }, 9601, 9);
         SYSActivityAccumulation kRebate = Activity<SYSActivityAccumulation>(9601);
         List<int> kRewarded = new List<int>();
         kRebate.m_kOnRewarded = (s, r) => { kRewarded.Add(s); kRewarded.Add(r); };
@@ -254,8 +254,8 @@ public class ActivityTests : IDisposable
     [Fact]
     public void InviteFriendPageShowsEachRewardsStateAndClaimsAReachedOne()
     {
-        TableFile.Load<CSVInviteConfig>(7, TableFile.Row(0, 1, 2, 1), TableFile.Row(0, 2, 2, 3), TableFile.Row(0, 3, 2, 5));
-        TableFile.Load<CSVActivity>(31, TableFile.Row(0, 9701, 1, 7));
+        SystemsWorld.Table<CSVInviteConfig>(TableFile.Row(7, 0, 1, 2, 1), TableFile.Row(7, 0, 2, 2, 3), TableFile.Row(7, 0, 3, 2, 5));
+        SystemsWorld.Table<CSVActivity>(TableFile.Row(31, 0, 9701, 1, 7));
         InviteAesst kInvites = new InviteAesst();
         kInvites.iInviteState.AddRange(new[] { UIActivityInviteFriend.MAX_INVITE_COUNT, 4, 2 });
         UiCardsWorld.Deliver(467, kInvites);

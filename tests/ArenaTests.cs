@@ -1,14 +1,14 @@
 // Tests of the arena part: the arena data, target, rank and records from the server taken in by
-// SYSArenaSystem with its levels from the table; the trials opened, changed and repeated through
+// SYSArenaSystem with its levels from the table; the arena screen its frame update opens, with the
+// reward panels from the tables; the trials opened, changed and repeated through
 // SYSChallengeSystem; the competitor ladder's state and requests; the cup team battle's JSON from the
-// battle-record address as its screens read it, and a bet's reward claimed. TableFile, the table
-// writer shared with ActivityTests, is at the end.
+// battle-record address as its screens read it, and a bet's reward claimed. TableFile (a table row)
+// and Widgets (a screen's widgets), shared with ActivityTests, are at the end.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using Path = System.IO.Path;
 using System.Reflection;
-using System.Text;
 using sanguoprotocol;
 using UnityEngine;
 using Xunit;
@@ -25,18 +25,10 @@ public class ArenaTests : IDisposable
         UiCardsWorld.Stop();
     }
 
-    static GameEvent Event(int nType, params int[] arrInts)
-    {
-        GameEvent kEvent = new GameEvent();
-        kEvent.eventtype = nType;
-        kEvent.intparam.AddRange(arrInts);
-        return kEvent;
-    }
-
     [Fact]
     public void ArenaDataFromTheServerReachesTheArenaSystemAndALevelUpReadsTheLevelTable()
     {
-        TableFile.Load<CSVArenaLevel>(25, TableFile.Row(0, 41, 1, 1, 3, "Bronze"), TableFile.Row(0, 42, 1, 1, 3, "Silver"), TableFile.Row(0, 43, 1, 2, 3, "Gold"));
+        SystemsWorld.Table<CSVArenaLevel>(TableFile.Row(25, 0, 41, 1, 1, 3, "Bronze"), TableFile.Row(25, 0, 42, 1, 1, 3, "Silver"), TableFile.Row(25, 0, 43, 1, 2, 3, "Gold"));
         SYSArenaSystem kArena = Singleton<SYSArenaSystem>.Instance();
 
         ArenaAesst kAsset = new ArenaAesst();
@@ -64,7 +56,7 @@ public class ArenaTests : IDisposable
 
         // Silver to gold crosses a level type, so the outline effect is raised too.
         kArena.m_bShowOutLineFX = false;
-        UiCardsWorld.Deliver(700, Event(GameEventID.GameEventId_ArenaLevelChange, 43));
+        UiCardsWorld.Deliver(700, new GameEvent { eventtype = GameEventID.GameEventId_ArenaLevelChange, intparam = { 43 } });
         Assert.Equal(43, kArena.m_iShowLevelUp);
         Assert.True(kArena.m_bShowFX);
         Assert.True(kArena.m_bShowOutLineFX);
@@ -83,12 +75,12 @@ public class ArenaTests : IDisposable
     public void ArenaScreenOpensOnRequestAndItsRewardPanelsComeFromTheTables()
     {
         FreshClient();
-        TableFile.Load<CSVArenaLevel>(25, TableFile.Row(0, 42, 1, 2, 2, 3, 3, "Silver", 8, 100), TableFile.Row(0, 43, 1, 3, 3, "Gold"));
-        TableFile.Load<CSVArenaSeasonRewardClient>(10, TableFile.Row(0, 1, 1, 5, 4, 42, 8, "old"),
-            TableFile.Row(0, 2, 1, 6, 4, 42, 7, "lose 5", 8, "win 9"), TableFile.Row(0, 3, 1, 6, 4, 43, 8, "win 20"));
-        TableFile.Load<CSVArenaLevelReward>(5, TableFile.Row(0, 1, 1, "7 1|8 2|9 3", 3, 1, 4, 900),
-            TableFile.Row(0, 2, 1, "7 1|8 40|9 3", 3, 2, 4, 500), TableFile.Row(0, 3, 1, "7 1|8 40|9 3", 3, 2, 4, 500),
-            TableFile.Row(0, 4, 1, "7 1|8 25|9 3", 3, 3, 4, 300), TableFile.Row(0, 5, 1, "7 1|8 25|9 3", 3, 3, 4, 300));
+        SystemsWorld.Table<CSVArenaLevel>(TableFile.Row(25, 0, 42, 1, 2, 2, 3, 3, "Silver", 8, 100), TableFile.Row(25, 0, 43, 1, 3, 3, "Gold"));
+        SystemsWorld.Table<CSVArenaSeasonRewardClient>(TableFile.Row(10, 0, 1, 1, 5, 4, 42, 8, "old"),
+            TableFile.Row(10, 0, 2, 1, 6, 4, 42, 7, "lose 5", 8, "win 9"), TableFile.Row(10, 0, 3, 1, 6, 4, 43, 8, "win 20"));
+        SystemsWorld.Table<CSVArenaLevelReward>(TableFile.Row(5, 0, 1, 1, "7 1|8 2|9 3", 3, 1, 4, 900),
+            TableFile.Row(5, 0, 2, 1, "7 1|8 40|9 3", 3, 2, 4, 500), TableFile.Row(5, 0, 3, 1, "7 1|8 40|9 3", 3, 2, 4, 500),
+            TableFile.Row(5, 0, 4, 1, "7 1|8 25|9 3", 3, 3, 4, 300), TableFile.Row(5, 0, 5, 1, "7 1|8 25|9 3", 3, 3, 4, 300));
         ArenaAesst kAsset = new ArenaAesst();
         kAsset.iArenaLevel = 42;
         kAsset.iCurSeasonID = 6;
@@ -139,12 +131,12 @@ public class ArenaTests : IDisposable
     [Fact]
     public void TrialOpensByIndexChangesAndTakesTheRepeatResults()
     {
-        TableFile.Load<CSVCard>(56, TableFile.Row(0, 93001, 46, 507));
-        TableFile.Load<CSVChallenge>(19, TableFile.Row(0, 8, 1, "trial", 2, 507));
+        SystemsWorld.Table<CSVCard>(TableFile.Row(56, 0, 93001, 46, 507));
+        SystemsWorld.Table<CSVChallenge>(TableFile.Row(19, 0, 8, 1, "trial", 2, 507));
         SYSChallengeSystem kTrials = Singleton<SYSChallengeSystem>.Instance();
         kTrials.m_bShowChallengeUI = false;
 
-        UiCardsWorld.Deliver(700, Event(GameEventID.UI_OPEN_CHALLENGE_UI, 8));
+        UiCardsWorld.Deliver(700, new GameEvent { eventtype = GameEventID.UI_OPEN_CHALLENGE_UI, intparam = { 8 } });
         Assert.True(kTrials.m_bShowChallengeUI);
         Assert.Equal(93001, kTrials.m_nCardId);
         kTrials.m_bShowChallengeUI = false;
@@ -171,7 +163,7 @@ public class ArenaTests : IDisposable
     [Fact]
     public void CompetitorStateAndRankComeFromTheServerAndItsSeasonTimeFromTheTable()
     {
-        TableFile.Load<CSVCompetitorInfo>(5, TableFile.Row(0, 3, 1, "first week", 2, "second week"));
+        SystemsWorld.Table<CSVCompetitorInfo>(TableFile.Row(5, 0, 3, 1, "first week", 2, "second week"));
         SYSCompetitor kCup = Singleton<SYSCompetitor>.Instance();
         CompetitorInfo kInfo = new CompetitorInfo();
         kInfo.iSeasonID = 3;
@@ -251,7 +243,7 @@ public class ArenaTests : IDisposable
         Assert.True(kItem.m_kLabel.activeSelf);
         UICamera.Notify(kItem.m_kButton, "OnClick", null);
         Assert.Equal(new List<int> { 0 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_CUP_TEAM_GET_REWARD, 1)).intparam);
-        UiCardsWorld.Deliver(700, Event(68, 0));
+        UiCardsWorld.Deliver(700, new GameEvent { eventtype = 68, intparam = { 0 } });
         Assert.True(kItem.m_kLabelGot.activeSelf);
         Assert.False(kItem.m_kLabel.activeSelf);
         File.Delete(strFile);
@@ -273,61 +265,23 @@ public class ArenaTests : IDisposable
 }
 
 /// <summary>
-/// A config table as the game ships it: three header lines and the rows, each character XOR 0xFF,
-/// written into the data folder of the running world and read again through the table's own loader.
+/// One row of a config table for SystemsWorld.Table: the columns given as index and value pairs,
+/// the others 0.
 /// </summary>
 internal static class TableFile
 {
-    public static void Load<T>(int nColumns, params string[][] arrRows)
+    public static string Row(int nColumns, params object[] arrPairs)
     {
-        string[] arrHeader = new string[nColumns];
+        string[] arrCells = new string[nColumns];
         for (int i = 0; i < nColumns; i++)
         {
-            arrHeader[i] = "c" + i;
+            arrCells[i] = "0";
         }
-        StringBuilder kText = new StringBuilder();
-        for (int i = 0; i < 3; i++)
-        {
-            kText.Append(string.Join(",", arrHeader)).Append('\n');
-        }
-        foreach (string[] arrRow in arrRows)
-        {
-            string[] arrCells = new string[nColumns];
-            for (int i = 0; i < nColumns; i++)
-            {
-                arrCells[i] = i < arrRow.Length && arrRow[i] != null ? arrRow[i] : "0";
-            }
-            kText.Append(string.Join(",", arrCells)).Append('\n');
-        }
-        char[] arrChars = kText.ToString().ToCharArray();
-        for (int i = 0; i < arrChars.Length; i++)
-        {
-            arrChars[i] = (char)(arrChars[i] ^ 0xFF);
-        }
-        File.WriteAllBytes(Path.Combine(Application.dataPath, "CSV", typeof(T).Name + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
-
-        typeof(T).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        Func<bool> rPreloaded = (Func<bool>)Delegate.CreateDelegate(typeof(Func<bool>), typeof(T).GetMethod("IsAssetPreloaded"));
-        Assert.True(EngineHost.RunUntil(rPreloaded, 10));
-        typeof(T).GetMethod("Instance").Invoke(null, null);
-    }
-
-    /// <summary>
-    /// A row given as column index and value pairs; the other columns hold 0.
-    /// </summary>
-    public static string[] Row(params object[] arrPairs)
-    {
-        List<string> kCells = new List<string>();
         for (int i = 0; i + 1 < arrPairs.Length; i += 2)
         {
-            int nColumn = (int)arrPairs[i];
-            while (kCells.Count <= nColumn)
-            {
-                kCells.Add(null);
-            }
-            kCells[nColumn] = arrPairs[i + 1].ToString();
+            arrCells[(int)arrPairs[i]] = arrPairs[i + 1].ToString();
         }
-        return kCells.ToArray();
+        return string.Join(",", arrCells);
     }
 }
 
