@@ -100,6 +100,9 @@ public class Game : MonoBehaviour
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSArenaSystem>.Instance().Init();
+        Singleton<SYSChallengeSystem>.Instance().Init();
+        Singleton<SYSActivitySystem>.Instance().Init();
         Singleton<SYSMagicWeapon>.Instance().Init();
         SYSAreaPathSystem.Instance().Init();
         Singleton<SYSSMarket>.Instance().Init();
@@ -263,6 +266,9 @@ public class Game : MonoBehaviour
         m_kNetReciever.Update();
         Singleton<SYSCardSystem>.Instance().Update();
         Singleton<SYSBuduiSystem>.Instance().Update();
+        Singleton<SYSArenaSystem>.Instance().Update();
+        Singleton<SYSChallengeSystem>.Instance().Update();
+        Singleton<SYSActivitySystem>.Instance().Update();
         Singleton<SYSBattleSystem>.Instance().Update();
         // The remote players' view changes are applied once a second, not every frame.
         m_fRemotePlayerTick += Time.deltaTime;
