@@ -45,7 +45,7 @@ public class UITuituRepeatBattle : MonoBehaviour
 
     /// <summary>
     /// The rules fighting the level needs: enough zhanli and orders, room for a weapon and a card.
-    /// An empty string means they all hold.
+    /// Null means they all hold (a notice's text may be empty where the string table lacks it).
     /// </summary>
     private string CheckFightCondition()
     {
@@ -59,16 +59,16 @@ public class UITuituRepeatBattle : MonoBehaviour
             return string.Format(ConstString.RepeatBattleWeaponFull, new object[0]);
         if (Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count >= 500)
             return ConstString.CardCopiesFull;
-        return string.Empty;
+        return null;
     }
 
     private void OnRepeat(GameObject go)
     {
         string strResult = CheckFightCondition();
         // A repeat is used up by each repeat battle.
-        if (strResult == string.Empty && PlayerData.Instance().m_iRepeatBattleCount < 1)
+        if (strResult == null && PlayerData.Instance().m_iRepeatBattleCount < 1)
             strResult = string.Format(ConstString.RepeatBattleCountNotEnough, 1);
-        if (strResult != string.Empty)
+        if (strResult != null)
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(strResult);
             return;
@@ -80,7 +80,7 @@ public class UITuituRepeatBattle : MonoBehaviour
     private void OnFight(GameObject go)
     {
         string strResult = CheckFightCondition();
-        if (strResult != string.Empty)
+        if (strResult != null)
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(strResult);
             return;
