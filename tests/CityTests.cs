@@ -8,11 +8,6 @@ using Xunit;
 
 public class CityTests : IDisposable
 {
-    public CityTests()
-    {
-        BattleWorld.Start();
-    }
-
     public void Dispose()
     {
         BattleWorld.Stop();
@@ -31,6 +26,7 @@ public class CityTests : IDisposable
     [Fact]
     public void ViewMessagesAddMoveAndRemoveRemotePlayersAndDetailsComeOnRequest()
     {
+        BattleWorld.Start();
         SYSRemotePlayerSystem kSystem = Singleton<SYSRemotePlayerSystem>.Instance();
         int nRobots = kSystem.GetPlayersInfo().Count;
         SCViewPlayerAddList kAdd = new SCViewPlayerAddList();
@@ -47,7 +43,7 @@ public class CityTests : IDisposable
         kRemove.playerid.Add(502);
         BattleWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_REMOVE, kRemove);
 
-        // As Game's Update does once a second (the Game object itself is gone with the engine reset).
+        // As Game's Update does once a second.
         kSystem.Update();
         SYSRemotePlayerSystem.RemotePlayer kLu = kSystem.GetPlayersInfo()[501];
         Assert.False(kLu.bRobot);

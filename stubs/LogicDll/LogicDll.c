@@ -375,7 +375,9 @@ API void SetOpenedWarriorCount(int red, int blue) { g_opened[0] = red; g_opened[
 API void GetBattleStars(int *stars, int *troopScore, int *miliScore) {
     float left = hpLeft(0);
     *stars = !g_finished || !g_redWin ? 0 : (left >= 2.0f / 3 ? 3 : (left >= 1.0f / 3 ? 2 : 1));
-    *troopScore = (int)(left * 100); *miliScore = aliveCount(0);
+    /* the result screen's stars beyond the win: two for the troops left, two for the warriors left */
+    *troopScore = *stars == 0 ? 0 : *stars - 1;
+    *miliScore = *stars == 0 ? 0 : (aliveCount(0) == g_count[0] ? 2 : (aliveCount(0) * 2 >= g_count[0] ? 1 : 0));
 }
 API void SetDrumHits(int side, int hits) { if (side >= 0 && side < MAXS) g_drums[side] = hits; }
 API int GetDrumHits(int side) { return side >= 0 && side < MAXS ? g_drums[side] : 0; }
