@@ -1,7 +1,13 @@
-// Tests of the city part: the other players in view as the server's view messages tell, and a
-// player's details on request. The client and the server stand-in are BattleWorld's (BattleTests.cs).
+// Tests of the city part: the player walking to an NPC (the move reported, the trigger on the way
+// fired), an area trigger changing the map, a talk with an NPC, a scene change through the transition
+// scene with its fade, the other players in view as the server's view messages tell, and a player's
+// details on request. The client and the server stand-in are BattleWorld's (BattleTests.cs); a city
+// scene's objects are made as the editor's scene would hold them once the level has loaded.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using LuaInterface;
 using sanguoprotocol;
 using UnityEngine;
 using Xunit;
@@ -11,6 +17,164 @@ public class CityTests : IDisposable
     public void Dispose()
     {
         BattleWorld.Stop();
+    }
+
+    // The first of the city's trigger points (map 3, in the layout of this build's region), where
+    // the hero's walk ends.
+    static readonly Vector3 ms_kTriggerPoint = new Vector3(27.4f, 3.7f, 95.2f);
+
+    // The client in city map 3: the hero's avatar (row 0) and the NPCs of the table, the NPC
+    // objects standing where the table puts them.
+    static CityPlayer OpenCity()
+    {
+        BattleWorld.Start(new[] { "CSVCharList", "0,hero_prefab,c,d" },
+            new[] { "CSVNPC", "2,1,3," + ms_kTriggerPoint.x + ",0," + ms_kTriggerPoint.z + ",n,t,-1", "1,1,3,3,0,2,n,t,1" });
+        BattleWorld.Prefab("hero_prefab", typeof(Animation));
+        BattleWorld.Prefab("UI/UI_PlayerNameBar_Prefab", typeof(UIPlayerNameBarMgr));
+        BattleWorld.Prefab("pickTerrainEffect_prefab");
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => Application.loadedLevel == 3, 5));
+        BuildCityScene();
+        Assert.True(EngineHost.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPlayer>() != null, 5));
+        EngineHost.RunFrames(2);
+        return UnityEngine.Object.FindObjectOfType<CityPlayer>();
+    }
+
+    static City BuildCityScene()
+    {
+        foreach (CSVNPC.Item kItem in CSVNPC.Instance().m_kItems.Values)
+        {
+            GameObject kNpc = new GameObject(kItem.id == 1 ? "hanxiandi_prefab" : "zhangrang_prefab");
+            kNpc.tag = "NPC";
+            kNpc.transform.position = new Vector3(kItem.fX, kItem.fY, kItem.fZ);
+            kNpc.AddComponent<CP_ConversationNpc>().m_nNpcId = kItem.id;
+        }
+        return new GameObject("City").AddComponent<City>();
+    }
+
+    static List<CSMove> Moves()
+    {
+        return BattleWorld.Server.ReceivedOf<CSMove>((int)sanguoprotocol.ProtocolType.CS_MOVE);
+    }
+
+    static float Distance(Vector3 kFrom, Vector3 kTo)
+    {
+        return CityHelper.GetHorizontalDistance(kFrom, kTo);
+    }
+
+    [Fact]
+    public void HeroWalksToTheNpcReportingTheMoveAndFiresTheTriggerThere()
+    {
+        CityPlayer kHero = OpenCity();
+        SCDataCards kCards = new SCDataCards();
+        kCards.arrCollectFlag = new byte[16];
+        kCards.arrCollectFlag[0] = 1;
+        BattleWorld.Deliver(14, kCards);
+        BattleWorld.Prefab("UI/UI_TUITU_Prefab");
+
+        Vector3 kStart = kHero.transform.position;
+        MessageHelper.Broadcast<CSVNPC.Item>(MessageName.MN_PlayerGoto, CSVNPC.Instance().GetItem(2));
+
+        // Within 3 s of walking the move is reported: where the hero is, where it walks to.
+        Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return Moves().Count > 0; }, 200));
+        CSMove kMove = Moves()[0];
+        Assert.Equal(3, kMove.mapid);
+        Vector3 kDest = new Vector3(kMove.destposx, 0, kMove.destposz);
+        Assert.InRange(Distance(kDest, ms_kTriggerPoint), 0.7f, 1.7f);
+        Vector3 kReported = new Vector3(kMove.posx, 0, kMove.posz);
+        Assert.True(Distance(kReported, kStart) > 5 && Distance(kReported, kDest) < Distance(kStart, kDest));
+        Assert.Equal(FULLSCREENUI.UI_NONE, UIManager.Instance().GetStackTopUIType());
+
+        Assert.True(EngineHost.RunUntil(() => Distance(kHero.transform.position, kDest) < CityHelper.m_fValidDestinaionDistance, 1000));
+        Assert.Equal(FULLSCREENUI.UI_TUITU, UIManager.Instance().GetStackTopUIType());
+    }
+
+    [Fact]
+    public void AreaTriggerEnteredByTheHeroChangesTheMap()
+    {
+        CityPlayer kHero = OpenCity();
+        GameObject kArea = new GameObject("gate");
+        GameObject kGateFx = new GameObject("gateFx");
+        kGateFx.SetActive(false);
+        CP_AreaTrigger kTrigger = kArea.AddComponent<CP_AreaTrigger>();
+        kTrigger.m_iChangeMapID = 4;
+        kTrigger.m_kObjShow1 = kGateFx;
+        Singleton<SYSRemotePlayerSystem>.Instance().GetPlayersInfo()[501] = new SYSRemotePlayerSystem.RemotePlayer();
+        EngineHost.RunFrames(1);
+
+        // As the physics reports the hero's collider entering the area.
+        kArea.SendMessage("OnTriggerEnter", kHero.GetComponent<BoxCollider>());
+        Assert.True(kGateFx.activeSelf);
+        CSMove kMove = Assert.Single(BattleWorld.Requests<CSMove>(sanguoprotocol.ProtocolType.CS_MOVE, 1), m => m.mapid == 4);
+        Assert.Equal(0f, kMove.posx);
+        // The players seen on the old map are gone; robots fill the places again.
+        Assert.False(Singleton<SYSRemotePlayerSystem>.Instance().GetPlayersInfo().ContainsKey(501));
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)4, 5));
+        Assert.Equal(4, Application.loadedLevel);
+        Assert.True(kHero == null);
+    }
+
+    [Fact]
+    public void NpcTappedTalksOnceTheHeroIsNearIt()
+    {
+        CityPlayer kHero = OpenCity();
+        List<object> kTalks = new List<object>();
+        LuaTable kScript = new LuaTable();
+        kScript["SetParam"] = new LuaFunction(a => { kTalks.Add(a[1]); return null; });
+        BattleWorld.Prefab("UI/UI_CONVERSATION_Prefab", typeof(UIScript)).GetComponent<UIScript>().m_kScript = kScript;
+        GameObject kNpc = CityHelper.GetNpcGo(1);
+
+        // What a tap hitting the NPC does after its raycast: the talk waits for the hero to come
+        // near the point tapped, and the hero walks to the NPC.
+        typeof(CityPlayer).GetField("m_nCurConvNpcId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(kHero, 1);
+        typeof(CityPlayer).GetField("m_kPickNpcPos", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(kHero, kNpc.transform.position);
+        kHero.Goto(CSVNPC.Instance().GetItem(1));
+        EngineHost.RunFrames(1);
+        Assert.Empty(kTalks);
+
+        Assert.True(EngineHost.RunUntil(() => kTalks.Count > 0, 100));
+        Assert.True(Distance(kHero.transform.position, kNpc.transform.position) < CityHelper.m_fValidNpcInteractDistance);
+        Assert.True(UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_CONVERSATION));
+        EngineHost.RunFrames(30);
+        Assert.Equal(new List<object> { 1 }, kTalks);
+    }
+
+    [Fact]
+    public void SceneChangeFadesThroughTheTransitionSceneAndStartsTheNewScene()
+    {
+        OpenCity();
+        Material kOld = FadingObject();
+        EngineHost.RunFrames(1);
+
+        Game.Instance().LoadScene((ELevel)4, true, false, 3);
+        Assert.True(Game.Instance().IsLoadingScene());
+        EngineHost.Frame();
+        // The old scene darkens as it goes, then the transition scene stays for its loading steps.
+        Assert.True(kOld.GetColor("_FadeColor").r < 1);
+        Assert.Equal(LevelManager.LVL_ScenesTransition, Application.loadedLevel);
+        Assert.True(EngineHost.RunUntil(() => Application.loadedLevel == 4, 10));
+        Assert.True(Game.Instance().IsLoadingScene());
+
+        Material kNew = FadingObject();
+        City kCity = BuildCityScene();
+        EngineHost.RunFrames(2);
+        Assert.False(Game.Instance().IsLoadingScene());
+        Assert.Equal((ELevel)4, Game.Instance().GetCurScene());
+        // The new scene lights up from dark, and its hero stands at the entry from the city map 3.
+        Color kColor = kNew.GetColor("_FadeColor");
+        Assert.True(kColor.r > 0.35f && kColor.r < 1);
+        Assert.True(EngineHost.RunUntil(() => kNew.GetColor("_FadeColor") == Color.white, 10));
+        Assert.Equal(new Vector3(1.668088f, 0.5970812f, -16.43353f), kCity.GetPlayer().transform.position);
+    }
+
+    // A scene object drawn with the fading shader.
+    static Material FadingObject()
+    {
+        GameObject kObj = new GameObject("house");
+        Material kMaterial = new Material(Shader.Find("HR/Texture Fade Black"));
+        kObj.AddComponent<MeshRenderer>().material = kMaterial;
+        kObj.AddComponent<FadeBlackCtrl>();
+        return kMaterial;
     }
 
     static RemotePlayerInfo Remote(uint uId, string strName)
