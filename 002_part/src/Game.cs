@@ -100,10 +100,22 @@ public class Game : MonoBehaviour
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSMagicWeapon>.Instance().Init();
+        SYSAreaPathSystem.Instance().Init();
+        Singleton<SYSSMarket>.Instance().Init();
+        Singleton<SYSChat>.Instance().Init();
+        Singleton<SYSMailSystem>.Instance().Init();
+        Singleton<SYSFriendSystemKK>.Instance().Init();
+        Singleton<SYSBroadcastSystem>.Instance().Init();
+        Singleton<SYSRankingSystem>.Instance().Init();
+        Singleton<SYSNoticeSystem>.Instance().Init();
+        SYSNameSystem.Instance();
         Singleton<SYSBattleSystem>.Instance().Init();
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
         SYSServerSystem.Instance().Init();
+        Singleton<SYSGuild>.Instance().Init();
+        Singleton<SYSGuildBattleSystem>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";

@@ -1,0 +1,249 @@
+// Tests of the weapon part: the weapon list as the weapon screens filter and sort it, the weapon
+// operations (costs checked in the weapon tables, requests sent, replies applied) and the secret
+// market. SystemsWorld, the start shared with SocialTests, is at the end.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using sanguoprotocol;
+using Path = System.IO.Path;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests : IDisposable
+{
+    public WeaponTests()
+    {
+        SystemsWorld.Start();
+        SystemsWorld.Table<CSVMagicWeapon>("101,Blade,3,1,0,5,5,s,d", "102,Bow,4,4,0,5,5,s,d", "103,Fan,3,5,0,5,5,s,d");
+    }
+
+    public void Dispose()
+    {
+        UiCardsWorld.Stop();
+    }
+
+    static OneMagicWeapon Weapon(int nGuid, int nCsvID, int nEnhanceLev, int nAttr)
+    {
+        OneMagicWeapon kWeapon = new OneMagicWeapon();
+        kWeapon.guid = nGuid;
+        kWeapon.csvID = nCsvID;
+        kWeapon.enhanceLev = nEnhanceLev;
+        kWeapon.baseAttrs.AddRange(new[] { nAttr, nAttr, nAttr });
+        kWeapon.ultraAttrs.AddRange(new[] { MagicWeapon.MW_INVALID_ATTR_TYPE, MagicWeapon.MW_INVALID_ATTR_TYPE, MagicWeapon.MW_INVALID_ATTR_TYPE });
+        kWeapon.ultraExps.AddRange(new int[3]);
+        return kWeapon;
+    }
+
+    // The player's weapons (SC_MWEAPONS_SYNC) and troops (data message 13); weapon nEquipped is
+    // carried by the first troop.
+    static void SendWeapons(int nEquipped, params OneMagicWeapon[] arrWeapons)
+    {
+        SCDataMagicWeapons kData = new SCDataMagicWeapons();
+        kData.weapons.AddRange(arrWeapons);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPONS_SYNC, kData);
+        SCDataTroops kTroops = new SCDataTroops();
+        kTroops.troops.Add(new SCDataTroops.OneTroop { magicweaponguid = nEquipped });
+        UiCardsWorld.Deliver(13, kTroops);
+    }
+
+    [Fact]
+    public void WeaponListKeepsTheChosenQualitiesEquippedFirstThenStrongest()
+    {
+        SendWeapons(3, Weapon(1, 101, 0, 10), Weapon(2, 102, 0, 50), Weapon(3, 103, 0, 5), Weapon(4, 101, 0, 30));
+        Assert.Equal(4, Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Count);
+
+        // As UIWeaponMain.RefreshUI builds the list with a quality filter.
+        List<MagicWeapon> kList = new List<MagicWeapon>(Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Values);
+        MagicWeaponFilterController kController = new MagicWeaponFilterController();
+        kController.AddFilter(new MagicWeaponQualityFilter(3), true);
+        kController.Run(kList);
+        new MagicWeaponSort().Sort(kList, true);
+        kList.Reverse();
+
+        Assert.Equal(new[] { 3, 4, 1 }, kList.ConvertAll(w => w.Guid));
+    }
+
+    static MagicWeapon Owned(int nGuid)
+    {
+        return Singleton<SYSMagicWeapon>.Instance().GetMagicWeapon(nGuid);
+    }
+
+    static GameEvent Event(params int[] arrInts)
+    {
+        GameEvent kEvent = new GameEvent();
+        kEvent.intparam.AddRange(arrInts);
+        return kEvent;
+    }
+
+    [Fact]
+    public void UpgradeIsRefusedWithoutTheCardSoulOfItsLevelThenSentAndTheReplyRaisesTheLevel()
+    {
+        SystemsWorld.Table<CSVMagicWeaponConf>("1,10|20,10|20,1,1,1,1,1,1,5");
+        SystemsWorld.Table<CSVMagicWeaponEnhance>("4,1|1|1,1|1|1,1|1|1,1|1|1,1|1|1,2|2|2,300,50,0.5,0");
+        SendWeapons(0, Weapon(7, 999, 3, 10));
+        SystemsWorld.Assets(200, 80, 0);
+        EngineHost.RegisterPrefab("UI/UIWeaponItem_Prefab", SystemsWorld.Build<UIMagicWeapon>().gameObject);
+        UIWeaponUpgrade kPanel = SystemsWorld.Build<UIWeaponUpgrade>();
+        EngineHost.Frame();
+
+        kPanel.SetWeapon(Owned(7));
+        Assert.Equal("300", kPanel.m_kNeedCardSoul.text);
+        UICamera.Notify(kPanel.m_kBtnConfirm, "OnClick", null);
+        Assert.Equal(new[] { ConstString.CardSoulNotEnough }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+
+        SystemsWorld.Assets(300, 80, 0);
+        UICamera.Notify(kPanel.m_kBtnConfirm, "OnClick", null);
+        GameEvent kReq = Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_ENHANCE, 1));
+        Assert.Equal(new[] { 7 }, kReq.intparam);
+
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_ENHANCE, Event(7, 1, 4));
+        Assert.Equal(4, Owned(7).GetEnhanceLev());
+    }
+
+    [Fact]
+    public void RecastSmritiAndDecomposeTakeTheirTableRowsAndTheirRepliesApply()
+    {
+        SystemsWorld.Table<CSVMagicWeaponFormula>(
+            "501,1,3,2,1,100,7,3,0,1|2|3|4|5|6,1|1|1|1|1|1,1|1|1|1|1|1,1|1|1|1|1|1,Fire,s,d",
+            "502,1,3,2,2,100,7,3,0,1|2|3|4|5|6,1|1|1|1|1|1,1|1|1|1|1|1,1|1|1|1|1|1,Ice,s,d",
+            "503,4,4,2,1,100,7,3,0,1|2|3|4|5|6,1|1|1|1|1|1,1|1|1|1|1|1,1|1|1|1|1|1,Wind,s,d");
+        SystemsWorld.Table<CSVSmriti>("6,0,0,0,0,250");
+        SendWeapons(0, Weapon(1, 101, 0, 10), Weapon(2, 101, 6, 10), Weapon(3, 102, 0, 10));
+        SystemsWorld.Assets(0, 0, 2);
+        SYSMagicWeapon kSys = Singleton<SYSMagicWeapon>.Instance();
+
+        // Recast: a first formula of the weapon's type and quality.
+        CSVMagicWeaponFormula.Item kFormula = Assert.Single(kSys.GetMatchFormulas(1));
+        Assert.Equal(501, kFormula.id);
+        kSys.Recast(1, kFormula.id);
+        Assert.Equal(new[] { 1, 501 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_RECAST, 1)).intparam);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_RECAST, Event(1, 501, 0));
+        Assert.Equal(501, Owned(1).FormulaID);
+
+        // Smriti: level 6 costs 250 diamonds' worth; the two reels held pay 200 of it.
+        int nReels, nDiamonds;
+        kSys.GetWeaponSmritiCost(6, out nReels, out nDiamonds);
+        Assert.Equal(new[] { 2, 50 }, new[] { nReels, nDiamonds });
+        kSys.OnReqSmritiWeapon(2, 1);
+        Assert.Equal(new[] { 2, 1 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_SMRITI, 1)).intparam);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_SMRITI, Event(2, 1, 6, 0));
+        Assert.Equal(new[] { 0, 6 }, new[] { Owned(2).GetEnhanceLev(), Owned(1).GetEnhanceLev() });
+
+        kSys.Decompose(new List<int> { 3 });
+        Assert.Equal(new[] { 3 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
+        Assert.Null(Owned(3));
+    }
+
+    [Fact]
+    public void MarketStockArrivesAndAPurchaseIsCheckedAgainstItsDiscountedPriceBeforeItIsSent()
+    {
+        SystemsWorld.Table<CSVSMarketItem>("3001,5,0,10,0,2,0,300,d", "3002,5,0,20,0,2,0,100,d");
+        EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
+        SYSSMarket kMarket = Singleton<SYSSMarket>.Instance();
+
+        kMarket.QuerySMarket((int)SYSSMarket.Market.MK_POINT);
+        GameEvent kQuery = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        Assert.Equal(SYSSMarket.EVENT_QUERY_SMARKET, kQuery.eventtype);
+        GameEvent kStock = Event(1, 1, 50, 2, 3001, 3002, 0, 1);
+        kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
+        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        SYSSMarket.SMarket kShown = kMarket.GetSMarket();
+        Assert.Equal(new[] { 3001, 3002 }, kShown.m_arrItems);
+
+        // The first goods' tile as UISMarket fills it.
+        UISMarketItem kTile = SystemsWorld.Build<UISMarketItem>();
+        UISMarketItem.MarketItemData kData = new UISMarketItem.MarketItemData();
+        kData.iCsvID = kShown.m_arrItems[0];
+        kData.iBuyCount = kShown.m_arrBuyCount[0];
+        kData.fDiscount = kShown.m_fDiscount;
+        kData.iMarketID = kMarket.GetSMarketID();
+        kTile.Data = kData;
+        Assert.Equal(150, kTile.m_iPriceCount);
+        float fStart = Time.time;
+        Assert.True(EngineHost.RunUntil(() => Time.time > fStart + 1.5f, 1000));
+
+        SystemsWorld.Assets(149, 0, 0);
+        UICamera.Notify(kTile.gameObject, "OnClick", null);
+        Assert.Equal(new[] { SYSInfoSystem.Instance().GetResourceName(ERewardType.RT_CardSoul, 0) + ConstString.UI_NOT_ENOUGH + "!" }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+        SystemsWorld.Assets(150, 0, 0);
+        UICamera.Notify(kTile.gameObject, "OnClick", null);
+        EngineHost.Frame();
+        UIMessageBoxConfirm kBox = Array.Find(UnityEngine.Object.FindObjectsOfType<UIMessageBoxConfirm>(), b => b.name.EndsWith("(Clone)"));
+        UICamera.Notify(kBox.m_confirmBtn, "OnClick", null);
+
+        GameEvent kBuy = UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
+        Assert.Equal(SYSSMarket.EVENT_BUY_SMARKET, kBuy.eventtype);
+        Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
+    }
+}
+
+/// <summary>
+/// What the weapon and social tests add to UiCardsWorld (Game's own start once in the process, a
+/// fresh engine world and game server stand-in per test): config tables rewritten with a test's
+/// rows, the player's assets, and the editor's part for a screen.
+/// </summary>
+internal static class SystemsWorld
+{
+    public static void Start()
+    {
+        UiCardsWorld.Start();
+        SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
+    }
+
+    /// <summary>
+    /// Writes the table T with three header lines and the rows given, scrambled as the loaders
+    /// expect, and has T load it again.
+    /// </summary>
+    public static void Table<T>(params string[] arrRows)
+    {
+        string strHeader = new string(',', arrRows[0].Split(',').Length - 1);
+        char[] arrChars = (string.Join("\n", strHeader, strHeader, strHeader, string.Join("\n", arrRows)) + "\n").ToCharArray();
+        for (int i = 0; i < arrChars.Length; i++)
+        {
+            arrChars[i] = (char)(arrChars[i] ^ 0xFF);
+        }
+        File.WriteAllBytes(Path.Combine(Application.dataPath, "CSV", typeof(T).Name + ".bytes"), Encoding.UTF8.GetBytes(new string(arrChars)));
+        typeof(T).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Assert.True(EngineHost.RunUntil(() => (bool)typeof(T).GetMethod("IsAssetPreloaded").Invoke(null, null), 10));
+        typeof(T).GetMethod("Instance").Invoke(null, null);
+    }
+
+    /// <summary>
+    /// The player's card soul, blood and smriti reels (data message 22).
+    /// </summary>
+    public static void Assets(int nCardSoul, int nBlood, int nSmritiReel)
+    {
+        SCDataMyAssets kAssets = new SCDataMyAssets();
+        kAssets.nCardSoul = nCardSoul;
+        kAssets.nBlood = nBlood;
+        kAssets.nSmritiReel = nSmritiReel;
+        UiCardsWorld.Deliver(22, kAssets);
+    }
+
+    /// <summary>
+    /// The editor's part for one screen: an object with the component T whose GameObject and NGUI
+    /// widget fields each get a child object of their own, woken once they are set.
+    /// </summary>
+    public static T Build<T>() where T : Component
+    {
+        GameObject kRoot = new GameObject(typeof(T).Name);
+        kRoot.SetActive(false);
+        T kComp = kRoot.AddComponent<T>();
+        foreach (FieldInfo kField in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            bool bWidget = kField.FieldType.Assembly == typeof(UILabel).Assembly && typeof(Component).IsAssignableFrom(kField.FieldType);
+            if (kField.GetValue(kComp) == null && (kField.FieldType == typeof(GameObject) || bWidget))
+            {
+                GameObject kChild = new GameObject(kField.Name);
+                kChild.transform.parent = kRoot.transform;
+                kField.SetValue(kComp, bWidget ? (object)kChild.AddComponent(kField.FieldType) : kChild);
+            }
+        }
+        kRoot.SetActive(true);
+        return kComp;
+    }
+}
