@@ -27,8 +27,8 @@ public class CityTests : IDisposable
     // objects standing where the table puts them.
     static CityPlayer OpenCity()
     {
-        BattleWorld.Start(new[] { "CSVCharList", "0,hero_prefab,c,d" },
-            new[] { "CSVNPC", "2,1,3," + ms_kTriggerPoint.x + ",0," + ms_kTriggerPoint.z + ",n,t,-1", "1,1,3,3,0,2,n,t,1" });
+        BattleWorld.Start(() => SystemsWorld.Table<CSVCharList>("0,hero_prefab,c,d"),
+            () => SystemsWorld.Table<CSVNPC>("2,1,3," + ms_kTriggerPoint.x + ",0," + ms_kTriggerPoint.z + ",n,t,-1", "1,1,3,3,0,2,n,t,1"));
         BattleWorld.Prefab("hero_prefab", typeof(Animation));
         BattleWorld.Prefab("UI/UI_PlayerNameBar_Prefab", typeof(UIPlayerNameBarMgr));
         BattleWorld.Prefab("pickTerrainEffect_prefab");
