@@ -118,12 +118,29 @@ public class Game : MonoBehaviour
         Singleton<SYSCardSystem>.Instance().Init();
         Singleton<SYSBuduiSystem>.Instance().Init();
         Singleton<SYSLotteryCard>.Instance().Init();
+        Singleton<SYSArenaSystem>.Instance().Init();
+        Singleton<SYSChallengeSystem>.Instance().Init();
+        Singleton<SYSActivitySystem>.Instance().Init();
+        Singleton<SYSMagicWeapon>.Instance().Init();
+        SYSAreaPathSystem.Instance().Init();
+        Singleton<SYSSMarket>.Instance().Init();
+        Singleton<SYSChat>.Instance().Init();
+        Singleton<SYSMailSystem>.Instance().Init();
+        Singleton<SYSFriendSystemKK>.Instance().Init();
+        Singleton<SYSBroadcastSystem>.Instance().Init();
+        Singleton<SYSRankingSystem>.Instance().Init();
+        Singleton<SYSNoticeSystem>.Instance().Init();
+        SYSNameSystem.Instance();
         Singleton<SYSBattleSystem>.Instance().Init();
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
         SYSServerSystem.Instance().Init();
         Singleton<SYSGuild>.Instance().Init();
         Singleton<SYSGuildBattleSystem>.Instance().Init();
+        Singleton<SYSShopSystem>.Instance().Init();
+        Singleton<SYSTaskSystem>.Instance().Init();
+        Singleton<SysResProduce>.Instance().Init();
+        Singleton<SYSOther>.Instance().Init();
     }
 
     public const string BATTLE_SCENE_NAME = "Battlefield";
@@ -267,6 +284,9 @@ public class Game : MonoBehaviour
         m_kNetReciever.Update();
         Singleton<SYSCardSystem>.Instance().Update();
         Singleton<SYSBuduiSystem>.Instance().Update();
+        Singleton<SYSArenaSystem>.Instance().Update();
+        Singleton<SYSChallengeSystem>.Instance().Update();
+        Singleton<SYSActivitySystem>.Instance().Update();
         Singleton<SYSBattleSystem>.Instance().Update();
         // The remote players' view changes are applied once a second, not every frame.
         m_fRemotePlayerTick += Time.deltaTime;
