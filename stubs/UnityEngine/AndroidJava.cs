@@ -16,8 +16,16 @@ namespace UnityEngine
             ms_calls.Add("new " + className);
         }
 
-        public void Call(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
-        public T Call<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName + "(" + string.Join(", ", args) + ")"); return default(T); }
+        // the calls again with their arguments, "class.method(arg, ...)" (EngineHost.JavaCalls)
+        internal static List<string> ms_callsWithArgs = new List<string>();
+
+        public void Call(string methodName, params object[] args) { Record(methodName, args); }
+        public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
+        void Record(string methodName, object[] args)
+        {
+            ms_calls.Add(m_className + "." + methodName);
+            ms_callsWithArgs.Add(m_className + "." + methodName + "(" + string.Join(", ", args) + ")");
+        }
         public void CallStatic(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); }
         public T CallStatic<T>(string methodName, params object[] args) { ms_calls.Add(m_className + "." + methodName); return default(T); }
         public T Get<T>(string fieldName) { return default(T); }
