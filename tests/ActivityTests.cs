@@ -1,8 +1,10 @@
 // Tests of the activity part: the activities the server opens built from their table rows, the
 // card activities' join, mode and draw result, the yellow battle's replies, the rich card, the
 // recharge activities (luna card, recharge back) with their refusals, the equipment screen and its
-// refusals, the rebate rewards and the invite-friend page. Activity replies are game events of
-// type 15, the type the CR gold card screen waits on.
+// refusals, the rebate rewards and the invite-friend page, the login reward and extra reward pages,
+// the challenge activity's kingdoms on the boss challenge screen, the lottery stone's draw and the
+// activity prompt in the city. Activity replies are game events of type 15, the type the CR gold
+// card screen waits on.
 using System;
 using System.Collections.Generic;
 using sanguoprotocol;
@@ -285,5 +287,153 @@ public class ActivityTests : IDisposable
         GameEvent kClaim = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
         Assert.Equal(GameEventID.GE_InviteAwardReq, kClaim.eventtype);
         Assert.Equal(new List<int> { 1 }, kClaim.intparam);
+    }
+
+    [Fact]
+    public void LoginRewardPageSpellsItsValuesInDigitsAndExtraRewardPageShowsItsDrawsAndReward()
+    {
+        OpenActivities(new[] { TableFile.Row(31, 0, 9901, 1, 3, 13, 1200, 14, 35, 15, 1000000, 23, "daily"),
+            TableFile.Row(31, 0, 9902, 1, 8, 13, 30, 14, 4, 21, 2, 22, 50) }, 9901, 3, 9902, 8);
+        UIActivityPageLoginReward kLogin = new GameObject("login").AddComponent<UIActivityPageLoginReward>();
+        Widgets.Fill(kLogin);
+        UIExtraRewardEnter kExtra = new GameObject("extra").AddComponent<UIExtraRewardEnter>();
+        Widgets.Fill(kExtra);
+
+        kLogin.SetData(9901);
+        kExtra.SetActivity(9902);
+        Assert.True(kLogin.gameObject.activeSelf);
+        Assert.Equal("daily", kLogin.m_kLabTime.text);
+        Assert.Equal(new[] { "One1_Tex", "Two2_Tex", "Zero0_Tex", "Zero0_Tex" }, Array.ConvertAll(kLogin.m_kSprValue1, k => k.spriteName)[0..4]);
+        Assert.False(kLogin.m_kSprValue1[4].gameObject.activeSelf);
+        // A value past six digits shows a single zero.
+        Assert.Equal("Zero0_Tex", kLogin.m_kSprValue3[0].spriteName);
+        Assert.False(kLogin.m_kSprValue3[1].gameObject.activeSelf);
+        Assert.Equal("30", kExtra.m_kLabLotCount.text);
+        Assert.Equal("50", kExtra.m_kLabRewardNum.text);
+
+        // Another type's activity hides the login page with its digits and leaves the extra page as it was.
+        kLogin.SetData(9902);
+        kExtra.SetActivity(9901);
+        Assert.False(kLogin.gameObject.activeSelf);
+        Assert.False(kLogin.m_kSprValue1[0].gameObject.activeSelf);
+        Assert.Equal("30", kExtra.m_kLabLotCount.text);
+    }
+
+    [Fact]
+    public void ChallengeActivityForAllKingdomsMarksEachKingdomOnTheBossChallengeScreen()
+    {
+        OpenActivities(new[] { TableFile.Row(31, 0, 9903, 1, 16, 13, 1) }, 9903, 16);
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        UIChallenge kTemplate = UiCardsWorld.Child(kAssets, "UI_Challenge_Prefab").AddComponent<UIChallenge>();
+        kTemplate.m_kButton = new GameObject[4];
+        kTemplate.m_kButtonBg = new GameObject[4];
+        kTemplate.m_kBtnIcon = new GameObject[4];
+        Widgets.Fill(kTemplate);
+        Array.ForEach(kTemplate.m_kBtnIcon, k => k.SetActive(false));
+        kTemplate.m_kJueXingGrid.AddComponent<UIGrid>();
+        kTemplate.m_kDuoTianGrid.AddComponent<UIGrid>();
+        Widgets.Fill(kTemplate.m_kItem.AddComponent<UIChallengeBaseItem>());
+        kTemplate.m_kItem.AddComponent<UIDragPanelContents>();
+        EngineHost.RegisterPrefab("UI/UI_Challenge_Prefab", kTemplate.gameObject);
+        GameObject kTitle = UiCardsWorld.Child(kAssets, "UI_TITLE_Prefab");
+        Widgets.Fill(kTitle.AddComponent<UITitle>());
+        EngineHost.RegisterPrefab("UI/UI_TITLE_Prefab", kTitle);
+        UIPortraitById kPortrait = UiCardsWorld.Child(kAssets, "UIPortrait_Prefab").AddComponent<UIPortraitById>();
+        Widgets.Fill(kPortrait);
+        kPortrait.m_kUIPortrait.m_kPortrait.AddComponent<UITexture>();
+        kPortrait.m_kUIPortrait.m_kOutline.AddComponent<UISprite>();
+        EngineHost.RegisterPrefab("UI/UIPortrait_Prefab", kPortrait.gameObject);
+        EngineHost.RegisterPrefab("UI/Star_FX_ouline_Prefab", UiCardsWorld.Child(kAssets, "Star_FX_ouline_Prefab"));
+        new GameObject("city camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
+
+        Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_BOSS_CHALLENGE);
+        EngineHost.Frame();
+
+        UIChallenge kScreen = UnityEngine.Object.FindObjectOfType<UIChallenge>();
+        Assert.All(kScreen.m_kBtnIcon, k => Assert.True(k.activeSelf));
+    }
+
+    static void LotteryAssets(int nTickets, int nDailyCount)
+    {
+        SCDataMyAssets kAssets = new SCDataMyAssets();
+        kAssets.nMoney = 1000;
+        kAssets.nLotteryStoneTicket = nTickets;
+        kAssets.nDailyLotteryStoneCount = nDailyCount;
+        UiCardsWorld.Deliver(22, kAssets);
+    }
+
+    [Fact]
+    public void LotteryStoneCostsByTodaysDrawsSendsADrawShowsItsRewardAndRefusesWhenTodaysDrawsAreUsed()
+    {
+        // Money and ticket costs alike in each row, so the cost reads the same with or without harmonizing.
+        SystemsWorld.Table<CSVActivityLotStoneConsume>("0,10,2,0,2,0", "1,50,3,0,3,0", "2,100,4,0,4,0", "3,200,5,0,5,0", "4,300,6,0,6,0", "5,500,7,0,7,0");
+        OpenActivities(new[] { TableFile.Row(31, 0, 9904, 1, 6, 13, 100) }, 9904, 6);
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        Widgets.Fill(UiCardsWorld.Child(kAssets, "UI_LotteryStone_Prefab").AddComponent<UILotteryStone>());
+        EngineHost.RegisterPrefab("UI/UI_LotteryStone_Prefab", kAssets.transform.GetChild(0).gameObject);
+        new GameObject("city camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
+        List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
+        kNotices.Clear();
+        // 40 of today's 500 draws used: the second row's cost.
+        LotteryAssets(5, 460);
+
+        Singleton<SYSActivitySystem>.Instance().JoinActivity(9904);
+        EngineHost.Frame();
+        UILotteryStone kScreen = UnityEngine.Object.FindObjectOfType<UILotteryStone>();
+        Assert.Equal("3", kScreen.m_kLabCost.text);
+        Assert.Equal("5", kScreen.m_kLabTicket.text);
+
+        UICamera.Notify(kScreen.m_kBtnOnce, "OnClick", null);
+        Assert.Equal(new List<int> { 9904, 1, 1 }, Assert.Single(Sent(1)));
+        Reply(9904, null, 1, 2, 4, (int)ACTIVITY_EVENT_STONE_LOTTERY_REWARD.AST_LOT_STONE_ITEM_GOLD, 300);
+        Assert.Equal(ConstString.GoldCoin + " x300", kScreen.m_kLabResult.text);
+        // A reward reply carries no draw to show.
+        Reply(9904, null, (int)ACTIVITY_EVENT_STONE_LOTTERY_TYPE.AST_PLAY_REWARD, 0, 0, (int)ACTIVITY_EVENT_STONE_LOTTERY_REWARD.AST_LOT_STONE_ITEM_SILVER, 9);
+        Assert.Equal(ConstString.GoldCoin + " x300", kScreen.m_kLabResult.text);
+
+        LotteryAssets(0, 0);
+        UICamera.Notify(kScreen.m_kBtnTen, "OnClick", null);
+        Assert.Equal(new List<string> { ConstString.LotteryStoneCountNotEnough }, kNotices);
+        Assert.Single(UiCardsWorld.Server.ReceivedOf<GameEvent>((int)ProtocolType.CS_ACTIVITY_EVENT));
+    }
+
+    [Fact]
+    public void ActivityPromptInTheCityShowsItsMessageThenTheActivitysPanelAndClosesOnTheNextClick()
+    {
+        ArenaTests.FreshClient();
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
+        SystemsWorld.Table<CSVActivityPrompt>("9905,news,a new activity");
+        SystemsWorld.Table<CSVActivityPromptCard>("9905,2,cards,draw a general,tex");
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        UIActivityPrompt kTemplate = UiCardsWorld.Child(kAssets, "UI_ACTIVITY_PROMPT_Prefab").AddComponent<UIActivityPrompt>();
+        Widgets.Fill(kTemplate);
+        kTemplate.m_kPanelMsgBox.AddComponent<Animation>();
+        Array.ForEach(kTemplate.m_kPanelActivity, k => k.AddComponent<Animation>());
+        EngineHost.RegisterPrefab("UI/UI_ACTIVITY_PROMPT_Prefab", kTemplate.gameObject);
+
+        Singleton<UIManager>.Instance().ShowActivityOpen(9905);
+        EngineHost.Frame();
+        UIActivityPrompt kPrompt = UnityEngine.Object.FindObjectOfType<UIActivityPrompt>();
+        Assert.Equal("a new activity", kPrompt.m_kMsgBoxText.text);
+        Assert.Equal("news", kPrompt.m_kMsgBoxTitle.text);
+        Assert.False(kPrompt.m_kPanelActivity[2].activeSelf);
+
+        UICamera.Notify(kPrompt.m_kBtnBG, "OnClick", null);
+        EngineHost.Frame();
+        Assert.False(kPrompt.m_kPanelMsgBox.activeSelf);
+        Assert.True(kPrompt.m_kPanelActivity[2].activeSelf);
+        Assert.Equal("cards", kPrompt.m_kActivityTitle[2].text);
+        Assert.Equal("draw a general", kPrompt.m_kActivityText[2].text);
+
+        UICamera.Notify(kPrompt.m_kBtnBG, "OnClick", null);
+        EngineHost.Frame();
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UIActivityPrompt>());
+
+        // The client is back outside the city for the tests after this one.
+        ArenaTests.FreshClient();
     }
 }

@@ -64,7 +64,7 @@ public class ArenaTests : IDisposable
     }
 
     // A client started afresh, its Game object alive to run the systems' frame updates and coroutines.
-    static void FreshClient()
+    internal static void FreshClient()
     {
         UiCardsWorld.Stop();
         NetworkTests.ResetClient();

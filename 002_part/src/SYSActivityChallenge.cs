@@ -15,15 +15,15 @@ public class SYSActivityChallenge :SYSAcivityBase
 
     public override bool InitEx(CSVActivity.Item rItem)
     {
-        // Value 1 adds indexes 0..3, values 2..5 add the single value 1..4; any other value leaves
-        // the list empty.
+        // Value 1 adds every kingdom 1..4, values 2..5 add the single kingdom 1..4; any other value
+        // leaves the list empty.
         switch (rItem.nParam1)
         {
             case 1:
                 {
                     for (int i = 0; i < Country_Num; ++i )
                     {
-                        m_nCountry.Add(i);
+                        m_nCountry.Add(i + 1);
                     }
                 }
                 break;
