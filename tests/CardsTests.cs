@@ -1,9 +1,11 @@
-// Tests of the cards part: the card list sorted and filtered as the card screens build it, a card
-// operation sent to the server and the server's card event applied, and the card lottery (the draw
+// Tests of the cards part: the card list sorted and filtered as the card screens build it, the card
+// operations (upgrade; advance, decompose, smriti, compound, card stone) sent to the server and the
+// server's replies applied, an advance refused for want of card soul, and the card lottery (the draw
 // request, the drawn cards handed to the lottery screens, the draw refused when the cards are full).
 using System;
 using System.Collections.Generic;
 using sanguoprotocol;
+using UnityEngine;
 using Xunit;
 
 public class CardsTests : IDisposable
@@ -42,7 +44,7 @@ public class CardsTests : IDisposable
 
     // The player's cards as the server sends them (data message 14), taken in by the card
     // system's frame update.
-    static void SendCards(params SCDataCards.OneCard[] arrCards)
+    internal static void SendCards(params SCDataCards.OneCard[] arrCards)
     {
         SCDataCards kData = new SCDataCards();
         kData.cards.AddRange(arrCards);
@@ -87,6 +89,100 @@ public class CardsTests : IDisposable
 
         Assert.Equal(8, Singleton<SYSCardSystem>.Instance().FindOneCard(1).GetLevel());
         Assert.False(Singleton<SYSMsgWaitSystem>.Instance().m_bShow);
+    }
+
+    internal static void CardEvent(params int[] arrParams)
+    {
+        GameEvent kEvent = new GameEvent();
+        kEvent.eventtype = EventType.ET_RECIEVE_CARD;
+        kEvent.intparam.AddRange(arrParams);
+        UiCardsWorld.Deliver(700, kEvent);
+    }
+
+    [Fact]
+    public void CardOperationsGoToTheServerAndTheirRepliesUpdateTheCards()
+    {
+        SendCards(OneCard(1, 91001, 30), OneCard(2, 91002, 1), OneCard(3, 91002, 1), OneCard(4, 91002, 1), OneCard(5, 91003, 1));
+        SYSCardSystem kCards = Singleton<SYSCardSystem>.Instance();
+        PlayerData kData = PlayerData.Instance();
+        int nAdvanced = kData.GetDataDirtyFlag(DataTypeIndex.DTI_AdvanceSuccess);
+        int nSmriti = kData.GetDataDirtyFlag(DataTypeIndex.DTI_SmritiCard);
+        int nStone = kData.GetDataDirtyFlag(DataTypeIndex.DTI_StoneUpgradeSuccess);
+        int nCompounded = 0;
+        MessageHandler rOnCompound = () => nCompounded++;
+        MessageHelper.AddListener(MessageName.MN_CompoundSucess, rOnCompound);
+        try
+        {
+            kCards.AdvancedCard(1, new List<int> { 2, 3, 4 });
+            kCards.Decompose(new List<int> { 5 });
+            Assert.True(kCards.SmritiCard(1, 2, 1));
+            Assert.True(kCards.Compound(91003));
+            kCards.SendStoneUpgrade(1, 2);
+
+            CSCardAdvanced kAdv = Assert.Single(UiCardsWorld.Requests<CSCardAdvanced>(ProtocolType.CS_CARD_ADVANCED, 1));
+            Assert.Equal(1, kAdv.advcardguid);
+            Assert.Equal(new[] { 2, 3, 4 }, kAdv.sacrificeCardList);
+            Assert.Equal(new[] { 5 }, Assert.Single(UiCardsWorld.Requests<CSCardDecompose>(ProtocolType.CS_CARD_DECOMPOSE, 1)).cardguid);
+            CSCardSmritiRequest kSmriti = Assert.Single(UiCardsWorld.Requests<CSCardSmritiRequest>(ProtocolType.CS_CARD_SMRITI_REQUEST, 1));
+            Assert.Equal(new[] { 1, 2, 1 }, new[] { kSmriti.nInCardGuid, kSmriti.nOutCardGuid, kSmriti.nSmritiLevel });
+            GameEvent kCompound = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+            Assert.Equal((int)EventType.ET_CardCompound, kCompound.eventtype);
+            Assert.Equal(new[] { 91003 }, kCompound.intparam);
+            Assert.Equal(new[] { 1, 2 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_CARDSTONE_UPGRADE, 1)).intparam);
+
+            CardEvent((int)ECardOperation.CO_ADVANCED, 1, 91001, 30, 1, 0, 0);
+            CardEvent((int)ECardOperation.CO_DELETE, 2, 0, 0, 0, 0, 0);
+            CardEvent((int)ECardOperation.CO_DELETE, 5, 0, 0, 0, 0, 0);
+            CardEvent((int)ECardOperation.CO_UPGSTONE, 1, 91001, 30, 1, 2, 4);
+            CardEvent((int)ECardOperation.CO_COMPOUND, 6, 91003, 1, 0, 0, 0);
+            UiCardsWorld.Deliver((int)MessageProtocol.MTG_AdvanceSuccess, new GameEvent());
+            UiCardsWorld.Deliver((int)MessageProtocol.MTG_RecSmritiCard, new GameEvent());
+            UiCardsWorld.Deliver((int)MessageProtocol.MTG_StoneUpgrade, new GameEvent());
+        }
+        finally
+        {
+            MessageHelper.RemoveListener(MessageName.MN_CompoundSucess, rOnCompound);
+        }
+
+        Assert.Equal(1, kCards.FindOneCard(1).GetAdvancedLevel());
+        Assert.Equal(4, kCards.GetStoneLevel(1, 2));
+        Assert.Null(kCards.FindOneCard(2));
+        Assert.Null(kCards.FindOneCard(5));
+        Assert.Equal(1, nCompounded);
+        Assert.Equal(nAdvanced + 1, kData.GetDataDirtyFlag(DataTypeIndex.DTI_AdvanceSuccess));
+        Assert.Equal(nSmriti + 1, kData.GetDataDirtyFlag(DataTypeIndex.DTI_SmritiCard));
+        Assert.Equal(nStone + 1, kData.GetDataDirtyFlag(DataTypeIndex.DTI_StoneUpgradeSuccess));
+        Assert.False(Singleton<SYSMsgWaitSystem>.Instance().m_bShow);
+    }
+
+    [Fact]
+    public void AdvanceIsRefusedWithoutTheCardSoulItCosts()
+    {
+        // The price of advanced level 1 (the shipped table has no rows).
+        CSVCardAdvanced.Item kPrice = new CSVCardAdvanced.Item();
+        kPrice.id = 1;
+        kPrice.nVCardUpgSoul = 500;
+        CSVCardAdvanced.Instance().m_kItems[1] = kPrice;
+        try
+        {
+            SendCards(OneCard(1, 91001, 30), OneCard(2, 91002, 1), OneCard(3, 91002, 1), OneCard(4, 91002, 1));
+            SystemsWorld.Assets(499, 0, 0);
+            SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
+            UICardAdvance kPanel = SystemsWorld.Build<UICardAdvance>();
+            EngineHost.Frame();
+            kPanel.SetCardData(1);
+            Assert.Equal("500", kPanel.m_kLabelNeedSoul.text);
+
+            UICamera.Notify(kPanel.m_kBtnAdvance, "OnClick", null);
+        }
+        finally
+        {
+            CSVCardAdvanced.Instance().m_kItems.Remove(1);
+        }
+
+        Assert.Equal(new[] { ConstString.CardSoulNotEnough }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+        Assert.False(Singleton<UIManager>.Instance().AnyNotFullUIIsOpen());
+        Assert.Empty(UiCardsWorld.Requests<CSCardAdvanced>(ProtocolType.CS_CARD_ADVANCED, 1));
     }
 
     [Fact]

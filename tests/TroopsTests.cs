@@ -1,6 +1,7 @@
 // Tests of the troops part: the formation and role changes sent to the server and its troop data
 // read back, a warrior's numbers taken from the card table with its forward's bonus, and the
-// equipment open and upgrade requests with their results.
+// equipment open and upgrade requests with their results, and the troop upgrade, advance star and
+// skill priority requests with their replies.
 using System;
 using System.Collections.Generic;
 using sanguoprotocol;
@@ -21,7 +22,7 @@ public class TroopsTests : IDisposable
 
     // Five troops as the server sends them (data message 13), troop 0 led by card 1 with card 2 as
     // its forward; the troop limit (message 33) allows all five.
-    static void SendTroops(int nForward)
+    static void SendTroops(int nForward, int nPriority = 0)
     {
         SCDataTroops kData = new SCDataTroops();
         for (int i = 0; i < SYSBuduiSystem.ms_troopcount; i++)
@@ -31,6 +32,7 @@ public class TroopsTests : IDisposable
         kData.troops[0].commandercardguid = 1;
         kData.troops[0].xianfengcardguid = nForward;
         kData.troops[0].zhanfa = 4;
+        kData.troops[0].SkillPriority = nPriority;
         UiCardsWorld.Deliver(13, kData);
         LimitAsset kLimit = new LimitAsset();
         kLimit.IntFlag.Add(SYSBuduiSystem.ms_troopcount);
@@ -68,12 +70,7 @@ public class TroopsTests : IDisposable
     {
         AddCardRow(91101, 100);
         AddCardRow(91102, 50);
-        SCDataCards kCards = new SCDataCards();
-        kCards.cards.Add(OneCard(1, 91101, 0));
-        kCards.cards.Add(OneCard(2, 91102, 1));
-        kCards.arrCollectFlag = new byte[16];
-        UiCardsWorld.Deliver(14, kCards);
-        Singleton<SYSCardSystem>.Instance().Update();
+        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 1));
         SendTroops(2);
 
         // The forward of advance level 1 lends 0.3 of its force: 100 + 50 * 0.3.
@@ -108,6 +105,76 @@ public class TroopsTests : IDisposable
         Assert.Equal(nUpgraded, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_EquipmentUpgradeResult));
         Assert.Equal(230, Assert.Single(kTroops.GetEquipmentAsset().AssetData).EquipmentTypeID);
         Assert.False(Singleton<SYSMsgWaitSystem>.Instance().m_bShow);
+    }
+
+    [Fact]
+    public void TroopUpgradeAdvanceStarAndSkillPriorityGoToTheServerAndTheirRepliesAreApplied()
+    {
+        AddCardRow(91101, 100);
+        AddCardRow(91102, 50);
+        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 0));
+        SendTroops(2);
+        LimitAsset kLimit = new LimitAsset();
+        kLimit.IntFlag.AddRange(new[] { SYSBuduiSystem.ms_troopcount, 100 });
+        UiCardsWorld.Deliver(33, kLimit);
+        SystemsWorld.Assets(1000000, 1000000, 0);
+
+        // The troop upgrade screen sends once its effect has played; the reply raises the level it
+        // shows. Levels 1 and 2 priced (the shipped level table has no rows).
+        CSVCardLevel.Item kLevel2 = new CSVCardLevel.Item();
+        kLevel2.nTotalCardSoul = 100;
+        CSVCardLevel.Instance().m_kItems[1] = new CSVCardLevel.Item();
+        CSVCardLevel.Instance().m_kItems[2] = kLevel2;
+        UIBuduiUpgrade kUpgrade = Screen<UIBuduiUpgrade>();
+        try
+        {
+            kUpgrade.SetGuid(1);
+            UICamera.Notify(kUpgrade.m_kConfirm, "OnClick", null);
+        }
+        finally
+        {
+            CSVCardLevel.Instance().m_kItems.Clear();
+        }
+        Assert.True(kUpgrade.m_FXObj.activeSelf);
+        Assert.True(EngineHost.RunUntil(() => !kUpgrade.m_FXObj.activeSelf, 500));
+        CSCardUpgrade kUp = Assert.Single(UiCardsWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
+        Assert.Equal(new[] { 1, 1 }, new[] { kUp.cardguid, kUp.levelnum });
+        CardsTests.CardEvent((int)ECardOperation.CO_UPGRADE, 1, 91101, 2, 0, 0, 0);
+        UiCardsWorld.Deliver((int)MessageProtocol.MTG_UpgradeSuccess, new GameEvent());
+        EngineHost.Frame();
+        Assert.Equal(ConstString.BuduiUI_LevelColon + "Lv2", kUpgrade.m_kCurLevel.text);
+
+        // Advance star, as the advance-star screen's confirm sends it: the card becomes the target.
+        int nStars = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_AdvStarSuccess);
+        Singleton<SYSCardSystem>.Instance().AdvStar(1, 2, 91102);
+        CSCardAdvStarRequest kStar = Assert.Single(UiCardsWorld.Requests<CSCardAdvStarRequest>(ProtocolType.CS_CARD_ADVSTAR_REQUEST, 1));
+        Assert.Equal(new[] { 1, 2, 91102 }, new[] { kStar.nparentCardGuid, kStar.nextraCardGuid, kStar.targetCardCsvId });
+        CardsTests.CardEvent((int)ECardOperation.CO_ADVSTAR, 1, 91102, 1, 0, 0, 0);
+        UiCardsWorld.Deliver((int)MessageProtocol.MTG_AdvStarSuccess, new GameEvent());
+        Assert.Equal(91102, Singleton<SYSCardSystem>.Instance().FindOneCard(1).GetCsvId());
+        Assert.Equal(nStars + 1, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_AdvStarSuccess));
+
+        // Skill priority: the panel's auto-fight button (bound by name in the prefab) asks for the
+        // troop's place as its priority until the troop data has it.
+        UICharacterInfoSkillPanel kPanel = Screen<UICharacterInfoSkillPanel>();
+        kPanel.SendMessage("OnDefaultFight", kPanel.m_kBtnAutoFight);
+        CSTroopsSetSkillPriority kPriority = Assert.Single(UiCardsWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 1));
+        Assert.Equal(new[] { 0, 1 }, new[] { kPriority.troopindex, kPriority.Priority });
+        SendTroops(2, 1);
+        kPanel.SendMessage("OnDefaultFight", kPanel.m_kBtnAutoFight);
+        Assert.Single(UiCardsWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 2));
+    }
+
+    // The editor's part for a screen: its widgets, then a frame for its Start.
+    static T Screen<T>() where T : Component
+    {
+        GameObject kRoot = new GameObject(typeof(T).Name);
+        kRoot.SetActive(false);
+        T kScreen = kRoot.AddComponent<T>();
+        Widgets.Fill(kScreen);
+        kRoot.SetActive(true);
+        EngineHost.Frame();
+        return kScreen;
     }
 
     static GameEvent Result(int nId, int nResult)

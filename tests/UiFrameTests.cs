@@ -1,5 +1,6 @@
 // Tests of the uiframe part: screens opened from their prefabs by UIManager, the confirm dialog's
-// callbacks, and the waiting overlay (UIBaffle) that SYSMsgWaitSystem puts up until a reply comes.
+// and the message box's callbacks, the prompt mark, tip and help page texts, and the waiting
+// overlay (UIBaffle) that SYSMsgWaitSystem puts up until a reply comes.
 // UiCardsWorld, the start shared with CardsTests and TroopsTests, is at the end.
 using System;
 using System.Collections.Generic;
@@ -57,6 +58,71 @@ public class UiFrameTests : IDisposable
 
         Assert.Equal(new[] { "confirm" }, kCalled);
         Assert.True(kBox == null);
+    }
+
+    [Fact]
+    public void MessageBoxCallsTheCallbackOfItsExtraButtonOnlyAndCloses()
+    {
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Prefab", SystemsWorld.Build<UIMessageBox>().gameObject);
+        UIManager kUI = Singleton<UIManager>.Instance();
+        int nCalled = 0;
+
+        UIMessageBox kBox = kUI.ShowMessageUI("saved", () => nCalled++, "again").GetComponent<UIMessageBox>();
+        EngineHost.Frame();
+        Assert.Equal("saved", kBox.m_kLabelMsg.text);
+        Assert.Equal("again", kBox.m_kLabelExtern.text);
+        Assert.True(kUI.AnyNotFullUIIsOpen());
+        UICamera.Notify(kBox.m_kBtnExtern, "OnClick", null);
+        EngineHost.Frame();
+        Assert.Equal(1, nCalled);
+        Assert.True(kBox == null);
+        Assert.False(kUI.AnyNotFullUIIsOpen());
+
+        kBox = kUI.ShowMessageUI("plain").GetComponent<UIMessageBox>();
+        EngineHost.Frame();
+        Assert.False(kBox.m_kBtnExtern.activeSelf);
+        UICamera.Notify(kBox.m_kBtnOK, "OnClick", null);
+        EngineHost.Frame();
+        Assert.Equal(1, nCalled);
+        Assert.True(kBox == null);
+    }
+
+    [Fact]
+    public void PromptTipAndHelpShowWhatTheyWereGiven()
+    {
+        EngineHost.RegisterPrefab("UI/UI_Prompt_Prefab", SystemsWorld.Build<UIPrompt>().gameObject);
+        EngineHost.RegisterPrefab("UI/UI_Tip_Prefab", SystemsWorld.Build<UITip>().gameObject);
+        EngineHost.RegisterPrefab("UI/UI_HELP_Prefab", SystemsWorld.Build<UIHelp>().gameObject);
+        GameObject kBtn = new GameObject("btn");
+
+        UIPromptManager.BindPrompt(kBtn, true);
+        UIPrompt kPrompt = Assert.Single(kBtn.GetComponentsInChildren<UIPrompt>(true));
+        kPrompt.SetData(3);
+        Assert.Equal("3", kPrompt.m_kLabelNum.text);
+        UIPromptManager.BindPrompt(kBtn, false);
+        Assert.False(kPrompt.gameObject.activeSelf);
+        Assert.Single(kBtn.GetComponentsInChildren<UIPrompt>(true));
+
+        CSVPassiveSkill.Item kSkill = new CSVPassiveSkill.Item();
+        kSkill.id = 99001;
+        kSkill.strDesc = "skill text";
+        CSVPassiveSkill.Instance().m_kItems[kSkill.id] = kSkill;
+        UITip kTip = Singleton<UIManager>.Instance().ShowTip().GetComponent<UITip>();
+        kTip.SetPassiveSkill(99001);
+        Assert.Equal(ConstString.UI_Tips_PassiveSkill, kTip.m_kLabelTitle.text);
+        Assert.Equal("skill text", kTip.m_kLabelContent.text);
+
+        CSVHelp.Item kHelp = new CSVHelp.Item();
+        kHelp.strTitle = "help title";
+        kHelp.strContent = "help text";
+        CSVHelp.Instance().m_kItems[(int)UIHelp.HelpItem.HI_CharInfo] = kHelp;
+        UIHelp kPage = Singleton<UIManager>.Instance().ShowHelpUI(UIHelp.HelpItem.HI_CharInfo).GetComponent<UIHelp>();
+        Assert.Equal("help title", kPage.m_kLabelTitle.text);
+        Assert.Equal("help text", kPage.m_kLabelContent.text);
+        EngineHost.Frame();
+        UICamera.Notify(kPage.m_kBtnClose, "OnClick", null);
+        EngineHost.Frame();
+        Assert.True(kPage == null);
     }
 
     [Fact]
