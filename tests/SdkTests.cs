@@ -31,6 +31,7 @@ public class SdkTests : IDisposable
     public void Dispose()
     {
         EngineHost.Reset();
+        EngineHost.Settings.Clear();
         if (m_kServer != null) m_kServer.Stop();
         if (m_kHttp != null) m_kHttp.Close();
         Directory.Delete(m_strDir, true);
