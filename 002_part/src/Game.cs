@@ -282,6 +282,12 @@ public class Game : MonoBehaviour
             m_kNetReciever = new NetReciever(m_kNetMsgSender);
         }
         m_kNetReciever.Update();
+        // The systems run only once their tables are loaded and they are initialised: one touched
+        // earlier (the activity system reads its table) would build that table empty for good.
+        if (!IsInitialized)
+        {
+            return;
+        }
         Singleton<SYSCardSystem>.Instance().Update();
         Singleton<SYSBuduiSystem>.Instance().Update();
         Singleton<SYSArenaSystem>.Instance().Update();
