@@ -169,16 +169,12 @@ internal static class UiCardsWorld
 
     public static void Start()
     {
-        EngineHost.Reset();
+        NetworkTests.ResetClient();
         string strDir = Path.Combine(Path.GetTempPath(), "uicards_" + Guid.NewGuid().ToString("N"));
         CopyDir(Path.Combine(RepoRoot(), "Resources"), strDir);
         EngineHost.Setup(strDir, Path.Combine(strDir, "save"));
-        Game kGame = Game.Instance();
-        if ((object)kGame == null || !kGame.IsInitialized)
-        {
-            new GameObject("Game").AddComponent<Game>();
-            Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
-        }
+        new GameObject("Game").AddComponent<Game>();
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().IsInitialized, 5000));
         Singleton<UIManager>.Instance().ClearUI();
         EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", BafflePrefab());
 
