@@ -69,7 +69,7 @@ public class CityTests : IDisposable
         SCDataCards kCards = new SCDataCards();
         kCards.arrCollectFlag = new byte[16];
         kCards.arrCollectFlag[0] = 1;
-        BattleWorld.Deliver(14, kCards);
+        UiCardsWorld.Deliver(14, kCards);
         BattleWorld.Prefab("UI/UI_TUITU_Prefab");
 
         Vector3 kStart = kHero.transform.position;
@@ -196,16 +196,16 @@ public class CityTests : IDisposable
         SCViewPlayerAddList kAdd = new SCViewPlayerAddList();
         kAdd.changedlist.Add(Remote(501, "Lu"));
         kAdd.changedlist.Add(Remote(502, "Ma"));
-        BattleWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
+        UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
         SCViewPositionDiffData kMove = new SCViewPositionDiffData();
         kMove.playerid = 501;
         kMove.destposx = 3;
         kMove.destposz = -4;
         kMove.zhanLevel = 6;
-        BattleWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_POSITION_DIFF, kMove);
+        UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_POSITION_DIFF, kMove);
         SCViewPlayerRemoveList kRemove = new SCViewPlayerRemoveList();
         kRemove.playerid.Add(502);
-        BattleWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_REMOVE, kRemove);
+        UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_REMOVE, kRemove);
 
         // As Game's Update does once a second.
         kSystem.Update();
@@ -226,7 +226,7 @@ public class CityTests : IDisposable
         kDetail.iRemotePlayerID = 501;
         kDetail.strRemotePlayerName = "Lu";
         kDetail.iZhanValue = 12345;
-        BattleWorld.Deliver(58, kDetail);
+        UiCardsWorld.Deliver(58, kDetail);
         Assert.Equal(12345, kSystem.GetRemotePlayerDetailedInfo(501).m_iZhanValue);
         Assert.Equal("Lu", kSystem.GetRemotePlayerDetailedInfo(501).m_strPlayerName);
     }

@@ -237,7 +237,7 @@ internal static class UiCardsWorld
         return kChild;
     }
 
-    static string RepoRoot()
+    internal static string RepoRoot()
     {
         string strDir = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(strDir, "sanguo.csproj")))
@@ -247,7 +247,7 @@ internal static class UiCardsWorld
         return strDir;
     }
 
-    static void CopyDir(string strFrom, string strTo)
+    internal static void CopyDir(string strFrom, string strTo)
     {
         Directory.CreateDirectory(strTo);
         foreach (string strFile in Directory.GetFiles(strFrom, "*", SearchOption.AllDirectories))
