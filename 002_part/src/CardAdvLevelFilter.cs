@@ -1,38 +1,21 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// Drops cards by advanced level, keeping only the listed levels or removing them.
 /// </summary>
-public class CardAdvLevelFilter : ICardFilter
+public class CardAdvLevelFilter : CardValueFilter
 {
     public CardAdvLevelFilter(ADV_FILTER_TYPE eFilterType)
+        : base(eFilterType == ADV_FILTER_TYPE.AFT_KEEP)
     {
-        m_eFilterType = eFilterType;
     }
 
     public void AddAdvLevel(int nValue)
     {
-        if (!m_kList.Contains(nValue))
-        {
-            m_kList.Add(nValue);
-        }
+        AddValue(nValue);
     }
 
-    public void RunFilter(ref List<int> kCardList)
+    protected override int ValueOf(Card kCard)
     {
-        kCardList.RemoveAll(Remove);
-    }
-
-    private bool Remove(int nGuid)
-    {
-        Card kCard = SYSCardSystem.Instance().FindOneCard(nGuid);
-        bool bListed = m_kList.Contains(kCard.GetAdvancedLevel());
-        if (m_eFilterType == ADV_FILTER_TYPE.AFT_KEEP)
-        {
-            return !bListed;
-        }
-
-        return bListed;
+        return kCard.GetAdvancedLevel();
     }
 
     public enum ADV_FILTER_TYPE
@@ -40,8 +23,4 @@ public class CardAdvLevelFilter : ICardFilter
         AFT_KEEP = 0,
         AFT_REMOVE
     };
-
-    ADV_FILTER_TYPE m_eFilterType = ADV_FILTER_TYPE.AFT_KEEP;
-
-    List<int> m_kList = new List<int>();
 }

@@ -1,40 +1,25 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// Keeps only the cards at one of the listed levels.
 /// </summary>
-public class CardLevelFilter : ICardFilter
+public class CardLevelFilter : CardValueFilter
 {
     public CardLevelFilter(Level_FILTER_TYPE eFilterType)
+        : base(eFilterType == Level_FILTER_TYPE.AFT_KEEP)
     {
-        m_eFilterType = eFilterType;
     }
 
     public void AddLevel(int nValue)
     {
-        if (!m_kList.Contains(nValue))
-        {
-            m_kList.Add(nValue);
-        }
+        AddValue(nValue);
     }
 
-    public void RunFilter(ref List<int> kCardList)
+    protected override int ValueOf(Card kCard)
     {
-        kCardList.RemoveAll(Remove);
-    }
-
-    private bool Remove(int nGuid)
-    {
-        Card kCard = SYSCardSystem.Instance().FindOneCard(nGuid);
-        return !m_kList.Contains(kCard.GetLevel());
+        return kCard.GetLevel();
     }
 
     public enum Level_FILTER_TYPE
     {
         AFT_KEEP = 0
     };
-
-    Level_FILTER_TYPE m_eFilterType = Level_FILTER_TYPE.AFT_KEEP;
-
-    List<int> m_kList = new List<int>();
 }
