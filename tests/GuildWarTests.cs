@@ -97,6 +97,22 @@ public class GuildWarTests : IDisposable
     }
 
     [Fact]
+    public void WarriorPastItsMarchingTimeAsksToActOnce()
+    {
+        SendWarInfo(2);
+        // My guild mate 503 marches from city 1 to city 2 and its time is up.
+        SCNotifyGuildWarPlayerState kPlayers = new SCNotifyGuildWarPlayerState();
+        kPlayers.player_state.Add(new GuildWarPlayerState { player_id = 503, guild_id = 11, state = 2, from_building_id = 1, to_building_id = 2, state_left_time = (uint)Singleton<UT_TimeSystem>.Instance().GetServerTime() });
+        m_kWorld.Deliver(711, kPlayers);
+        EngineHost.RunFrames(5);
+
+        // The war info's own act request, then one for 503.
+        CSReqGuildWarAct kAct = Assert.Single(m_kWorld.Requests<CSReqGuildWarAct>(ProtocolType.CS_REQ_GUILD_WAR_ACT, 3), r => r.act_type == 4);
+        Assert.Equal(503u, kAct.player_id);
+        Assert.Equal(11u, kAct.guild_id);
+    }
+
+    [Fact]
     public void FirstStageShowsOneScoreAndItsEndAsksForTheWholeWarAgain()
     {
         War.GetBattleData(4, 11);

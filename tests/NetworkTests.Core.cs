@@ -132,7 +132,11 @@ public partial class NetworkTests : IDisposable
         ConfigSystem.Instance().SetString(ConfigSystem.ConfigType.Account_MacID, "mac-9");
 
         ResetClient();
-        EngineHost.Setup(m_strDir, Path.Combine(m_strDir, "persistent"));
+        EngineHost.Setup(RepoResources(), Path.Combine(m_strDir, "persistent"));
+        new GameObject("Game").AddComponent<Game>();
+        EngineHost.Frame();
+        // The sound stays off from the start, before the settings screen is opened.
+        Assert.Equal(0f, AudioListener.volume);
         Assert.False(ConfigSystem.Instance().GetBool(ConfigSystem.ConfigType.Effect_SoundSwitch, true));
         Assert.Equal(2, ConfigSystem.Instance().GetInt(ConfigSystem.ConfigType.Effect_Quality));
         Assert.Equal("mac-9", ConfigSystem.Instance().GetString(ConfigSystem.ConfigType.Account_MacID));

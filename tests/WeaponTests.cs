@@ -1,6 +1,6 @@
 // Tests of the weapon part: the weapon list as the weapon screens filter and sort it, the weapon
-// operations (costs checked in the weapon tables, requests sent, replies applied) and the secret
-// market. SystemsWorld, the start shared with SocialTests, is at the end.
+// operations (costs checked in the weapon tables, requests sent, replies applied), the secret
+// market and the adventures played in a city. SystemsWorld, the start shared with SocialTests, is at the end.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -178,6 +178,30 @@ public class WeaponTests : IDisposable
         GameEvent kBuy = UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
         Assert.Equal(SYSSMarket.EVENT_BUY_SMARKET, kBuy.eventtype);
         Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
+    }
+
+    [Fact]
+    public void AdventureResultPlaysOnTheMainScreenOfACityAndAGainedCardAsksForItsAdventure()
+    {
+        // Adventure 1 comes with card 5; a small one, giving 300 money.
+        SystemsWorld.Table<CSVAdventure>("1,1,5,1,1,Ambush,t");
+        SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
+        Singleton<UIManager>.Instance().ShowMainUI();
+
+        UiCardsWorld.Deliver(404, new SCAdventureArchive { arrCardAdventureFlag = new byte[4] });
+        SCDataCards kCards = new SCDataCards();
+        kCards.arrCollectFlag = new byte[4];
+        kCards.arrCollectFlag[0] = 1 << 5;
+        UiCardsWorld.Deliver(14, kCards);
+        EngineHost.RunFrames(2);
+        Assert.Equal(1, Assert.Single(UiCardsWorld.Requests<CSAdventureRequest>(ProtocolType.CS_ADVENTURE_REQUEST, 1)).nAdventureID);
+
+        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
+        Assert.Equal("Ambush", UnityEngine.Object.FindObjectOfType<UIAdventure>().m_kLabTitle.text);
     }
 }
 

@@ -59,6 +59,11 @@ public class Game : MonoBehaviour
 
     void Start()
     {
+        // The saved sound switch holds from the start, as the settings screen applies it.
+        if (!Singleton<ConfigSystem>.Instance().GetBool(ConfigSystem.ConfigType.Effect_SoundSwitch, true))
+        {
+            AudioListener.volume = 0f;
+        }
         Singleton<SdkInterface>.Instance().InitSdk();
         StartCoroutine(Initialise());
     }
@@ -131,6 +136,7 @@ public class Game : MonoBehaviour
         Singleton<SYSRankingSystem>.Instance().Init();
         Singleton<SYSNoticeSystem>.Instance().Init();
         SYSNameSystem.Instance();
+        Singleton<SYSAdventureSystem>.Instance();
         Singleton<SYSBattleSystem>.Instance().Init();
         Singleton<SYSRemotePlayerSystem>.Instance().Init();
         Singleton<SYSRemoteEventSystem>.Instance().Init();
@@ -193,6 +199,7 @@ public class Game : MonoBehaviour
         {
             MessageHelper.Broadcast<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, FadeBlackCtrl.FadeOP.FS_DARK_TO_NORMAL);
         }
+        MessageHelper.Broadcast<ELevel>(MessageName.MN_SceneChanged, eLevel);
     }
 
     /// <summary>
@@ -294,6 +301,8 @@ public class Game : MonoBehaviour
         Singleton<SYSChallengeSystem>.Instance().Update();
         Singleton<SYSActivitySystem>.Instance().Update();
         Singleton<SYSBattleSystem>.Instance().Update();
+        Singleton<SYSAdventureSystem>.Instance().Update();
+        Singleton<SYSGuildBattleSystem>.Instance().Update();
         // The remote players' view changes are applied once a second, not every frame.
         m_fRemotePlayerTick += Time.deltaTime;
         if (m_fRemotePlayerTick >= 1.0f)
