@@ -53,6 +53,7 @@ public class Game : MonoBehaviour
     {
         ms_kInstance = this;
         DontDestroyOnLoad(gameObject);
+        MessageHelper.AddListener(MessageName.MN_ExitBattlefield, OnExitBattlefield);
         InitializationDescPercentage = -1.0f;
         _bOBBCheck = true;
     }
@@ -208,6 +209,15 @@ public class Game : MonoBehaviour
         m_bLoadingScene = true;
         yield return Application.LoadLevelAsync(BATTLE_SCENE_NAME);
         m_bLoadingScene = false;
+    }
+
+    /// <summary>
+    /// After the battle's result: back to the scene it was entered from, which the battle scene
+    /// leaves the current one (a city map, or the guild battle's map), keeping the city data.
+    /// </summary>
+    private void OnExitBattlefield()
+    {
+        LoadScene(m_eCurScene, true, true);
     }
 
     public Battlefield GetBattlefield()

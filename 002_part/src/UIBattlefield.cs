@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -50,8 +51,17 @@ public class UIBattlefield : MonoBehaviour
 
     public void ShowWarriorsBtnRoot(bool bShow)
     {
-        if (m_kWarriorsBtnRoot != null)
-            m_kWarriorsBtnRoot.SetActive(bShow);
+        if (m_kWarriorsBtnRoot == null)
+            return;
+        m_kWarriorsBtnRoot.SetActive(bShow);
+        // The buttons under the root, in their order, stand for the red side's warriors in theirs.
+        List<int> kGids = Singleton<SYSBattleSystem>.Instance().GetSideGids(ESide.SIDE_Red);
+        UIBattlefieldBtnItem[] arrBtns = m_kWarriorsBtnRoot.GetComponentsInChildren<UIBattlefieldBtnItem>(true);
+        for (int i = 0; i < arrBtns.Length; i++)
+        {
+            arrBtns[i].m_kUIBattlefield = this;
+            arrBtns[i].m_nWarriorGID = i < kGids.Count ? kGids[i] : -1;
+        }
     }
 
     public void ShowMoraleBar(bool bShow)
