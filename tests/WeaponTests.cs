@@ -21,6 +21,7 @@ public class WeaponTests : IDisposable
 
     public void Dispose()
     {
+        SYSServerSystem.Instance().BeConnectLan = false;
         UiCardsWorld.Stop();
     }
 
@@ -135,6 +136,52 @@ public class WeaponTests : IDisposable
         Assert.Equal(new[] { 3 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
         UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
         Assert.Null(Owned(3));
+    }
+
+    [Fact]
+    public void FuseRefusesAWeaponAtItsMaximumThenFeedsThePickedWeaponsAndTheReplyRaisesItsAttributeExp()
+    {
+        SystemsWorld.Table<CSVMagicWeapon>("101,Blade,3,1,0,5,5,s,d", "104,Axe,3,1,0,1,1,s,d");
+        SystemsWorld.Table<CSVMagicWeaponLevel>("1,0,0");
+        SystemsWorld.Table<CSVPassiveSkill>("1,7,1,0,0,0,0,fx,0,0,0," + string.Join(",", new int[22]) + ",s,Edge,d");
+        UIWeaponList kPicker = SystemsWorld.Build<UIWeaponList>();
+        kPicker.m_kUIDragPanel = UiCardsWorld.Child(kPicker.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        kPicker.m_kUIDragPanel.m_kCloneItem = SystemsWorld.Build<UIMagicWeapon>();
+        EngineHost.RegisterPrefab("UI/UIWeaponListPrefab", kPicker.gameObject);
+        UIWeaponFuse kFuse = SystemsWorld.Build<UIWeaponFuse>();
+        kFuse.m_kUltraItems = Array.ConvertAll(new int[3], i => SystemsWorld.Build<UIWeaponUltarArrItem>());
+        EngineHost.Frame();
+
+        // Its one attribute at level 1 of at most 1; the refusal is a notice text, which the shipped
+        // string table leaves empty unless keys stand in for missing texts.
+        SYSServerSystem.Instance().BeConnectLan = true;
+        OneMagicWeapon kFull = Weapon(4, 104, 0, 10);
+        kFull.ultraAttrs[0] = 7;
+        SendWeapons(0, kFull);
+        kFuse.SetWeapon(Owned(4));
+        UICamera.Notify(kFuse.m_kBtnConfirm, "OnClick", null);
+        Assert.Equal(new[] { ConstString.UI_Weapon_Cannot_Upgrade }, SYSInfoSystem.Instance().m_kUIMessageNotices);
+
+        OneMagicWeapon kTarget = Weapon(9, 101, 0, 10);
+        kTarget.ultraAttrs[0] = 7;
+        SendWeapons(0, kTarget, Weapon(1, 101, 0, 10), Weapon(2, 101, 0, 20));
+        kFuse.SetWeapon(Owned(9));
+        UICamera.Notify(kFuse.m_kBtnConfirm, "OnClick", null);
+        kPicker = (UIWeaponList)UnityEngine.Object.FindObjectOfType(typeof(UIWeaponList));
+        EngineHost.Frame();
+        kPicker.m_kUIDragPanel.SetSelected(0, true);
+        kPicker.m_kUIDragPanel.SetSelected(1, true);
+        EngineHost.Frame();
+        UICamera.Notify(kPicker.m_kBtnOk, "OnClick", null);
+        GameEvent kReq = Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_UPGRADE, 1));
+        Assert.Equal(new[] { 0, 9, 2, 1 }, kReq.intparam);
+
+        GameEvent kReply = Event(0, 9, 2, 1);
+        kReply.uintparam.AddRange(new uint[] { 30, 0, 0 });
+        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_UPGRADE, kReply);
+        Assert.Equal(new[] { 9 }, new List<int>(Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Keys));
+        // The rows compare the weapon with the tab's copy from before the fuse.
+        Assert.Equal(new[] { 30, 0 }, new[] { Owned(9).GetUltraExp(0), kFuse.GetWeapon().GetUltraExp(0) });
     }
 
     [Fact]

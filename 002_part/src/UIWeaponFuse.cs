@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Fuse tab of the weapon operation screen: shows the weapon's ultra attributes and sends the
-/// enhance request. It keeps a copy of the weapon as it was before the last fuse, which the
-/// attribute rows compare with to pulse what grew.
+/// Fuse tab of the weapon operation screen: shows the weapon's ultra attributes and fuses the
+/// weapons picked for it into it. It keeps a copy of the weapon as it was before the last fuse,
+/// which the attribute rows compare with to pulse what grew.
 /// </summary>
 public class UIWeaponFuse : MonoBehaviour
 {
@@ -70,7 +71,24 @@ public class UIWeaponFuse : MonoBehaviour
             SYSInfoSystem.Instance().AddUIMessageNotice(strErr);
             return;
         }
+        // The weapons to feed it: all others but those a troop carries, as decompose offers them.
+        List<MagicWeapon> weapons = new List<MagicWeapon>(Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Values);
+        MagicWeaponFilterController filters = new MagicWeaponFilterController();
+        filters.AddFilter(new MagicWeaponGuidFilter(m_kWeapon.Guid));
+        filters.AddFilter(new MagicWeaponTroopFilter());
+        filters.Run(weapons);
+        new MagicWeaponSort().Sort(weapons, false);
+
+        UIWeaponList uiWeaponListComp = SYSMagicWeapon.GetUIWeaponList();
+        uiWeaponListComp.SetWeaponList(weapons, string.Empty);
+        uiWeaponListComp.gameObject.SetActive(true);
+        uiWeaponListComp.m_eventOnWeaponSelect += OnSelectFood;
+    }
+
+    void OnSelectFood(List<int> kFoodWeapons)
+    {
         m_kBeforeFuse = m_kWeapon.Clone();
-        Singleton<SYSMagicWeapon>.Instance().Enhance(m_kWeapon.Guid);
+        // The tab offers no diamond boost, so the fuse is the normal upgrade type, which costs none.
+        Singleton<SYSMagicWeapon>.Instance().Upgrade(m_kWeapon.Guid, (int)EMagicWeaponUpgradeType.NW_Upgrade_normal, kFoodWeapons);
     }
 }
