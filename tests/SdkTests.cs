@@ -235,34 +235,95 @@ public class SdkTests : IDisposable
         Assert.Contains("com.lorrerel.sdk.SdkWrapper.SdkLogout()", EngineHost.JavaCalls);
     }
 
-    [Fact]
-    public void ResourceUpdateComparesTheServerListsWithTheLocalOnes()
+    // An update folder with its three lists (package lines name|version|md5|size|priority|date) and
+    // each package file named after the package with ".uab", holding a table in its scrambled form.
+    string WriteUpdate(string strCritical, string strEssential, params string[] arrPackages)
     {
         string strUpdate = Path.Combine(m_strDir, "update");
-        string strLocal = Path.Combine(m_strDir, "persistent", UabManager.UABS_FOLDER_NAME);
-        Directory.CreateDirectory(strUpdate);
-        Directory.CreateDirectory(strLocal);
-        File.WriteAllText(Path.Combine(strUpdate, "U.lst"), "Critical/same|2|m1|10|1|d\nCritical/newer|3|m2|20|1|d\nCritical/unfinished|1|m3|40|1|d\n");
-        File.WriteAllText(Path.Combine(strUpdate, "Uab.lst"), "CSV/tables|1|m4|1a|2|d\n");
+        Directory.CreateDirectory(Path.Combine(strUpdate, "Critical"));
+        Directory.CreateDirectory(Path.Combine(strUpdate, "CSV"));
+        File.WriteAllText(Path.Combine(strUpdate, "U.lst"), strCritical);
+        File.WriteAllText(Path.Combine(strUpdate, "Uab.lst"), strEssential);
         File.WriteAllText(Path.Combine(strUpdate, "Uab2.lst"), "");
+        string strHeader = "id,nServerIndex,nCupTeamGroupID,strName";
+        foreach (string strPackage in arrPackages)
+            WriteScrambled(Path.Combine(strUpdate, strPackage + ".uab"), strHeader, strHeader, strHeader, "1,1,1," + strPackage);
+        return new Uri(strUpdate).AbsoluteUri + "/";
+    }
+
+    [Fact]
+    public void ResourceUpdateComparesTheServerListsWithTheLocalOnesAndDownloadsTheNewPackages()
+    {
+        string strLocal = Path.Combine(m_strDir, "persistent", UabManager.UABS_FOLDER_NAME);
+        Directory.CreateDirectory(strLocal);
         File.WriteAllText(Path.Combine(strLocal, "U.lst"), "Critical/same|2|m1|10|1|d|s|1\nCritical/newer|2|m2|20|1|d|s|1\nCritical/unfinished|1|m3|40|1|d|s|0\n");
+        string strUpdate = WriteUpdate("Critical/same|2|m1|10|1|d\nCritical/newer|3|m2|20|1|d\nCritical/unfinished|1|m3|40|1|d\n",
+            "CSV/tables|1|m4|1a|2|d\n", "Critical/newer", "Critical/unfinished", "CSV/tables");
 
         string strData = CopyData();
-        WriteScrambled(Path.Combine(strData, "Critical", "UTF8Strings.bytes"), "id,key,text", "id,key,text", "id,key,text", "1,InitializationDescUpdatingUabList,Updating lists");
+        WriteScrambled(Path.Combine(strData, "Critical", "UTF8Strings.bytes"), "id,key,text", "id,key,text", "id,key,text", "1,InitializationDescUpdatingUabList,Updating lists", "2,InitializationDescUpdatingUab,Updating {0}/{1}");
 
-        string strLog = StartPlayer(strData, "--update", new Uri(strUpdate).AbsoluteUri + "/");
+        StartPlayer(strData, "--update", strUpdate);
         List<float> kProgress = new List<float>();
-        Assert.True(Wait(() => { kProgress.Add(Game.Instance().InitializationPercentage); return Game.Instance().IsInitialized; }));
+        List<float> kPackageProgress = new List<float>();
+        List<string> kDesc = new List<string>();
+        Assert.True(Wait(() =>
+        {
+            kProgress.Add(Game.Instance().InitializationPercentage);
+            kPackageProgress.Add(Game.Instance().InitializationDescPercentage);
+            kDesc.Add(Game.Instance().InitializationDesc);
+            return Game.Instance().IsInitialized;
+        }));
         Assert.Contains(1 / 3f, kProgress);
         Assert.Contains(2 / 3f, kProgress);
+        // the Critical list's unchanged package counts first, then each new one as it is downloaded
+        Assert.Contains(1 / 3f, kPackageProgress);
+        Assert.Contains(2 / 3f, kPackageProgress);
+        Assert.Contains("Updating lists", kDesc);
+        Assert.Contains("Updating 1/1", kDesc);
 
         UabManager kUab = Singleton<UabManager>.Instance();
         Assert.Equal(0x60L, kUab.GetNewUabTotalSize(UabInfoListType.Critical));
         Assert.Equal(0x1aL, kUab.GetNewUabTotalSize(UabInfoListType.Essential));
         Assert.Equal(0L, kUab.GetNewUabTotalSize(UabInfoListType.Deferred));
         Assert.Equal("Critical/same", kUab.GetCachedUabsPath("same"));
-        Assert.Equal(string.Empty, kUab.GetCachedUabsPath("newer"));
-        Assert.Contains("progress 0 Updating lists", strLog);
+        Assert.Equal("Critical/newer", kUab.GetCachedUabsPath("newer"));
+        Assert.True(File.Exists(Path.Combine(strLocal, "Critical", "newer.3")));
+        Assert.True(File.Exists(Path.Combine(strLocal, "CSV", "tables.1")));
+        Assert.Contains("CSV/tables|1|m4|1a|2|d||1", File.ReadAllText(Path.Combine(strLocal, "Uab.lst")));
+    }
+
+    [Fact]
+    public void PackageThatFailsToDownloadStopsTheStartWithTheFailure()
+    {
+        string strUpdate = WriteUpdate("", "CSV/missing|1|m|10|1|d\n");
+        string strData = CopyData();
+        WriteScrambled(Path.Combine(strData, "Critical", "UTF8Strings.bytes"), "id,key,text", "id,key,text", "id,key,text", "1,InitializationDescUpdateUabFailed,Failed at {0}/{1}");
+
+        StartPlayer(strData, "--update", strUpdate);
+        TextWriter kError = Console.Error;
+        StringWriter kLog = new StringWriter();
+        Console.SetError(kLog);
+        try { Assert.True(Wait(() => Game.Instance().InitializationDesc == "Failed at 1/1")); }
+        finally { Console.SetError(kError); }
+        Assert.Contains("Error: Failed to download CSV/missing.uab!", kLog.ToString());
+        EngineHost.RunFrames(10);
+        Assert.False(Game.Instance().IsInitialized);
+    }
+
+    [Fact]
+    public void ConfigTableInADownloadedPackageIsTheOneTheClientLoads()
+    {
+        string strData = CopyData();
+        StartPlayer(strData, "--update", WriteUpdate("", "CSV/CSVServerList|1|m|10|1|d\n", "CSV/CSVServerList"));
+        Assert.True(Wait(() => Game.Instance().IsInitialized));
+        Assert.Equal("CSV/CSVServerList", CSVServerList.Instance().GetItem(1).strName);
+
+        // the next start without an update address loads it from the package cached before
+        NetworkTests.ResetClient();
+        StartPlayer(strData);
+        Assert.True(Wait(() => Game.Instance().IsInitialized));
+        Assert.Equal("CSV/CSVServerList", CSVServerList.Instance().GetItem(1).strName);
     }
 
     [Fact]

@@ -3,8 +3,9 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// One update package (UAB): downloaded from the update address into the local package folder,
-/// then loaded from there. Its main asset is the package's content.
+/// One update package (UAB): downloaded from the update address (its name with ".uab") into the
+/// local package folder, kept there under its name and version, then loaded from there. Its main
+/// asset is the package's content.
 /// </summary>
 public class AssetBundleResource : AssetResource
 {
@@ -28,11 +29,12 @@ public class AssetBundleResource : AssetResource
 
     private string CachePath
     {
-        get { return Path.Combine(Path.Combine(Application.persistentDataPath, UabManager.UABS_FOLDER_NAME), m_strName); }
+        get { return Path.Combine(Path.Combine(Application.persistentDataPath, UabManager.UABS_FOLDER_NAME), m_strName + "." + m_nVersion); }
     }
 
     /// <summary>
-    /// A package of version -1 (no list) or one already in the local folder is not fetched again.
+    /// A package of version -1 (no list) or one of that version already in the local folder is not
+    /// fetched again.
     /// </summary>
     public void Download()
     {
@@ -49,7 +51,7 @@ public class AssetBundleResource : AssetResource
     {
         using (HttpDownloader hd = new HttpDownloader())
         {
-            yield return Game.Instance().StartCoroutine(hd.Download(Singleton<SdkInterface>.Instance().Data.AssetBundlesUrl + m_strName, false));
+            yield return Game.Instance().StartCoroutine(hd.Download(Singleton<SdkInterface>.Instance().Data.AssetBundlesUrl + m_strName + ".uab", false));
             if (hd.IsDone)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(CachePath));

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads the game's assets by path from the data folder (Resources).
+/// Loads the game's assets by path from the data folder (Resources), an external one from the
+/// cached update package that holds it where there is one.
 /// </summary>
 public class AssetLoader
 {
@@ -15,6 +16,11 @@ public class AssetLoader
     /// </summary>
     public AssetResource TryLoadExternalAsset(string strPath)
     {
+        string strUab = Singleton<UabManager>.Instance().GetCachedUabsPath(strPath);
+        if (strUab != string.Empty)
+        {
+            return Singleton<UabManager>.Instance().TryLoadCachedUab(strUab);
+        }
         Object kAsset = Resources.Load(strPath);
         if (kAsset == null)
         {

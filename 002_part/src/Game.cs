@@ -65,23 +65,19 @@ public class Game : MonoBehaviour
 
     private IEnumerator Initialise()
     {
-        yield return ConstString.Initialise();
-        IsUTF8StringReady = ConstString.Initialized;
-        if (IsUTF8StringReady)
+        // The resource update: each of the server's package lists from the update address is compared
+        // with the local one and its new packages downloaded, the Critical list's before the string
+        // table, which it holds. Without an update address the packages cached before are collected.
+        bool bUpdate = !string.IsNullOrEmpty(Singleton<SdkInterface>.Instance().Data.AssetBundlesUrl);
+        if (!bUpdate)
         {
-            Debug.Log("Game: string table loaded");
+            Singleton<UabManager>.Instance().CollecttLocalCachedUabsPath();
         }
-        else
+        for (int i = 0; i < UabManager.UAB_LIST_FILENAMES.Length; i++)
         {
-            Debug.LogError("Game: the string table is not loaded");
-        }
-
-        // The resource update: the server's package lists from the update address, compared with the local ones.
-        if (!string.IsNullOrEmpty(Singleton<SdkInterface>.Instance().Data.AssetBundlesUrl))
-        {
-            m_strInitializationDesc = ConstString.InitializationDescUpdatingUabList;
-            for (int i = 0; i < UabManager.UAB_LIST_FILENAMES.Length; i++)
+            if (bUpdate)
             {
+                m_strInitializationDesc = ConstString.InitializationDescUpdatingUabList;
                 SyncOperation kSync = new SyncOperation();
                 yield return StartCoroutine(Singleton<UabManager>.Instance().DownloadUabInfoLists(new UabInfoListType[] { (UabInfoListType)i }, kSync));
                 if (!kSync.IsDone)
@@ -89,7 +85,34 @@ public class Game : MonoBehaviour
                     m_strInitializationDesc = ConstString.InitializationDescUpdateUabListFailed;
                     yield break;
                 }
+                UpdateUabsInListAsyncOperation kUpdate = Singleton<UabManager>.Instance().DownloadUabsInList((UabInfoListType)i);
+                while (kUpdate.IsUpdating)
+                {
+                    m_strInitializationDesc = kUpdate.UpdatingDescription;
+                    InitializationDescPercentage = kUpdate.Progress;
+                    LoadFileCount = kUpdate.LoadFileCount;
+                    yield return null;
+                }
+                m_strInitializationDesc = kUpdate.UpdatingDescription;
+                InitializationDescPercentage = -1.0f;
+                if (!kUpdate.IsDone)
+                {
+                    yield break;
+                }
                 m_fInitializationPercentage = (i + 1) / (float)UabManager.UAB_LIST_FILENAMES.Length;
+            }
+            if (i == (int)UabInfoListType.Critical)
+            {
+                yield return ConstString.Initialise();
+                IsUTF8StringReady = ConstString.Initialized;
+                if (IsUTF8StringReady)
+                {
+                    Debug.Log("Game: string table loaded");
+                }
+                else
+                {
+                    Debug.LogError("Game: the string table is not loaded");
+                }
             }
         }
 

@@ -475,9 +475,27 @@ public class UabManager : Singleton<UabManager>
         return string.Empty;
     }
 
+    /// <summary>
+    /// Records the packages that the local lists mark downloaded as cached, for a start that
+    /// compares no server list.
+    /// </summary>
     public void CollecttLocalCachedUabsPath()
     {
-
+        for (int i = 0; i < _localUabInfoLists.Length; ++i)
+        {
+            _localUabInfoLists[i].LoadFromLocal(LocalUabInfoListPaths[i]);
+            foreach (var localUabInfo in _localUabInfoLists[i].UABs)
+            {
+                if (localUabInfo.Value.isDownLoad == 1)
+                {
+                    var cui = new CachedUabInfo();
+                    cui.Version = localUabInfo.Value.Version;
+                    cui.Size = localUabInfo.Value.Size;
+                    _cachedUabs.Add(localUabInfo.Key, cui);
+                    AddCachedUabsPathInfo(localUabInfo.Key);
+                }
+            }
+        }
     }
 
     /// <summary>
