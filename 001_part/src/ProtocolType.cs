@@ -118,4 +118,6 @@ public static class ProtocolType
     public const sanguoprotocol.ProtocolType MG_CG_REQ_BUY = sanguoprotocol.ProtocolType.MG_CG_REQ_BUY;
     public const sanguoprotocol.ProtocolType CS_LOTTERY_CARD = sanguoprotocol.ProtocolType.CS_LOTTERY_CARD;
     public const sanguoprotocol.ProtocolType SC_LOTTERY_CARD = sanguoprotocol.ProtocolType.SC_LOTTERY_CARD;
+    public const sanguoprotocol.ProtocolType CS_RES_PRODUCE_OPEN_RES_UNIT = sanguoprotocol.ProtocolType.CS_RES_PRODUCE_OPEN_RES_UNIT;
+    public const sanguoprotocol.ProtocolType CS_RES_PRODUCE_SET_RES_UNIT_ATTRIBUTE = sanguoprotocol.ProtocolType.CS_RES_PRODUCE_SET_RES_UNIT_ATTRIBUTE;
 }

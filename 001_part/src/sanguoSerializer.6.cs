@@ -3756,11 +3756,27 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.CSOpenResUnit obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.CSOpenResUnit)obj).GetType() != (object)typeof(global::sanguoprotocol.CSOpenResUnit)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CSOpenResUnit), ((global::sanguoprotocol.CSOpenResUnit)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.CSOpenResUnit)obj).prototype;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.CSOpenResUnit)obj).unitindex;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
 }
 private static global::sanguoprotocol.CSOpenResUnit Read(global::sanguoprotocol.CSOpenResUnit obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSOpenResUnit()), reader);  }
+((global::sanguoprotocol.CSOpenResUnit)obj).prototype = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSOpenResUnit()), reader);  }
+((global::sanguoprotocol.CSOpenResUnit)obj).unitindex = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSOpenResUnit()), reader);  }
 reader.SkipField();
 }
@@ -3798,11 +3814,35 @@ return obj;
 }
 private static void Write(global::sanguoprotocol.CSSetResUnitAttribute obj, global::ProtoBuf.ProtoWriter writer) {
 if ((object)((global::sanguoprotocol.CSSetResUnitAttribute)obj).GetType() != (object)typeof(global::sanguoprotocol.CSSetResUnitAttribute)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CSSetResUnitAttribute), ((global::sanguoprotocol.CSSetResUnitAttribute)obj).GetType());
+int value1 = (int)((global::sanguoprotocol.CSSetResUnitAttribute)obj).prototype;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value1, writer);
+int value2 = (int)((global::sanguoprotocol.CSSetResUnitAttribute)obj).unitindex;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value2, writer);
+int value3 = (int)((global::sanguoprotocol.CSSetResUnitAttribute)obj).level;
+global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+global::ProtoBuf.ProtoWriter.WriteInt32((int)value3, writer);
 }
 private static global::sanguoprotocol.CSSetResUnitAttribute Read(global::sanguoprotocol.CSSetResUnitAttribute obj, global::ProtoBuf.ProtoReader reader) {
 int num;
 while((num = reader.ReadFieldHeader()) > 0)
 {
+if(num == 1) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSSetResUnitAttribute()), reader);  }
+((global::sanguoprotocol.CSSetResUnitAttribute)obj).prototype = (int)reader.ReadInt32();
+continue;
+}
+if(num == 2) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSSetResUnitAttribute()), reader);  }
+((global::sanguoprotocol.CSSetResUnitAttribute)obj).unitindex = (int)reader.ReadInt32();
+continue;
+}
+if(num == 3) {
+if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSSetResUnitAttribute()), reader);  }
+((global::sanguoprotocol.CSSetResUnitAttribute)obj).level = (int)reader.ReadInt32();
+continue;
+}
 if((object)obj == null) { global::ProtoBuf.ProtoReader.NoteObject((object)(obj = new global::sanguoprotocol.CSSetResUnitAttribute()), reader);  }
 reader.SkipField();
 }

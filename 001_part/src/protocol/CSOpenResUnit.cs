@@ -2,5 +2,7 @@ namespace sanguoprotocol
 {
     public partial class CSOpenResUnit
     {
+        public int prototype;
+        public int unitindex;
     }
 }

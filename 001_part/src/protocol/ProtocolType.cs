@@ -120,5 +120,7 @@ namespace sanguoprotocol
         MG_CG_REQ_BUY = 2109,
         CS_LOTTERY_CARD = 2110,
         SC_LOTTERY_CARD = 2111,
+        CS_RES_PRODUCE_OPEN_RES_UNIT = 2112,
+        CS_RES_PRODUCE_SET_RES_UNIT_ATTRIBUTE = 2113,
     }
 }
