@@ -1,7 +1,8 @@
-// Tests of the sdk part: the splash, the platform SDK through its stand-ins, the resource update, the
-// login screen and server list, character creation and local push, each from the Player's start on
-// the shipped data. Screens are built here (the editor's part) and registered as their prefabs; the
-// update lists, push data and server replies are written to fresh temp folders.
+// Tests of the sdk part: the splash, the platform SDK through its stand-ins, the sign-in at the account
+// server stand-in, the resource update, the login screen and server list, character creation and
+// local push, each from the Player's start on the shipped data. Screens are built here (the editor's
+// part) and registered as their prefabs; the update lists, push data and server replies are written
+// to fresh temp folders.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +21,7 @@ public class SdkTests : IDisposable
 {
     readonly string m_strDir = Path.Combine(Path.GetTempPath(), "sdk-tests-" + Guid.NewGuid().ToString("N"));
     GameServer m_kServer;
+    AuthServer m_kAuth;
     HttpListener m_kHttp;
 
     public SdkTests()
@@ -33,6 +35,7 @@ public class SdkTests : IDisposable
         EngineHost.Reset();
         EngineHost.Settings.Clear();
         if (m_kServer != null) m_kServer.Stop();
+        if (m_kAuth != null) m_kAuth.Stop();
         if (m_kHttp != null) m_kHttp.Close();
         Directory.Delete(m_strDir, true);
     }
@@ -65,6 +68,14 @@ public class SdkTests : IDisposable
         m_kServer = new GameServer(strFile);
         m_kServer.Start(0);
         return "127.0.0.1:" + m_kServer.Port;
+    }
+
+    // The account server stand-in's address.
+    string StartAuth()
+    {
+        m_kAuth = new AuthServer();
+        m_kAuth.Start(0);
+        return "http://127.0.0.1:" + m_kAuth.Port + "/inherit.php";
     }
 
     // An http address on 127.0.0.1 answering each request's query with kAnswer(query).
@@ -265,16 +276,10 @@ public class SdkTests : IDisposable
         Assert.Contains("progress 0 Updating lists", strLog);
     }
 
-    [Fact]
-    public void LoginScreenLogsInToTheChosenServerUnlessItIsInMaintenance()
+    // The login screen (its server list, and 42 in the debug panel's uid input) and the wait screen
+    // its login shows.
+    static void RegisterLoginScreen()
     {
-        // The shipped data with three servers; the channel's server list puts server 3 in maintenance.
-        string strData = CopyData();
-        string strHeader = "id,nServerIndex,nCupTeamGroupID,strName";
-        WriteScrambled(Path.Combine(strData, "CSV", "CSVServerList.bytes"), strHeader, strHeader, strHeader, "1,1,1,North", "2,2,1,South", "3,3,1,East");
-        string strServerList = Path.Combine(m_strDir, "servers.json");
-        File.WriteAllText(strServerList, "{\"default\":\"1\",\"lan\":false,\"state\":{\"1\":0,\"2\":0,\"3\":3}}");
-
         UILoginReciever kLogin = Build<UILoginReciever>(null);
         UIServerList kList = kLogin.m_kServerSelect;
         kList.m_kServerGrid.AddComponent<UIGrid>();
@@ -289,11 +294,23 @@ public class SdkTests : IDisposable
         EngineHost.RegisterPrefab("UI/UI_BAFFLE_Prefab", Build<UIBaffle>(null).gameObject);
         // the screen's fields asked the SDK; it is made again from the start's settings
         typeof(Singleton<SdkInterface>).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
 
+    [Fact]
+    public void LoginScreenLogsInToTheChosenServerUnlessItIsInMaintenance()
+    {
+        // The shipped data with three servers; the channel's server list puts server 3 in maintenance.
+        string strData = CopyData();
+        string strHeader = "id,nServerIndex,nCupTeamGroupID,strName";
+        WriteScrambled(Path.Combine(strData, "CSV", "CSVServerList.bytes"), strHeader, strHeader, strHeader, "1,1,1,North", "2,2,1,South", "3,3,1,East");
+        string strServerList = Path.Combine(m_strDir, "servers.json");
+        File.WriteAllText(strServerList, "{\"default\":\"1\",\"lan\":false,\"state\":{\"1\":0,\"2\":0,\"3\":3}}");
+
+        RegisterLoginScreen();
         StartPlayer(strData, "--server", StartServer("{}"), "--serverlist", new Uri(strServerList).AbsoluteUri);
         Assert.True(EngineHost.RunUntil(() => Object.FindObjectOfType<UILoginReciever>() != null, 100));
-        kLogin = Object.FindObjectOfType<UILoginReciever>();
-        kList = kLogin.m_kServerSelect;
+        UILoginReciever kLogin = Object.FindObjectOfType<UILoginReciever>();
+        UIServerList kList = kLogin.m_kServerSelect;
         new SdkCallback().OnSdkLoginResult("{\"code\":0,\"data\":\"{\\\"uid\\\":\\\"u7\\\",\\\"sid\\\":\\\"s7\\\"}\"}");
         EngineHost.RunFrames(2);
 
@@ -317,6 +334,44 @@ public class SdkTests : IDisposable
         Assert.Equal(42, kSent.uid);
         Assert.Equal("s7", kSent.sessionID);
         Assert.Single(m_kServer.ReceivedOf<NCSLogin>(SYSLogin.MSG_LOGIN));
+    }
+
+    [Fact]
+    public void PlayerStartSignsInAndTheLoginScreenLogsInToPlayerData()
+    {
+        RegisterLoginScreen();
+        string strReplies = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "network", "login.json"));
+        StartPlayer(RepoResources(), "--server", StartServer(strReplies), "--auth", StartAuth());
+        Assert.True(EngineHost.RunUntil(() => Object.FindObjectOfType<UILoginReciever>() != null, 100));
+        EngineHost.RunFrames(2);
+        Click(Object.FindObjectOfType<UILoginReciever>().m_kBtnLogin);
+
+        Assert.True(Wait(() => PlayerData.Instance().PlayerdataInitFinish()));
+        SdkDataBase kData = Singleton<SdkInterface>.Instance().Data;
+        Assert.True(kData.IsSdkLogined);
+        NCSLogin kSent = Assert.Single(m_kServer.ReceivedOf<NCSLogin>(SYSLogin.MSG_LOGIN));
+        Assert.Equal("1", kSent.accountID);
+        Assert.Equal(kData.SdkSessionId, kSent.sessionID);
+        Assert.NotEmpty(kSent.sessionID);
+        Assert.Equal("lord", PlayerData.Instance().GetPlayerName());
+    }
+
+    [Fact]
+    public void SignInWithACodeTheAccountServerNeverGaveOutLeavesNobodySignedIn()
+    {
+        // The first start gets the device its code and signs in; the next start signs in with that
+        // code at an account server that never gave it out.
+        StartPlayer(RepoResources(), "--auth", StartAuth());
+        Assert.True(Wait(() => Singleton<SdkInterface>.Instance().IsLogined()));
+        string strUname = Singleton<SdkInterface>.Instance().Data.SdkUname;
+        m_kAuth.Stop();
+        NetworkTests.ResetClient();
+        StartPlayer(RepoResources(), "--auth", StartAuth());
+
+        SdkDataBase kData = Singleton<SdkInterface>.Instance().Data;
+        Assert.True(Wait(() => kData.SdkUname == strUname));
+        Assert.False(kData.IsSdkLogined);
+        Assert.Equal(string.Empty, kData.SdkUId);
     }
 
     [Fact]

@@ -10,7 +10,8 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
 
     private bool _isLastHttpSuccess = false;
     private string _lastHttpResult = string.Empty;
-    private string _authUrl = "http://game-server.example/inherit.php";
+    // The account server's address is the Player's "auth" setting.
+    private string _authUrl = EngineHost.Settings.ContainsKey("auth") ? EngineHost.Settings["auth"] : string.Empty;
 
     public SdkInterface()
     {

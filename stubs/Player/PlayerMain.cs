@@ -1,7 +1,7 @@
 // Stand-in for the Unity player: the console program that does the engine's part of the start.
 // It makes the first scene's objects (PlayerScene.cs) and runs frames.
-// Usage: Player <data folder> [--server 127.0.0.1:port] [--update address] [--push address]
-//        [--battlerecord address] [--frames n] [--persistent folder]
+// Usage: Player <data folder> [--server 127.0.0.1:port] [--auth address] [--update address]
+//        [--push address] [--battlerecord address] [--frames n] [--persistent folder]
 // Without --frames it runs until the client is initialised (at most MAX_FRAMES frames).
 using System;
 using System.IO;

@@ -1,5 +1,6 @@
 // Part of the Unity engine stand-in: the Java bridge of the platform. No Java runs here: calls are
-// recorded and answer defaults, as a platform where nobody is signed in and nothing is set.
+// recorded and answer defaults, as a platform where nobody is signed in and nothing is set, except
+// the account code the game sets (SdkSetUuid), which the platform keeps in the device's prefs.
 using System;
 using System.Collections.Generic;
 
@@ -19,8 +20,20 @@ namespace UnityEngine
         // the calls again with their arguments, "class.method(arg, ...)" (EngineHost.JavaCalls)
         internal static List<string> ms_callsWithArgs = new List<string>();
 
-        public void Call(string methodName, params object[] args) { Record(methodName, args); }
-        public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
+        const string UUID_KEY = "SdkUuid";
+
+        public void Call(string methodName, params object[] args)
+        {
+            Record(methodName, args);
+            if (methodName == "SdkSetUuid") PlayerPrefs.SetString(UUID_KEY, args[0].ToString());
+        }
+        public T Call<T>(string methodName, params object[] args)
+        {
+            Record(methodName, args);
+            if (methodName == "SdkIsUuidGenerated") return (T)(object)PlayerPrefs.HasKey(UUID_KEY);
+            if (methodName == "SdkGetUuid") return (T)(object)PlayerPrefs.GetString(UUID_KEY);
+            return default(T);
+        }
         void Record(string methodName, object[] args)
         {
             ms_calls.Add(m_className + "." + methodName);
