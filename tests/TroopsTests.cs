@@ -21,8 +21,8 @@ public class TroopsTests : IDisposable
     }
 
     // Five troops as the server sends them (data message 13), troop 0 led by card 1 with card 2 as
-    // its forward; the troop limit (message 33) allows all five.
-    static void SendTroops(int nForward, int nPriority = 0)
+    // its forward, troop 1 led by nSecond; the troop limit (message 33) allows all five.
+    static void SendTroops(int nForward, int nPriority = 0, int nSecond = 0)
     {
         SCDataTroops kData = new SCDataTroops();
         for (int i = 0; i < SYSBuduiSystem.ms_troopcount; i++)
@@ -33,6 +33,7 @@ public class TroopsTests : IDisposable
         kData.troops[0].xianfengcardguid = nForward;
         kData.troops[0].zhanfa = 4;
         kData.troops[0].SkillPriority = nPriority;
+        kData.troops[1].commandercardguid = nSecond;
         UiCardsWorld.Deliver(13, kData);
         LimitAsset kLimit = new LimitAsset();
         kLimit.IntFlag.Add(SYSBuduiSystem.ms_troopcount);
@@ -163,6 +164,66 @@ public class TroopsTests : IDisposable
         SendTroops(2, 1);
         kPanel.SendMessage("OnDefaultFight", kPanel.m_kBtnAutoFight);
         Assert.Single(UiCardsWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 2));
+    }
+
+    [Fact]
+    public void TroopScreenHandsTheChosenTroopsCommanderToItsPanels()
+    {
+        AddCardRow(91101, 100);
+        AddCardRow(91102, 50);
+        AddCardRow(91103, 70);
+        CSVCard.Instance().m_kItems[91103].strName = "third";
+        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 0), OneCard(3, 91103, 0));
+        SendTroops(2, 0, 3);
+
+        // The editor's part: the troop screen with its panels and slots, the portrait, a city camera.
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        UIBudui kTemplate = Prefab<UIBudui>(kAssets, "UI/UI_BUDUI_Prefab");
+        Widgets.Fill(kTemplate.m_kPanelUpgrade.AddComponent<UIBuduiUpgrade>());
+        UIBuduiSuicong kSlots = kTemplate.m_kPanelRetinue.AddComponent<UIBuduiSuicong>();
+        kSlots.m_sprAddCard = new UISprite[4];
+        Widgets.Fill(kSlots);
+        UIPortraitByGuid kPortrait = UiCardsWorld.Child(kAssets, "UIPortrait_Prefab").AddComponent<UIPortraitByGuid>();
+        kPortrait.m_kUIPortrait = kPortrait.gameObject.AddComponent<UIPortrait>();
+        Widgets.Fill(kPortrait.m_kUIPortrait);
+        kPortrait.m_kUIPortrait.m_kPortrait.AddComponent<UITexture>();
+        kPortrait.m_kUIPortrait.m_kOutline.AddComponent<UISprite>();
+        EngineHost.RegisterPrefab("UI/UIPortrait_Prefab", kPortrait.gameObject);
+        new GameObject("city camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
+
+        // Each troop's slot shows its commander. Opened on troop 0: the retinue panel shows its
+        // commander's forward, the other slots empty.
+        UIBudui kBudui = Singleton<UIManager>.Instance().ShowBuduiUI().GetComponent<UIBudui>();
+        EngineHost.Frame();
+        Assert.Equal("third\nLv.1", kBudui.m_kWarriorItems[1].m_lblWarriorName.text);
+        UIBuduiSuicong kRetinue = kBudui.m_kPanelRetinue.GetComponent<UIBuduiSuicong>();
+        UICamera.Notify(kBudui.m_kBtnRetinue, "OnClick", null);
+        Assert.True(kRetinue.m_kChangeRetinue[0].activeSelf);
+        Assert.False(kRetinue.m_kChangeRetinue[1].activeSelf);
+
+        // The second troop's slot chosen on the upgrade panel shows its commander, card 3.
+        UICamera.Notify(kBudui.m_kBtnUpgrade, "OnClick", null);
+        UICamera.Notify(kBudui.m_kWarriorItems[1].gameObject, "OnClick", null);
+        Assert.Equal(ConstString.BuduiUI_WuliColon + 70, kBudui.m_kPanelUpgrade.GetComponent<UIBuduiUpgrade>().m_curWuli.text);
+
+        // The advance-star screen asks for the commander's card to advance it to the next one.
+        AddCardRow(91104, 90);
+        CSVCard.Instance().m_kItems[91104].nParentID = 91103;
+        Prefab<UIBuduiShengxing>(kAssets, "UI/UI_AdvanceStar_Prefab");
+        Prefab<UITitle>(kAssets, "UI/UI_TITLE_Prefab");
+        Prefab<UIRemoteCard>(kAssets, "UI/UIBigCard_Prefab");
+        UICamera.Notify(kBudui.m_kBtnAdvStar, "OnClick", null);
+        Assert.Equal(ConstString.UI_AdvStar_NeedCard + "third", UnityEngine.Object.FindObjectOfType<UIBuduiShengxing>().m_kLabOblation.text);
+    }
+
+    // The editor's part for a prefab: its widgets, registered under its path.
+    static T Prefab<T>(GameObject kAssets, string strPath) where T : Component
+    {
+        T kPart = UiCardsWorld.Child(kAssets, strPath).AddComponent<T>();
+        Widgets.Fill(kPart);
+        EngineHost.RegisterPrefab(strPath, kPart.gameObject);
+        return kPart;
     }
 
     // The editor's part for a screen: its widgets, then a frame for its Start.

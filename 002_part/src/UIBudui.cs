@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// The troop screen: one panel a button (upgrade, retinue, advance star, weapon); the weapon
-/// panel's change button opens the weapon list. Opened from a battle's preparation it returns
-/// there on close.
+/// The troop screen: the troops' commander slots, one panel a button (upgrade, retinue, weapon) and
+/// the advance-star screen; the chosen troop's commander is handed to the panel or screen opened.
+/// The weapon panel's change button opens the weapon list. Opened from a battle's preparation it
+/// returns there on close.
 /// </summary>
 public class UIBudui : MonoBehaviour
 {
@@ -15,10 +16,13 @@ public class UIBudui : MonoBehaviour
 
     public GameObject m_kPanelUpgrade;
     public GameObject m_kPanelRetinue;
-    public GameObject m_kPanelAdvStar;
     public GameObject m_kPanelWeapon;
 
+    public UIBuduiWarriorItem[] m_kWarriorItems = new UIBuduiWarriorItem[SYSBuduiSystem.ms_troopcount];
+
     EBattleType m_eBattleType = EBattleType.EBT_None;
+    int m_nTroopIndex;
+    GameObject m_kCurBtn;
 
     void Start()
     {
@@ -27,23 +31,54 @@ public class UIBudui : MonoBehaviour
         UIEventListener.Get(m_kBtnAdvStar).onClick += OnButtonClick;
         UIEventListener.Get(m_kBtnWeapon).onClick += OnButtonClick;
         UIEventListener.Get(m_kBtnClose).onClick += OnClose;
+        for (int i = 0; i < m_kWarriorItems.Length; ++i)
+        {
+            m_kWarriorItems[i].SetTroopIndex(i);
+            UIEventListener.Get(m_kWarriorItems[i].gameObject).onClick += OnSelectTroop;
+        }
     }
 
     /// <summary>
-    /// Runs on every show; starts on the upgrade panel.
+    /// Runs on every show; starts on troop 0 and the upgrade panel.
     /// </summary>
     public void Init(EBattleType eBattleType)
     {
         m_eBattleType = eBattleType;
+        m_nTroopIndex = 0;
         OnButtonClick(m_kBtnUpgrade);
     }
 
     public void OnButtonClick(GameObject kBtn)
     {
+        int nGuid = PlayerData.Instance().GetDataObject<sanguoprotocol.SCDataTroops>(DataTypeIndex.DTI_Troops).troops[m_nTroopIndex].commandercardguid;
+        if (kBtn == m_kBtnAdvStar)
+        {
+            // The screen shows the card the commander advances to; it closes for none.
+            Card kCard = Singleton<SYSCardSystem>.Instance().FindOneCard(nGuid);
+            Singleton<UIManager>.Instance().ShowAdvStarUI().GetComponent<UIBuduiShengxing>().SetParam(kCard == null ? SYSCardSystem.INVALID_GUID : Singleton<SYSCardSystem>.Instance().GetCardAdvStarCSVID(kCard.GetCsvId()));
+            return;
+        }
+        m_kCurBtn = kBtn;
         m_kPanelUpgrade.SetActive(kBtn == m_kBtnUpgrade);
         m_kPanelRetinue.SetActive(kBtn == m_kBtnRetinue);
-        m_kPanelAdvStar.SetActive(kBtn == m_kBtnAdvStar);
         m_kPanelWeapon.SetActive(kBtn == m_kBtnWeapon);
+        if (kBtn == m_kBtnUpgrade)
+        {
+            m_kPanelUpgrade.GetComponent<UIBuduiUpgrade>().SetGuid(nGuid);
+        }
+        else if (kBtn == m_kBtnRetinue)
+        {
+            m_kPanelRetinue.GetComponent<UIBuduiSuicong>().SetGuid(nGuid);
+        }
+    }
+
+    /// <summary>
+    /// A commander slot chooses its troop for the open panel.
+    /// </summary>
+    void OnSelectTroop(GameObject kGo)
+    {
+        m_nTroopIndex = System.Array.IndexOf(m_kWarriorItems, kGo.GetComponent<UIBuduiWarriorItem>());
+        OnButtonClick(m_kCurBtn);
     }
 
     public void OnChangeWeapon(GameObject kGo)
