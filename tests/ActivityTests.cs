@@ -403,6 +403,7 @@ public class ActivityTests : IDisposable
     public void ActivityPromptInTheCityShowsItsMessageThenTheActivitysPanelAndClosesOnTheNextClick()
     {
         ArenaTests.FreshClient();
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
         Game.Instance().LoadScene((ELevel)3, false);
         Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
         SystemsWorld.Table<CSVActivityPrompt>("9905,news,a new activity");

@@ -1,8 +1,9 @@
 // Tests of the city part: the player walking to an NPC (the move reported, the trigger on the way
 // fired), an area trigger changing the map, a talk with an NPC, a scene change through the transition
 // scene with its fade, the other players in view as the server's view messages tell, and a player's
-// details on request. The client and the server stand-in are BattleWorld's (BattleTests.cs); a city
-// scene's objects are made as the editor's scene would hold them once the level has loaded.
+// details on request, and a story step's dialog opening by itself. The client and the server stand-in
+// are BattleWorld's (BattleTests.cs); a city scene's objects are made as the editor's scene would hold
+// them once the level has loaded.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -32,6 +33,7 @@ public class CityTests : IDisposable
         BattleWorld.Prefab("hero_prefab", typeof(Animation));
         BattleWorld.Prefab("UI/UI_PlayerNameBar_Prefab", typeof(UIPlayerNameBarMgr));
         BattleWorld.Prefab("pickTerrainEffect_prefab");
+        BattleWorld.Prefab("UI/UI_MAIN_Prefab");
         Game.Instance().LoadScene((ELevel)3, false);
         Assert.True(EngineHost.RunUntil(() => Application.loadedLevel == 3, 5));
         BuildCityScene();
@@ -83,7 +85,7 @@ public class CityTests : IDisposable
         Assert.InRange(Distance(kDest, ms_kTriggerPoint), 0.7f, 1.7f);
         Vector3 kReported = new Vector3(kMove.posx, 0, kMove.posz);
         Assert.True(Distance(kReported, kStart) > 5 && Distance(kReported, kDest) < Distance(kStart, kDest));
-        Assert.Equal(FULLSCREENUI.UI_NONE, UIManager.Instance().GetStackTopUIType());
+        Assert.Equal(FULLSCREENUI.UI_MAIN, UIManager.Instance().GetStackTopUIType());
 
         Assert.True(EngineHost.RunUntil(() => Distance(kHero.transform.position, kDest) < CityHelper.m_fValidDestinaionDistance, 1000));
         Assert.Equal(FULLSCREENUI.UI_TUITU, UIManager.Instance().GetStackTopUIType());
@@ -165,6 +167,22 @@ public class CityTests : IDisposable
         Assert.True(kColor.r > 0.35f && kColor.r < 1);
         Assert.True(EngineHost.RunUntil(() => kNew.GetColor("_FadeColor") == Color.white, 10));
         Assert.Equal(new Vector3(1.668088f, 0.5970812f, -16.43353f), kCity.GetPlayer().transform.position);
+    }
+
+    [Fact]
+    public void StoryStepOpensItsDialogByItselfOnceInTheCity()
+    {
+        BattleWorld.Start(() => SystemsWorld.Table<CSVStory>("5,1,0,c,0,0,0,0,0,0,0,t,b,words"));
+        BattleWorld.Prefab("UI/UI_MAIN_Prefab");
+        BattleWorld.Prefab("UI/UI_DIALOG_Prefab");
+        SCDataMyTasks kTasks = new SCDataMyTasks();
+        kTasks.finishedtaskid = 4;
+        UiCardsWorld.Deliver(20, kTasks);
+        EngineHost.RunFrames(2);
+        Assert.False(UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_Dialog));
+
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_Dialog), 5));
     }
 
     // A scene object drawn with the fading shader.

@@ -1,6 +1,7 @@
 // Tests of the network part that need the core (PlayerData, the systems, Game): login against the
 // game server stand-in (stubs/GameServer, in-process on 127.0.0.1 and a free port, replies from
-// tests/data/network), a dropped connection, and the settings across a restart.
+// tests/data/network), the city entered after it, a dropped connection with its reconnect screen,
+// and the settings across a restart.
 using System;
 using System.IO;
 using System.Threading;
@@ -85,7 +86,23 @@ public partial class NetworkTests : IDisposable
         // The card slot's own callback counts once more.
         Assert.Equal(2, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_Card));
         Assert.Equal(0, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_Shop));
-        Assert.Equal(ELevel.LVL_Start, Game.Instance().GetCurScene());
+    }
+
+    [Fact]
+    public void LoginWithACharacterEntersTheCityWithItsMainScreen()
+    {
+        StartClient("login.json");
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        Assert.True(SYSLogin.Instance().Login(0));
+
+        // No city map kept yet: the first one, once the player's data is complete.
+        Assert.True(Await(() => Game.Instance().GetCurScene() == (ELevel)2 && !Game.Instance().IsLoadingScene()));
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.True(UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_MAIN));
+        // A later user update calls the login callback again and keeps the player in the city.
+        UiCardsWorld.Deliver(9, PlayerData.Instance().GetDataObject<SCDataUser>(DataTypeIndex.DTI_User));
+        EngineHost.RunFrames(2);
+        Assert.False(Game.Instance().IsLoadingScene());
     }
 
     [Fact]
@@ -118,6 +135,32 @@ public partial class NetworkTests : IDisposable
         Assert.False(Game.Instance().GetNetMsgSender().IsConnected);
         Assert.Contains(ConstString.UI_DISCONNECTION_Text, SYSInfoSystem.Instance().m_kUIMessageNotices);
         Assert.False(Game.Instance().GetNetMsgSender().Send(new GameEvent(), SYSEventSystem.GAME_EVENT_MSG));
+    }
+
+    [Fact]
+    public void DroppedConnectionShowsTheReconnectScreenWhoseLoginClosesIt()
+    {
+        StartClient("login.json");
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        EngineHost.RegisterPrefab("UI/UI_DISCONNECTION_Prefab", SystemsWorld.Build<DisconnectLevel>().gameObject);
+        Assert.True(SYSLogin.Instance().Login(0));
+        Assert.True(Await(() => Game.Instance().GetCurScene() == (ELevel)2 && !Game.Instance().IsLoadingScene()));
+
+        // The server goes down in the city, and is up again on its port.
+        int nPort = m_kServer.Port;
+        m_kServer.Stop();
+        Assert.True(Await(() => UnityEngine.Object.FindObjectOfType<DisconnectLevel>() != null));
+        DisconnectLevel kScreen = UnityEngine.Object.FindObjectOfType<DisconnectLevel>();
+        EngineHost.Frame();
+        m_kServer = new GameServer(Path.Combine(AppContext.BaseDirectory, "data", "network", "login.json"));
+        m_kServer.Start(nPort);
+
+        // The screen's button logs in again, and the login closes the screen in the city.
+        UICamera.Notify(kScreen.m_kConnectBtn, "OnClick", null);
+        Assert.True(Await(() => kScreen == null));
+        NEnterGame kEnter = Assert.Single(m_kServer.ReceivedOf<NEnterGame>((int)ProtocolType.N_ENTER_GAME));
+        Assert.Equal(1, (int)LitJson.JsonMapper.ToObject(kEnter.jsonParam)["LoginType"]);
+        Assert.Equal((ELevel)2, Game.Instance().GetCurScene());
     }
 
     [Fact]

@@ -486,8 +486,8 @@ public class CityPlayer : MonoBehaviour
     {
         if (eType == SimpleTriger.eTrigerType.TT_TUITU)
         {
-            // The request is kept in m_bTuituOpen so it can be shown later, when the UI stack
-            // empties and OnUIChange runs.
+            // The request is kept in m_bTuituOpen so it can be shown later, when only the main
+            // screen is left and OnUIChange runs.
             m_bTuituOpen = true;
             CheckTuituUIOpen();
         }
@@ -495,8 +495,8 @@ public class CityPlayer : MonoBehaviour
 
     private void CheckTuituUIOpen()
     {
-        if (Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.UI_NONE
-            && m_bTuituOpen)
+        FULLSCREENUI eTop = Singleton<UIManager>.Instance().GetStackTopUIType();
+        if ((eTop == FULLSCREENUI.UI_NONE || eTop == FULLSCREENUI.UI_MAIN) && m_bTuituOpen)
         {
             Singleton<UIManager>.Instance().ShowTuituUI();
             m_bTuituOpen = false;

@@ -193,6 +193,10 @@ public class Game : MonoBehaviour
         {
             MessageHelper.Broadcast<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, FadeBlackCtrl.FadeOP.FS_DARK_TO_NORMAL);
         }
+        if (Singleton<SYSSceneHelp>.Instance().IsInCityScene((int)eLevel))
+        {
+            Singleton<UIManager>.Instance().ShowMainUI();
+        }
     }
 
     /// <summary>
@@ -294,6 +298,7 @@ public class Game : MonoBehaviour
         Singleton<SYSChallengeSystem>.Instance().Update();
         Singleton<SYSActivitySystem>.Instance().Update();
         Singleton<SYSBattleSystem>.Instance().Update();
+        Singleton<SYSTaskSystem>.Instance().Update();
         // The remote players' view changes are applied once a second, not every frame.
         m_fRemotePlayerTick += Time.deltaTime;
         if (m_fRemotePlayerTick >= 1.0f)
@@ -318,15 +323,42 @@ public class Game : MonoBehaviour
     }
 
     /// <summary>
-    /// The player's data has come after a login: a player without a character goes on to create
-    /// one.
+    /// The player's data has come after a login: the reconnect screen closes, a player without a
+    /// character goes on to create one, one with a character enters the city.
     /// </summary>
     public void OnLoginSuccessed()
     {
         Singleton<SYSLogin>.Instance().NeedToLogin = false;
+        DisconnectLevel kDisconnect = FindObjectOfType<DisconnectLevel>();
+        if (kDisconnect != null)
+        {
+            Destroy(kDisconnect.gameObject);
+        }
         if (PlayerData.Instance().GetCharAvatarID() == SanguoDef.INVALID_CHARID)
         {
             LoadScene(ELevel.LVL_CharCreate);
+        }
+        else
+        {
+            StartCoroutine(_EnterCity());
+        }
+    }
+
+    /// <summary>
+    /// Once the player's data is complete, from the login or character creation scene: the last
+    /// city map kept.
+    /// </summary>
+    private IEnumerator _EnterCity()
+    {
+        while (!PlayerData.Instance().PlayerdataInitFinish())
+        {
+            yield return null;
+        }
+        int iMap = Singleton<GameGlobalData>.Instance().GetLastCityMapID();
+        if (!m_bLoadingScene && !Singleton<SYSSceneHelp>.Instance().IsInGameScene((int)m_eCurScene))
+        {
+            // No city map kept yet (a first login) and the code names none: the first city map, level 2.
+            LoadScene(Singleton<SYSSceneHelp>.Instance().IsInCityScene(iMap) ? (ELevel)iMap : (ELevel)2);
         }
     }
 }

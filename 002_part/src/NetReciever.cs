@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Reads the server's frames on the frame loop and hands each to MessageDispatcher. A dropped
-/// connection goes to Game.Disconnect and the disconnection notice.
+/// connection goes to Game.Disconnect, the disconnection notice and the reconnect screen.
 /// </summary>
 public class NetReciever
 {
@@ -89,5 +89,10 @@ public class NetReciever
         m_iLength = 0;
         Game.Instance().Disconnect();
         SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.UI_DISCONNECTION_Text);
+        if (UnityEngine.Object.FindObjectOfType<DisconnectLevel>() == null)
+        {
+            // No prefab is named for the reconnect screen: its texts' UI_DISCONNECTION in the other screens' UI/..._Prefab form.
+            ResourceMgr.LoadUIResources("UI/UI_DISCONNECTION_Prefab");
+        }
     }
 }
