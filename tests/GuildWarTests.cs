@@ -264,7 +264,8 @@ public class GuildWarTests : IDisposable
         UIMessageBoxConfirm kBox = UnityEngine.Object.FindObjectOfType<UIMessageBoxConfirm>();
         UICamera.Notify(kBox.m_confirmBtn, "OnClick", null);
 
-        Assert.True(EngineHost.RunUntil(() => War.m_bFighting, 200));
+        // the record is fetched in the background
+        Assert.True(EngineHost.RunUntil(() => { System.Threading.Thread.Sleep(2); return War.m_bFighting; }, 1000));
         Assert.Equal("r-77", Singleton<SYSBattleSystem>.Instance().m_kBattleData.id);
         Assert.Equal(8, Singleton<SYSBattleSystem>.Instance().m_kBattleData.runmode);
     }

@@ -373,6 +373,8 @@ public class SdkTests : IDisposable
         UILoginReciever kLogin = Object.FindObjectOfType<UILoginReciever>();
         UIServerList kList = kLogin.m_kServerSelect;
         new SdkCallback().OnSdkLoginResult("{\"code\":0,\"data\":\"{\\\"uid\\\":\\\"u7\\\",\\\"sid\\\":\\\"s7\\\"}\"}");
+        // the channel's server list is fetched in the background: wait for its states
+        Assert.True(Wait(() => SYSServerSystem.Instance().GetServerState().ContainsValue((int)ServiceState.Maintance)));
         EngineHost.RunFrames(2);
 
         Func<string, UIServerItem> Tile = strID => Array.Find(kList.m_kServerGrid.GetComponentsInChildren<UIServerItem>(), t => t.GetServerId() == strID);
