@@ -124,6 +124,7 @@ public class AttackTargetMgr
                 kTarget = Vector3.zero;
                 return false;
             }
+            m_kTarget[nSelTarget].Add(nUnitAttacker);
             kTarget = getTargetPos(nSelTarget);
             return true;
         }
