@@ -87,10 +87,12 @@ public class BattleStateFighting : FSMState
     /// </summary>
     public override void Enter()
     {
-        // These listeners are removed in OnDestroy, not in Exit.
+        // These listeners are removed in OnDestroy, once the battle is left: the end conversation
+        // still pauses the warriors through MN_BattlePause.
         MessageHelper.AddListener<bool>(MessageName.MN_BattlePause, OnMsgBattlePause);
         MessageHelper.AddListener<int>(MessageName.MN_RequestSkillCast, OnMSGRequestCastSkill);
         MessageHelper.AddListener(MessageName.MN_BattlePKFinish, OnPKFinished);
+        MessageHelper.AddListener(MessageName.MN_ExitBattlefield, OnDestroy);
 
 
         //-------------------------------
@@ -117,6 +119,7 @@ public class BattleStateFighting : FSMState
         MessageHelper.RemoveListener<bool>(MessageName.MN_BattlePause, OnMsgBattlePause);
         MessageHelper.RemoveListener<int>(MessageName.MN_RequestSkillCast, OnMSGRequestCastSkill);
         MessageHelper.RemoveListener(MessageName.MN_BattlePKFinish, OnPKFinished);
+        MessageHelper.RemoveListener(MessageName.MN_ExitBattlefield, OnDestroy);
     }
 
     /// <summary>
@@ -835,13 +838,13 @@ public class BattleStateFighting : FSMState
     /// <param name="kAction">K action.</param>
     private bool setDead(SCBattleResult.Action kAction)
     {
-        // Death is applied before the null check on the same unit.
-        GetBattlefield().GetWarriors().GetWarriorByGlobalID(kAction.warriorID).SetAllDeath();
         Warrior caster = GetBattlefield().GetWarriors().GetWarriorByGlobalID(kAction.warriorID);
         if (caster == null)
         {
             return false;
         }
+        // Death is applied after the null check on the same unit.
+        caster.SetAllDeath();
 
         // Military types above MT_Carriage play a destroy effect instead of the death
         // presentation. They return false so playback is not paused.
@@ -1007,7 +1010,9 @@ public class BattleStateFighting : FSMState
         for (int i = 0, icnt = kAction.targetWarriors.Count; i < icnt; ++i)
         {
             triggers.Add(kAction.targetWarriors[i].targetID);
-            GetBattlefield().GetWarriors().GetWarriorByGlobalID(kAction.targetWarriors[i].targetID).PlayTrapEffect();
+            Warrior kTrapTarget = GetBattlefield().GetWarriors().GetWarriorByGlobalID(kAction.targetWarriors[i].targetID);
+            if (kTrapTarget != null)
+                kTrapTarget.PlayTrapEffect();
             _RunEquipTrigger(nEquipID, (ETrapEffect)nType, vPos, kAction.targetWarriors[i]);
         }
 
@@ -1154,6 +1159,8 @@ public class BattleStateFighting : FSMState
         Warrior warrior = GetBattlefield().GetWarriors().GetWarriorByGlobalID(detail.targetID);
         if (warrior == null)
         {
+            if (type == ETrapEffect.TE_Trap_Create)
+                _RunEquipCreate(equipID, pos, detail);
             return;
         }
 
@@ -1262,18 +1269,21 @@ public class BattleStateFighting : FSMState
             return;
 
         // Advancing a round here must not disturb the normal playback clock or a skill request the
-        // player has already queued. Both are cached and restored after the forced step.
+        // player has already queued. Both are cached and restored after the forced step, unless
+        // that step already sent the request.
         float fCacheTime = m_fFrameTimeAccumulate;
         int nCacheCasterID = m_nRedSkillCaster;
         // -1 is passed as the caster because a duel result does not carry the player's pending
-        // skill request. That request is restored afterwards and sent with the next normal round.
+        // skill request. If still unsent, that request is restored and sent with the next normal
+        // round.
         LogicDllInterface.GoNextRound(-1);
         Singleton<SYSBattleSystem>.Instance().RecieveBattleResult();
         // A delta of 100 puts the accumulator far above FIXED_FRAME_TIME, so the post-duel frame
         // is processed immediately instead of waiting for the next 0.2 s tick.
         updateBattleRound(100);     // 设置100秒，即1秒将pk后续流程执行完毕
 
-        m_nRedSkillCaster = nCacheCasterID;
+        if (m_nRedSkillCaster != -1)
+            m_nRedSkillCaster = nCacheCasterID;
         m_fFrameTimeAccumulate = fCacheTime;
     }
 
