@@ -245,7 +245,8 @@ public class Battlefield : MonoBehaviour
 
         Destroy(m_kUIPHBarMgr);
         this.m_kUIPHBarMgr = null;
-        Destroy(m_kUIBattlefield.gameObject);
+        if (m_kUIBattlefield != null)
+            Destroy(m_kUIBattlefield.gameObject);
         this.m_kUIBattlefield = null;
         Destroy(m_kEffectBattleStart);
         this.m_kEffectBattleStart = null;
@@ -295,8 +296,8 @@ public class Battlefield : MonoBehaviour
     }
     public void CloseBattleMainUI()
     {
-        // This destroys the UIBattlefield component and not its GameObject.
-        Destroy(this.m_kUIBattlefield);
+        // This destroys the UIBattlefield GameObject together with its component.
+        Destroy(this.m_kUIBattlefield.gameObject);
         this.m_kUIBattlefield = null; 
     }
 
