@@ -129,9 +129,9 @@ public class CP_FxBinder : MonoBehaviour
             default:
                 return Vector3.zero;
         }
-        // Vector3.RotateTowards takes its angle in radians. It starts from the target's backward
-        // vector, and a magnitude delta of 0 keeps the result at unit length.
-        vTarget = Vector3.RotateTowards(m_kTrans.forward * -1, m_kTrans.forward, t, 0f);
+        // t is in degrees and turns the target's backward vector about the target's up axis,
+        // which keeps the result at unit length.
+        vTarget = Quaternion.AngleAxis(t, m_kTrans.up) * (m_kTrans.forward * -1);
         return vTarget; 
     }
 
@@ -142,9 +142,9 @@ public class CP_FxBinder : MonoBehaviour
             return;
 
         transform.rotation = Quaternion.Euler(m_kTrans.rotation.eulerAngles + getDirection(m_eDir));
-        // The position is the target's localPosition plus that direction times m_fDistance; for
+        // The position is the target's world position plus that direction times m_fDistance; for
         // example, a distance of 2 places the effect two units along it.
-        transform.position = m_kTrans.localPosition + getRelativePos(m_ePos, m_kTrans.forward) * m_fDistance;
+        transform.position = m_kTrans.position + getRelativePos(m_ePos, m_kTrans.forward) * m_fDistance;
     }
 
 
