@@ -11,7 +11,7 @@ public class CP_LabelFiller : MonoBehaviour
     {
         // When no labels are assigned in the inspector, the active UILabels among the children are
         // used, in hierarchy order.
-        if (m_kLabels == null)
+        if (m_kLabels == null || m_kLabels.Length == 0)
             m_kLabels = gameObject.GetComponentsInChildren<UILabel>();
     }
 
