@@ -150,22 +150,22 @@ public class CSVAccreditEventPos
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAccreditEventPos",i));
                 }
-                // float.Parse uses the current culture, so the decimal separator in the file must
-                // match the device culture. For example, "1.5" fails to parse under a
+                // float.Parse uses the invariant culture, so the file must use a dot as the decimal
+                // separator whatever the device culture. For example, "1.5" parses the same under a
                 // comma-decimal culture.
-                kItem.fPosX =  float.Parse(strArray[2]);
+                kItem.fPosX =  float.Parse(strArray[2], System.Globalization.CultureInfo.InvariantCulture);
                 
                 if(3 >= strArray.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAccreditEventPos",i));
                 }
-                kItem.fPosY =  float.Parse(strArray[3]);
+                kItem.fPosY =  float.Parse(strArray[3], System.Globalization.CultureInfo.InvariantCulture);
                 
                 if(4 >= strArray.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAccreditEventPos",i));
                 }
-                kItem.fPosZ =  float.Parse(strArray[4]);
+                kItem.fPosZ =  float.Parse(strArray[4], System.Globalization.CultureInfo.InvariantCulture);
                 
                 if (m_kItems.ContainsKey(kItem.id) == true)
                 {
