@@ -3,6 +3,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using Entry=CSVAdventureBigConfig.Item;
 public class CSVAdventureBigConfig
 {
@@ -163,19 +164,19 @@ public class CSVAdventureBigConfig
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventureBigConfig", nCurrentLine));
                 }
-                // float.Parse uses the current culture, so the decimal separator the cell needs
-                // depends on the device locale. A bad value throws and ends the load.
-                kItem.fNotNom = float.Parse(strArr[1]);
+                // float.Parse uses the invariant culture, so the cell needs a dot as the decimal
+                // separator on any device locale. A bad value throws and ends the load.
+                kItem.fNotNom = float.Parse(strArr[1], CultureInfo.InvariantCulture);
                 if (2 >= strArr.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureBigConfig", nCurrentLine));
                 }
-                kItem.fNomNotReward = float.Parse(strArr[2]);
+                kItem.fNomNotReward = float.Parse(strArr[2], CultureInfo.InvariantCulture);
                 if (3 >= strArr.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureBigConfig", nCurrentLine));
                 }
-                kItem.fReward = float.Parse(strArr[3]);
+                kItem.fReward = float.Parse(strArr[3], CultureInfo.InvariantCulture);
                 if (4 >= strArr.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventureBigConfig", nCurrentLine));
