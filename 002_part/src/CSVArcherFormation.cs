@@ -150,14 +150,14 @@ public class CSVArcherFormation
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArcherFormation", currentLine));
 				}
-                // float.Parse follows the current thread culture. Under a culture that uses a
-                // comma as the decimal separator, "1.5" does not parse as 1.5.
-                item.fX = float.Parse(kColumnItems[1]);
+                // Parsed with the invariant culture, so "1.5" reads as 1.5 whatever the
+                // current thread culture uses as its decimal separator.
+                item.fX = float.Parse(kColumnItems[1], System.Globalization.CultureInfo.InvariantCulture);
 				if ( 2 >= kColumnItems.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVArcherFormation", currentLine));
 				}
-                item.fZ = float.Parse(kColumnItems[2]);
+                item.fZ = float.Parse(kColumnItems[2], System.Globalization.CultureInfo.InvariantCulture);
 
 
                 if (m_kItems.ContainsKey(item.id))
