@@ -166,18 +166,18 @@ public class CSVAreaPath
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAreaPath", currentLine));
 				}
-                // The three coordinates are parsed with the current culture's decimal separator.
-                item.fX = float.Parse(kColumnItems[3]);
+                // The three coordinates are parsed with the invariant culture's decimal separator.
+                item.fX = float.Parse(kColumnItems[3], System.Globalization.CultureInfo.InvariantCulture);
 				if ( 4 >= kColumnItems.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAreaPath", currentLine));
 				}
-                item.fY = float.Parse(kColumnItems[4]);
+                item.fY = float.Parse(kColumnItems[4], System.Globalization.CultureInfo.InvariantCulture);
 				if ( 5 >= kColumnItems.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAreaPath", currentLine));
 				}
-                item.fZ = float.Parse(kColumnItems[5]);
+                item.fZ = float.Parse(kColumnItems[5], System.Globalization.CultureInfo.InvariantCulture);
 				if ( 6 >= kColumnItems.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAreaPath", currentLine));
