@@ -1,5 +1,6 @@
 using System.Text;
 using System.IO;
+using System.Globalization;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
@@ -174,7 +175,7 @@ public class CSVBattleWeather
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBattleWeather", iRow));
                 }
                 // Convert.ToInt32 and float.Parse throw on empty or non-numeric text and on values
-                // out of range. float.Parse also follows the current culture's decimal separator.
+                // out of range. float.Parse uses the invariant culture's decimal separator.
                 temp.id = System.Convert.ToInt32(fields[0]);
                 if( 1 >= fields.Length)
                 {
@@ -190,102 +191,102 @@ public class CSVBattleWeather
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fCure = float.Parse(fields[3]);
+                temp.fCure = float.Parse(fields[3], CultureInfo.InvariantCulture);
                 if( 4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fPhysics = float.Parse(fields[4]);
+                temp.fPhysics = float.Parse(fields[4], CultureInfo.InvariantCulture);
                 if( 5 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fHand2Hand = float.Parse(fields[5]);
+                temp.fHand2Hand = float.Parse(fields[5], CultureInfo.InvariantCulture);
                 if( 6 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fTuji = float.Parse(fields[6]);
+                temp.fTuji = float.Parse(fields[6], CultureInfo.InvariantCulture);
                 if( 7 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fYingji = float.Parse(fields[7]);
+                temp.fYingji = float.Parse(fields[7], CultureInfo.InvariantCulture);
                 if( 8 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fQiangji = float.Parse(fields[8]);
+                temp.fQiangji = float.Parse(fields[8], CultureInfo.InvariantCulture);
                 if( 9 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fSheji = float.Parse(fields[9]);
+                temp.fSheji = float.Parse(fields[9], CultureInfo.InvariantCulture);
                 if( 10 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fGuanshe = float.Parse(fields[10]);
+                temp.fGuanshe = float.Parse(fields[10], CultureInfo.InvariantCulture);
                 if( 11 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fMagic = float.Parse(fields[11]);
+                temp.fMagic = float.Parse(fields[11], CultureInfo.InvariantCulture);
                 if( 12 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fSkill = float.Parse(fields[12]);
+                temp.fSkill = float.Parse(fields[12], CultureInfo.InvariantCulture);
                 if( 13 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fDot = float.Parse(fields[13]);
+                temp.fDot = float.Parse(fields[13], CultureInfo.InvariantCulture);
                 if( 14 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fFire = float.Parse(fields[14]);
+                temp.fFire = float.Parse(fields[14], CultureInfo.InvariantCulture);
                 if( 15 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fLighting = float.Parse(fields[15]);
+                temp.fLighting = float.Parse(fields[15], CultureInfo.InvariantCulture);
                 if( 16 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fIce = float.Parse(fields[16]);
+                temp.fIce = float.Parse(fields[16], CultureInfo.InvariantCulture);
                 if( 17 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fPoision = float.Parse(fields[17]);
+                temp.fPoision = float.Parse(fields[17], CultureInfo.InvariantCulture);
                 if( 18 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fDantiao = float.Parse(fields[18]);
+                temp.fDantiao = float.Parse(fields[18], CultureInfo.InvariantCulture);
                 if( 19 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fSpeed = float.Parse(fields[19]);
+                temp.fSpeed = float.Parse(fields[19], CultureInfo.InvariantCulture);
                 if( 20 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fForce = float.Parse(fields[20]);
+                temp.fForce = float.Parse(fields[20], CultureInfo.InvariantCulture);
                 if( 21 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fIntelligent = float.Parse(fields[21]);
+                temp.fIntelligent = float.Parse(fields[21], CultureInfo.InvariantCulture);
                 if( 22 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVBattleWeather", iRow));
                 }
-                temp.fTroops = float.Parse(fields[22]);
+                temp.fTroops = float.Parse(fields[22], CultureInfo.InvariantCulture);
                 if( 23 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVBattleWeather", iRow));
