@@ -151,22 +151,22 @@ public class CSVBattlefield
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattlefield", iRow));
                 }
-                temp.fBuzhenLeftTopX = float.Parse(fields[1]);
+                temp.fBuzhenLeftTopX = float.Parse(fields[1], System.Globalization.CultureInfo.InvariantCulture);
                 if( 2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattlefield", iRow));
                 }
-                temp.fBuzhenLeftTopY = float.Parse(fields[2]);
+                temp.fBuzhenLeftTopY = float.Parse(fields[2], System.Globalization.CultureInfo.InvariantCulture);
                 if( 3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattlefield", iRow));
                 }
-                temp.fWidth = float.Parse(fields[3]);
+                temp.fWidth = float.Parse(fields[3], System.Globalization.CultureInfo.InvariantCulture);
                 if( 4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattlefield", iRow));
                 }
-                temp.fHeight = float.Parse(fields[4]);
+                temp.fHeight = float.Parse(fields[4], System.Globalization.CultureInfo.InvariantCulture);
 
 
                 // 检查Id是否重复
