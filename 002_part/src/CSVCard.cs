@@ -375,9 +375,9 @@ public class CSVCard
                 {
                     Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVCard", nLine));
                 }
-                // float.Parse uses the current culture, so the decimal separator in the file has
-                // to match the device's culture.
-                kTmp.fCoopBonus1 = float.Parse(arrSeg[29]);
+                // float.Parse uses the invariant culture, so the file's decimal separator does not
+                // depend on the device's culture.
+                kTmp.fCoopBonus1 = float.Parse(arrSeg[29], System.Globalization.CultureInfo.InvariantCulture);
                 if (30 >= arrSeg.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVCard", nLine));
@@ -392,7 +392,7 @@ public class CSVCard
                 {
                     Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVCard", nLine));
                 }
-                kTmp.fCoopBonus2 = float.Parse(arrSeg[32]);
+                kTmp.fCoopBonus2 = float.Parse(arrSeg[32], System.Globalization.CultureInfo.InvariantCulture);
                 if (33 >= arrSeg.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVCard", nLine));
@@ -407,7 +407,7 @@ public class CSVCard
                 {
                     Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVCard", nLine));
                 }
-                kTmp.fCoopBonus3 = float.Parse(arrSeg[35]);
+                kTmp.fCoopBonus3 = float.Parse(arrSeg[35], System.Globalization.CultureInfo.InvariantCulture);
                 if (36 >= arrSeg.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVCard", nLine));
@@ -422,7 +422,7 @@ public class CSVCard
                 {
                     Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVCard", nLine));
                 }
-                kTmp.fCoopBonus4 = float.Parse(arrSeg[38]);
+                kTmp.fCoopBonus4 = float.Parse(arrSeg[38], System.Globalization.CultureInfo.InvariantCulture);
                 if (39 >= arrSeg.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVCard", nLine));
@@ -437,7 +437,7 @@ public class CSVCard
                 {
                     Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVCard", nLine));
                 }
-                kTmp.fCoopBonus5 = float.Parse(arrSeg[41]);
+                kTmp.fCoopBonus5 = float.Parse(arrSeg[41], System.Globalization.CultureInfo.InvariantCulture);
                 if (42 >= arrSeg.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVCard", nLine));
@@ -452,7 +452,7 @@ public class CSVCard
                 {
                     Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVCard", nLine));
                 }
-                kTmp.fCoopBonus6 = float.Parse(arrSeg[44]);
+                kTmp.fCoopBonus6 = float.Parse(arrSeg[44], System.Globalization.CultureInfo.InvariantCulture);
                 if (45 >= arrSeg.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 46 in Line {0} CSVCard", nLine));
@@ -877,7 +877,7 @@ public class CSVCard
     }
     /// <summary>
     /// For an unknown id, the bonus accessors give 0.0f and false. Otherwise the value is as parsed
-    /// by float.Parse under the culture in use at load time.
+    /// by float.Parse under the invariant culture at load time.
     /// </summary>
     public bool GetCoopBonus1(int csvid, out float fValue)
     {
