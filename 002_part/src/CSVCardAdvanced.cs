@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -128,9 +129,9 @@ public class CSVCardAdvanced
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanced", num2));
 				}
-				// Single.Parse and Convert.ToInt32 use the current culture, so the decimal
-				// separator depends on the device locale. An empty cell throws.
-				item.fOAbility = Single.Parse(array[4]);
+				// Single.Parse uses the invariant culture, so the decimal separator is a dot
+				// on every device locale. An empty cell throws.
+				item.fOAbility = Single.Parse(array[4], CultureInfo.InvariantCulture);
 				if (5 >= array.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanced", num2));
@@ -140,7 +141,7 @@ public class CSVCardAdvanced
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanced", num2));
 				}
-				item.fVAbility = Single.Parse(array[6]);
+				item.fVAbility = Single.Parse(array[6], CultureInfo.InvariantCulture);
 				if (7 >= array.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanced", num2));
@@ -150,7 +151,7 @@ public class CSVCardAdvanced
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardAdvanced", num2));
 				}
-				item.fBAbility = Single.Parse(array[8]);
+				item.fBAbility = Single.Parse(array[8], CultureInfo.InvariantCulture);
 				if (9 >= array.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCardAdvanced", num2));
@@ -160,7 +161,7 @@ public class CSVCardAdvanced
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardAdvanced", num2));
 				}
-				item.fGAbility = Single.Parse(array[10]);
+				item.fGAbility = Single.Parse(array[10], CultureInfo.InvariantCulture);
 				if (11 >= array.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCardAdvanced", num2));
