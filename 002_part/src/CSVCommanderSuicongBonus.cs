@@ -143,9 +143,9 @@ public class CSVCommanderSuicongBonus
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCommanderSuicongBonus", nLine));
                 }
-                // float.Parse uses the current culture, so a decimal point may be read differently
-                // where the comma is the separator; bad text throws and ends the load.
-                kItem.fBonus = float.Parse(atr[1]);
+                // float.Parse uses the invariant culture, so a decimal point is read the same on
+                // every device; bad text throws and ends the load.
+                kItem.fBonus = float.Parse(atr[1], System.Globalization.CultureInfo.InvariantCulture);
                 // A duplicate id is logged, then Add throws, so loading stops at that row.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
