@@ -138,79 +138,79 @@ public class CSVDamageFormula
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVDamageFormula", currentLine));
 				}
-				// Convert.ToInt32 and float.Parse use the current culture. Malformed or empty
-				// cells throw, which ends the load with the rows read so far kept.
+				// Convert.ToInt32 uses the current culture and float.Parse the invariant one.
+				// Malformed or empty cells throw, ending the load with the rows read so far kept.
 				item.id = System.Convert.ToInt32(columns[0]);
 				if (1 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fDefForceCoef = float.Parse(columns[1]);
+					item.fDefForceCoef = float.Parse(columns[1], System.Globalization.CultureInfo.InvariantCulture);
 				if (2 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fHPTroopsCoef = float.Parse(columns[2]);
+					item.fHPTroopsCoef = float.Parse(columns[2], System.Globalization.CultureInfo.InvariantCulture);
 				if (3 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fHand2HandRadius = float.Parse(columns[3]);
+					item.fHand2HandRadius = float.Parse(columns[3], System.Globalization.CultureInfo.InvariantCulture);
 				if (4 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fArcherShootRadius = float.Parse(columns[4]);
+					item.fArcherShootRadius = float.Parse(columns[4], System.Globalization.CultureInfo.InvariantCulture);
 				if (5 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fArcherShootRadiusLong = float.Parse(columns[5]);
+					item.fArcherShootRadiusLong = float.Parse(columns[5], System.Globalization.CultureInfo.InvariantCulture);
 				if (6 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fSkillRadius = float.Parse(columns[6]);
+					item.fSkillRadius = float.Parse(columns[6], System.Globalization.CultureInfo.InvariantCulture);
 				if (7 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fMoralIncrease = float.Parse(columns[7]);
+					item.fMoralIncrease = float.Parse(columns[7], System.Globalization.CultureInfo.InvariantCulture);
 				if (8 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fQiangjianRadius = float.Parse(columns[8]);
+					item.fQiangjianRadius = float.Parse(columns[8], System.Globalization.CultureInfo.InvariantCulture);
 				if (9 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fIntelBaseLevelParam1 = float.Parse(columns[9]);
+					item.fIntelBaseLevelParam1 = float.Parse(columns[9], System.Globalization.CultureInfo.InvariantCulture);
 				if (10 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fIntelBaseLevelParam2 = float.Parse(columns[10]);
+					item.fIntelBaseLevelParam2 = float.Parse(columns[10], System.Globalization.CultureInfo.InvariantCulture);
 				if (11 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fIntelBaseLevelParam3 = float.Parse(columns[11]);
+					item.fIntelBaseLevelParam3 = float.Parse(columns[11], System.Globalization.CultureInfo.InvariantCulture);
 				if (12 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fIntelSkillRatio = float.Parse(columns[12]);
+					item.fIntelSkillRatio = float.Parse(columns[12], System.Globalization.CultureInfo.InvariantCulture);
 				if (13 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fSputterRadius = float.Parse(columns[13]);
+					item.fSputterRadius = float.Parse(columns[13], System.Globalization.CultureInfo.InvariantCulture);
 				if (14 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVDamageFormula", currentLine));
 				}
-					item.fRealDamageCeof = float.Parse(columns[14]);
+					item.fRealDamageCeof = float.Parse(columns[14], System.Globalization.CultureInfo.InvariantCulture);
 				// A duplicate id is logged, and then Add throws. The load stops at that row and
 				// keeps the earlier rows.
 				if (m_kItems.ContainsKey(item.id))
