@@ -3,6 +3,7 @@ using System.IO;
 using UnityEngine;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 /// <summary>
@@ -291,9 +292,9 @@ public class CSVEquipmentEffect
         {
          UnityEngine.Debug.LogError( string.Format("Column is less than 16 in Line {0} CSVEquipmentEffect", lineNo ) );
         }
-        // float.Parse follows the current culture's number format, so "1.5" needs a culture that
-        // uses '.' as its decimal separator.
-        item.fTrigRange = float.Parse(sArray[ 15 ]);
+        // float.Parse is given the invariant culture, so "1.5" reads the same whatever the
+        // device's decimal separator is.
+        item.fTrigRange = float.Parse(sArray[ 15 ], CultureInfo.InvariantCulture);
 
         if (16 >= sArray.Length)
         {
@@ -323,7 +324,7 @@ public class CSVEquipmentEffect
         {
          UnityEngine.Debug.LogError( string.Format("Column is less than 21 in Line {0} CSVEquipmentEffect", lineNo ) );
         }
-        item.fEffectRange = float.Parse(sArray[ 20 ]);
+        item.fEffectRange = float.Parse(sArray[ 20 ], CultureInfo.InvariantCulture);
 
         if (21 >= sArray.Length)
         {
@@ -349,7 +350,7 @@ public class CSVEquipmentEffect
         {
          UnityEngine.Debug.LogError( string.Format("Column is less than 25 in Line {0} CSVEquipmentEffect", lineNo ) );
         }
-        item.fEffect1 = float.Parse(sArray[ 24 ]);
+        item.fEffect1 = float.Parse(sArray[ 24 ], CultureInfo.InvariantCulture);
 
         if (25 >= sArray.Length)
         {
@@ -373,7 +374,7 @@ public class CSVEquipmentEffect
         {
          UnityEngine.Debug.LogError( string.Format("Column is less than 29 in Line {0} CSVEquipmentEffect", lineNo ) );
         }
-        item.fEffect2 = float.Parse(sArray[ 28 ]);
+        item.fEffect2 = float.Parse(sArray[ 28 ], CultureInfo.InvariantCulture);
 
         if (29 >= sArray.Length)
         {
@@ -397,7 +398,7 @@ public class CSVEquipmentEffect
         {
          UnityEngine.Debug.LogError( string.Format("Column is less than 33 in Line {0} CSVEquipmentEffect", lineNo ) );
         }
-        item.fEffect3 = float.Parse(sArray[ 32 ]);
+        item.fEffect3 = float.Parse(sArray[ 32 ], CultureInfo.InvariantCulture);
 
         if (33 >= sArray.Length)
         {
@@ -421,7 +422,7 @@ public class CSVEquipmentEffect
         {
          UnityEngine.Debug.LogError( string.Format("Column is less than 37 in Line {0} CSVEquipmentEffect", lineNo ) );
         }
-        item.fEffect4 = float.Parse(sArray[ 36 ]);
+        item.fEffect4 = float.Parse(sArray[ 36 ], CultureInfo.InvariantCulture);
 
         // A repeated id is logged here, and then Add throws ArgumentException. The catch ends
         // loading, keeping the rows already added and the first row that used the id.
