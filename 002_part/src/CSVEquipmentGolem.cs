@@ -181,8 +181,8 @@ public class CSVEquipmentGolem
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVEquipmentGolem", i));
                 }
-				// Single.Parse uses the current culture's decimal separator.
-				kItem.fAttackHeight = System.Single.Parse(line[11]); 
+				// Single.Parse uses the invariant culture's decimal separator.
+				kItem.fAttackHeight = System.Single.Parse(line[11], System.Globalization.CultureInfo.InvariantCulture); 
 				// Dictionary.Add throws on a duplicate key, so after this log the catch stops the
 				// load at this row.
 				if (m_kItems.ContainsKey(kItem.id))//在此修改关键字
