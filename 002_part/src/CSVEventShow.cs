@@ -161,9 +161,9 @@ public class CSVEventShow
                 _item.strSoundPath = splitedArray[6].Trim();
                 
                 if (7 >= splitedArray.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVEventShow", lineNumber)); }
-                // float.Parse follows the current culture, so the decimal separator in the file
-                // must match it.
-                _item.fSoundDelay = float.Parse(splitedArray[7]);
+                // float.Parse uses the invariant culture here, so the decimal separator does not
+                // depend on the device locale.
+                _item.fSoundDelay = float.Parse(splitedArray[7], System.Globalization.CultureInfo.InvariantCulture);
                 
                 if (8 >= splitedArray.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVEventShow", lineNumber)); }
                 _item.strDesc = splitedArray[8].Trim();
