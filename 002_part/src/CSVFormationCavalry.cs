@@ -144,13 +144,13 @@ public class CSVFormationCavalry
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVFormationCavalry", iTableLine));
                 }
-                kItem.fX = float.Parse(splitParams[1]);
+                kItem.fX = float.Parse(splitParams[1], System.Globalization.CultureInfo.InvariantCulture);
                 //Z( float )
                 if (2 >= splitParams.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVFormationCavalry", iTableLine));
                 }
-                kItem.fZ = float.Parse(splitParams[2]);
+                kItem.fZ = float.Parse(splitParams[2], System.Globalization.CultureInfo.InvariantCulture);
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVFormationCavalry, line {1}", kItem.id, iTableLine));
