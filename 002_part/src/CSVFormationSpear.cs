@@ -145,13 +145,13 @@ public class CSVFormationSpear
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVFormationSpear", iTableLine));
                 }
-                kItem.fX = float.Parse(splitParams[1]);
+                kItem.fX = float.Parse(splitParams[1], System.Globalization.CultureInfo.InvariantCulture);
                 //Z( float )
                 if (2 >= splitParams.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVFormationSpear", iTableLine));
                 }
-                kItem.fZ = float.Parse(splitParams[2]);
+                kItem.fZ = float.Parse(splitParams[2], System.Globalization.CultureInfo.InvariantCulture);
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVFormationSpear, line {1}", kItem.id, iTableLine));
