@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -419,9 +420,9 @@ public class CSVLevel
                 {
                     Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVLevel", iLineNum));
                 }
-                // This is the only column parsed as float. float.Parse uses the current culture's
-                // number format.
-                instance.fItemPro = float.Parse(att[37]);
+                // This is the only column parsed as float. float.Parse uses the invariant
+                // culture's number format.
+                instance.fItemPro = float.Parse(att[37], CultureInfo.InvariantCulture);
 
                 if (38 >= att.Length)
                 {
