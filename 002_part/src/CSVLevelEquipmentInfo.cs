@@ -152,14 +152,14 @@ public class CSVLevelEquipmentInfo
             {
             	Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVLevelEquipmentInfo", nCurrentLine));
             }
-            // float.Parse uses the current culture, so the decimal separator in the file has to
-            // match it.
-            kItem.fPosX = float.Parse(sArray[3]);
+            // float.Parse uses the invariant culture, so the file uses a dot as the decimal
+            // separator.
+            kItem.fPosX = float.Parse(sArray[3], System.Globalization.CultureInfo.InvariantCulture);
             if(4>= sArray.Length)
             {
             	Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVLevelEquipmentInfo", nCurrentLine));
             }
-            kItem.fPosY = float.Parse(sArray[4]);
+            kItem.fPosY = float.Parse(sArray[4], System.Globalization.CultureInfo.InvariantCulture);
             if(5>= sArray.Length)
             {
             	Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVLevelEquipmentInfo", nCurrentLine));
