@@ -1,5 +1,6 @@
 using System.Text;
 using System.IO;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -160,10 +161,10 @@ public class CSVMagicWeaponConf
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponConf", iLineNum));
                 }
 
-                // Double.Parse reads with the current culture's number format. Text it cannot
+                // Double.Parse reads with the invariant culture's number format. Text it cannot
                 // parse throws and ends the load.
                 kItem.fUpgradeCostSoul = System.Double.Parse(oSplits[
-3]);
+3], CultureInfo.InvariantCulture);
 
                 if (4 >= oSplits.Length)
                 {
@@ -171,7 +172,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fUpgradeCostDiamond = System.Double.Parse(oSplits[
-4]);
+4], CultureInfo.InvariantCulture);
 
                 if (5 >= oSplits.Length)
                 {
@@ -179,7 +180,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fVip0Diamond2Exp = System.Double.Parse(oSplits[
-5]);
+5], CultureInfo.InvariantCulture);
 
                 if (6 >= oSplits.Length)
                 {
@@ -187,7 +188,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fDecomposeExpRate = System.Double.Parse(oSplits[
-6]);
+6], CultureInfo.InvariantCulture);
 
                 if (7 >= oSplits.Length)
                 {
@@ -195,7 +196,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fDecompseBloodRate = System.Double.Parse(oSplits[
-7]);
+7], CultureInfo.InvariantCulture);
 
                 if (8 >= oSplits.Length)
                 {
@@ -203,7 +204,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fDecomposeMaterialRate = System.Double.Parse(oSplits[
-8]);
+8], CultureInfo.InvariantCulture);
 
                 if (9 >= oSplits.Length)
                 {
