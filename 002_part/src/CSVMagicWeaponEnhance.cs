@@ -175,11 +175,12 @@ public class CSVMagicWeaponEnhance
 					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponEnhance", iLine)); //异常捕获
 				}
 				// Cells hold up to 3 values split by '|'. For example, "5|7" fills [0]=5 and [1]=7
-				// and leaves [2] at 0. Values after the third are ignored.
+				// and leaves [2] at 0; an empty value, as in "5||7", leaves its own slot at 0.
+				// Values after the third are ignored.
 				string[] arrKnife = astrSplit[1].Trim().Split('|');
 				for (int i = 0; i <= Max_arrKnifeIndex && i < arrKnife.Length; i++)
 				{
-					pkItem.arrKnife[i] = System.Convert.ToInt32(arrKnife[i]);
+					pkItem.arrKnife[i] = arrKnife[i].Length > 0 ? System.Convert.ToInt32(arrKnife[i]) : 0;
 				}
 
 				// arrSword Line
@@ -189,7 +190,7 @@ public class CSVMagicWeaponEnhance
 				string[] arrSword = astrSplit[2].Trim().Split('|');
 				for (int i = 0; i <= Max_arrSwordIndex && i < arrSword.Length; i++)
 				{
-					pkItem.arrSword[i] = System.Convert.ToInt32(arrSword[i]);
+					pkItem.arrSword[i] = arrSword[i].Length > 0 ? System.Convert.ToInt32(arrSword[i]) : 0;
 				}
 
 				// arrSpear Line
@@ -199,7 +200,7 @@ public class CSVMagicWeaponEnhance
 				string[] arrSpear = astrSplit[3].Trim().Split('|');
 				for (int i = 0; i <= Max_arrSpearIndex && i < arrSpear.Length; i++)
 				{
-					pkItem.arrSpear[i] = System.Convert.ToInt32(arrSpear[i]);
+					pkItem.arrSpear[i] = arrSpear[i].Length > 0 ? System.Convert.ToInt32(arrSpear[i]) : 0;
 				}
 
 				// arrBow Line
@@ -209,7 +210,7 @@ public class CSVMagicWeaponEnhance
 				string[] arrBow = astrSplit[4].Trim().Split('|');
 				for (int i = 0; i <= Max_arrBowIndex && i < arrBow.Length; i++)
 				{
-					pkItem.arrBow[i] = System.Convert.ToInt32(arrBow[i]);
+					pkItem.arrBow[i] = arrBow[i].Length > 0 ? System.Convert.ToInt32(arrBow[i]) : 0;
 				}
 
 				// arrFdFan Line
@@ -219,7 +220,7 @@ public class CSVMagicWeaponEnhance
 				string[] arrFdFan = astrSplit[5].Trim().Split('|');
 				for (int i = 0; i <= Max_arrFdFanIndex && i < arrFdFan.Length; i++)
 				{
-					pkItem.arrFdFan[i] = System.Convert.ToInt32(arrFdFan[i]);
+					pkItem.arrFdFan[i] = arrFdFan[i].Length > 0 ? System.Convert.ToInt32(arrFdFan[i]) : 0;
 				}
 
 				// arrCommon Line
@@ -229,7 +230,7 @@ public class CSVMagicWeaponEnhance
 				string[] arrCommon = astrSplit[6].Trim().Split('|');
 				for (int i = 0; i <= Max_arrCommonIndex && i < arrCommon.Length; i++)
 				{
-					pkItem.arrCommon[i] = System.Convert.ToInt32(arrCommon[i]);
+					pkItem.arrCommon[i] = arrCommon[i].Length > 0 ? System.Convert.ToInt32(arrCommon[i]) : 0;
 				}
 
 				// nCostCardSoul Line
@@ -248,9 +249,9 @@ public class CSVMagicWeaponEnhance
 				if (9 >= astrSplit.Length) {
 					UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVMagicWeaponEnhance", iLine)); //异常捕获
 				}
-				// float.Parse uses the current culture, so the decimal separator in the data must
-				// match it.
-				pkItem.fRate = float.Parse(astrSplit[9]);
+				// float.Parse uses the invariant culture, so the data uses '.' as the decimal
+				// separator.
+				pkItem.fRate = float.Parse(astrSplit[9], System.Globalization.CultureInfo.InvariantCulture);
 
 				// nLevDown Line
 				if (10 >= astrSplit.Length) {
