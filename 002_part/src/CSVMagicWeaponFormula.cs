@@ -230,8 +230,8 @@ public class CSVMagicWeaponFormula
 				string[] arrBaseEnhance = astrSplit[10].Trim().Split('|');
 				for (int i = 0; i <= Max_arrBaseEnhanceIndex && i < arrBaseEnhance.Length; i++)
 				{
-					// float.Parse depends on the current culture's decimal separator.
-					pkItem.arrBaseEnhance[i] = float.Parse(arrBaseEnhance[i]);
+					// float.Parse uses the invariant culture's decimal separator.
+					pkItem.arrBaseEnhance[i] = float.Parse(arrBaseEnhance[i], System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				// arrPassiveIDs Line
