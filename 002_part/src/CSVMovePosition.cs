@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 
 /// <summary>
 /// Singleton table of map move points keyed by id. IsAssetPreloaded must have loaded the asset
@@ -159,24 +160,24 @@ public  class CSVMovePosition
             	{
             		Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMovePosition", line));
             	}
-            	// float.Parse uses the current culture, so a value like "1.5" depends on the
-            	// decimal separator of the running machine. It throws on text that is not a
+            	// float.Parse uses the invariant culture, so a value like "1.5" reads the same
+            	// on every machine. It throws on text that is not a
             	// number.
-            	item.fX = float.Parse(csv_title[2]);
+            	item.fX = float.Parse(csv_title[2], CultureInfo.InvariantCulture);
             	
                 // Z		
             	if (3 >= csv_title.Length)
             	{
             		Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMovePosition", line));
             	}
-            	item.fZ = float.Parse(csv_title[3]);
+            	item.fZ = float.Parse(csv_title[3], CultureInfo.InvariantCulture);
             	
                 // MaxTime		
             	if (4 >= csv_title.Length)
             	{
             		Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMovePosition", line));
             	}
-            	item.fMaxTime = float.Parse(csv_title[4]);
+            	item.fMaxTime = float.Parse(csv_title[4], CultureInfo.InvariantCulture);
             	
                 // MaxPerson		
             	if (5 >= csv_title.Length)
