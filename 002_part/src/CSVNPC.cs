@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 
@@ -168,19 +169,19 @@ public class CSVNPC
 				{
 				    UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVNPC", nLineCnt));
 				}
-				item.fX = Single.Parse(columns[3]);
+				item.fX = Single.Parse(columns[3], CultureInfo.InvariantCulture);
 
 				if (4 >= columns.Length)
 				{
 				    UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVNPC", nLineCnt));
 				}
-				item.fY = Single.Parse(columns[4]);
+				item.fY = Single.Parse(columns[4], CultureInfo.InvariantCulture);
 
 				if (5 >= columns.Length)
 				{
 				    UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVNPC", nLineCnt));
 				}
-				item.fZ = Single.Parse(columns[5]);
+				item.fZ = Single.Parse(columns[5], CultureInfo.InvariantCulture);
 
 				if (6 >= columns.Length)
 				{
