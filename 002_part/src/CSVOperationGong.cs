@@ -167,7 +167,7 @@ public class CSVOperationGong
 				}
 				// Single.Parse throws on empty or non-numeric text, which stops the load at this
 				// row.
-				item.fMoveSpeed = Single.Parse(columns[5]);
+				item.fMoveSpeed = Single.Parse(columns[5], System.Globalization.CultureInfo.InvariantCulture);
 				// Add throws on a repeated id, so parsing stops here and the first row is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
