@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Configuration table of passive skills, built once on first access to Instance() and kept by id.
@@ -192,8 +193,7 @@ public class CSVPassiveSkill
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVPassiveSkill", n));
                 }
                 // Convert.ToInt32 and float.Parse throw on empty or non-numeric cells. float.Parse
-                // uses the current culture, so a comma decimal separator locale reads "1.5"
-                // differently or fails.
+                // uses the invariant culture, so a dot is the decimal separator on every locale.
                 item.id = Convert.ToInt32(strArray[0]);
                 if (1 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVPassiveSkill", n));
@@ -240,7 +240,7 @@ public class CSVPassiveSkill
                 if (11 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fPKChanceUp = float.Parse(strArray[11]);
+                item.fPKChanceUp = float.Parse(strArray[11], CultureInfo.InvariantCulture);
                 if (12 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVPassiveSkill", n));
                 }
@@ -248,83 +248,83 @@ public class CSVPassiveSkill
                 if (13 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fResistDebuff = float.Parse(strArray[13]);
+                item.fResistDebuff = float.Parse(strArray[13], CultureInfo.InvariantCulture);
                 if (14 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fDamageToSexUp = float.Parse(strArray[14]);
+                item.fDamageToSexUp = float.Parse(strArray[14], CultureInfo.InvariantCulture);
                 if (15 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fMagicDamageUp = float.Parse(strArray[15]);
+                item.fMagicDamageUp = float.Parse(strArray[15], CultureInfo.InvariantCulture);
                 if (16 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fMagicResist = float.Parse(strArray[16]);
+                item.fMagicResist = float.Parse(strArray[16], CultureInfo.InvariantCulture);
                 if (17 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fPhysicalUp = float.Parse(strArray[17]);
+                item.fPhysicalUp = float.Parse(strArray[17], CultureInfo.InvariantCulture);
                 if (18 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fPhysicalResist = float.Parse(strArray[18]);
+                item.fPhysicalResist = float.Parse(strArray[18], CultureInfo.InvariantCulture);
                 if (19 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fPhysicalDefence = float.Parse(strArray[19]);
+                item.fPhysicalDefence = float.Parse(strArray[19], CultureInfo.InvariantCulture);
                 if (20 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fQiangResist = float.Parse(strArray[20]);
+                item.fQiangResist = float.Parse(strArray[20], CultureInfo.InvariantCulture);
                 if (21 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fQiResist = float.Parse(strArray[21]);
+                item.fQiResist = float.Parse(strArray[21], CultureInfo.InvariantCulture);
                 if (22 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fGongResist = float.Parse(strArray[22]);
+                item.fGongResist = float.Parse(strArray[22], CultureInfo.InvariantCulture);
                 if (23 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fTroopBuffs = float.Parse(strArray[23]);
+                item.fTroopBuffs = float.Parse(strArray[23], CultureInfo.InvariantCulture);
                 if (24 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fSpeed = float.Parse(strArray[24]);
+                item.fSpeed = float.Parse(strArray[24], CultureInfo.InvariantCulture);
                 if (25 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fCritChance = float.Parse(strArray[25]);
+                item.fCritChance = float.Parse(strArray[25], CultureInfo.InvariantCulture);
                 if (26 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fShieldChance = float.Parse(strArray[26]);
+                item.fShieldChance = float.Parse(strArray[26], CultureInfo.InvariantCulture);
                 if (27 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fHujia = float.Parse(strArray[27]);
+                item.fHujia = float.Parse(strArray[27], CultureInfo.InvariantCulture);
                 if (28 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fPojia = float.Parse(strArray[28]);
+                item.fPojia = float.Parse(strArray[28], CultureInfo.InvariantCulture);
                 if (29 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fKangxing = float.Parse(strArray[29]);
+                item.fKangxing = float.Parse(strArray[29], CultureInfo.InvariantCulture);
                 if (30 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fPofa = float.Parse(strArray[30]);
+                item.fPofa = float.Parse(strArray[30], CultureInfo.InvariantCulture);
                 if (31 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fTiebi = float.Parse(strArray[31]);
+                item.fTiebi = float.Parse(strArray[31], CultureInfo.InvariantCulture);
                 if (32 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVPassiveSkill", n));
                 }
-                item.fChuantou = float.Parse(strArray[32]);
+                item.fChuantou = float.Parse(strArray[32], CultureInfo.InvariantCulture);
                 if (33 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVPassiveSkill", n));
                 }
