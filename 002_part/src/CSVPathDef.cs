@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Table of paths, each a fixed set of five (x, z) points, loaded by the same scheme as the passive
@@ -136,50 +137,50 @@ public class CSVPathDef
                 if (0 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVPathDef", n));
                 }
-                // Coordinates are parsed with the current culture, so a locale that uses a comma
-                // decimal separator can fail or misread values. A failure aborts the remaining
+                // Coordinates are parsed with the invariant culture, so the device locale does not
+                // change the decimal separator. A failure aborts the remaining
                 // rows through the catch block.
                 item.id = Convert.ToInt32(strArray[0]);
                 if (1 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVPathDef", n));
                 }
-                item.fx0 = float.Parse(strArray[1]);
+                item.fx0 = float.Parse(strArray[1], CultureInfo.InvariantCulture);
                 if (2 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVPathDef", n));
                 }
-                item.fz0 = float.Parse(strArray[2]);
+                item.fz0 = float.Parse(strArray[2], CultureInfo.InvariantCulture);
                 if (3 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVPathDef", n));
                 }
-                item.fx1 = float.Parse(strArray[3]);
+                item.fx1 = float.Parse(strArray[3], CultureInfo.InvariantCulture);
                 if (4 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVPathDef", n));
                 }
-                item.fz1 = float.Parse(strArray[4]);
+                item.fz1 = float.Parse(strArray[4], CultureInfo.InvariantCulture);
                 if (5 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVPathDef", n));
                 }
-                item.fx2 = float.Parse(strArray[5]);
+                item.fx2 = float.Parse(strArray[5], CultureInfo.InvariantCulture);
                 if (6 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVPathDef", n));
                 }
-                item.fz2 = float.Parse(strArray[6]);
+                item.fz2 = float.Parse(strArray[6], CultureInfo.InvariantCulture);
                 if (7 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVPathDef", n));
                 }
-                item.fx3 = float.Parse(strArray[7]);
+                item.fx3 = float.Parse(strArray[7], CultureInfo.InvariantCulture);
                 if (8 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVPathDef", n));
                 }
-                item.fz3 = float.Parse(strArray[8]);
+                item.fz3 = float.Parse(strArray[8], CultureInfo.InvariantCulture);
                 if (9 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVPathDef", n));
                 }
-                item.fx4 = float.Parse(strArray[9]);
+                item.fx4 = float.Parse(strArray[9], CultureInfo.InvariantCulture);
                 if (10 >= strArray.Length) {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVPathDef", n));
                 }
-                item.fz4 = float.Parse(strArray[10]);
+                item.fz4 = float.Parse(strArray[10], CultureInfo.InvariantCulture);
                 // A duplicate id is logged and then Add throws, ending the load at that row.
                 if (m_kItems.ContainsKey(item.id))
                 {
