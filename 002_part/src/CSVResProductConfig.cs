@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -149,35 +150,34 @@ public class CSVResProductConfig
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVResProductConfig", j));
 				}
-				// float.Parse uses the current culture, so a value such as 1.5 parses only where
-				// '.' is the decimal separator; in a culture that uses ',' the parse fails and the
-				// load stops.
-				item.fResProductParam1 = float.Parse(array[1]);
+				// float.Parse uses the invariant culture, so a value such as 1.5 parses with '.'
+				// as the decimal separator whatever the device locale.
+				item.fResProductParam1 = float.Parse(array[1], CultureInfo.InvariantCulture);
 				if (2 >= array.Length)
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVResProductConfig", j));
 				}
-				item.fResProductParam2 = float.Parse(array[2]);
+				item.fResProductParam2 = float.Parse(array[2], CultureInfo.InvariantCulture);
 				if (3 >= array.Length)
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVResProductConfig", j));
 				}
-				item.fResProductParam3 = float.Parse(array[3]);
+				item.fResProductParam3 = float.Parse(array[3], CultureInfo.InvariantCulture);
 				if (4 >= array.Length)
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVResProductConfig", j));
 				}
-				item.fResProductBase = float.Parse(array[4]);
+				item.fResProductBase = float.Parse(array[4], CultureInfo.InvariantCulture);
 				if (5 >= array.Length)
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVResProductConfig", j));
 				}
-				item.fPlunderParam1 = float.Parse(array[5]);
+				item.fPlunderParam1 = float.Parse(array[5], CultureInfo.InvariantCulture);
 				if (6 >= array.Length)
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVResProductConfig", j));
 				}
-				item.fPlunderParam2 = float.Parse(array[6]);
+				item.fPlunderParam2 = float.Parse(array[6], CultureInfo.InvariantCulture);
 				if (7 >= array.Length)
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVResProductConfig", j));
