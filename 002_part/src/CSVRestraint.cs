@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -152,19 +153,19 @@ public class  CSVRestraint
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRestraint", nLine));
                 }
-                item.fRestraint0 = float.Parse(items[1]);
+                item.fRestraint0 = float.Parse(items[1], CultureInfo.InvariantCulture);
 
                 if (2 >= items.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRestraint", nLine));
                 }
-                item.fRestraint1 = float.Parse(items[2]);
+                item.fRestraint1 = float.Parse(items[2], CultureInfo.InvariantCulture);
 
                 if (3 >= items.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRestraint", nLine));
                 }
-                item.fRestraint2 = float.Parse(items[3]);
+                item.fRestraint2 = float.Parse(items[3], CultureInfo.InvariantCulture);
 
                 if (m_kItems.ContainsKey(item.id))
                 {
