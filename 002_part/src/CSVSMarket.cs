@@ -228,9 +228,9 @@ public class  CSVSMarket
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSMarket", nLine));
                 }
-                // float.Parse uses the current culture, so a decimal separator other than the
-                // culture's may fail to parse or may parse wrongly.
-                item.fDiscount = float.Parse(items[10]);
+                // float.Parse uses the invariant culture, so the decimal separator is always '.'
+                // whatever the device culture.
+                item.fDiscount = float.Parse(items[10], System.Globalization.CultureInfo.InvariantCulture);
 
                 if (11 >= items.Length)
                 {
