@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -202,7 +203,7 @@ public class CSVSkill
 				// in the log just before the exception leaves the loop.
 				if (0 >= fields.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSkill", nCSVLineNum));
 				// Convert.ToInt32 and float.Parse throw on empty or non-numeric text, and
-				// float.Parse follows the current culture's decimal separator. Only string fields
+				// float.Parse reads the invariant culture's decimal point. Only string fields
 				// are trimmed; numeric fields are converted as they are.
 				item.id = Convert.ToInt32(fields[0]);
 
@@ -210,7 +211,7 @@ public class CSVSkill
 				item.strName = fields[1].Trim();
 
 				if (2 >= fields.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkill", nCSVLineNum));
-				item.fNeedMoral = float.Parse(fields[2]);
+				item.fNeedMoral = float.Parse(fields[2], CultureInfo.InvariantCulture);
 
 				if (3 >= fields.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkill", nCSVLineNum));
 				item.strMainFX = fields[3].Trim();
@@ -243,22 +244,22 @@ public class CSVSkill
 				item.nMainLifeRound = Convert.ToInt32(fields[12]);
 
 				if (13 >= fields.Length) Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSkill", nCSVLineNum));
-				item.fMainSpeed = float.Parse(fields[13]);
+				item.fMainSpeed = float.Parse(fields[13], CultureInfo.InvariantCulture);
 
 				if (14 >= fields.Length) Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSkill", nCSVLineNum));
-				item.fMainBaseCureValue = float.Parse(fields[14]);
+				item.fMainBaseCureValue = float.Parse(fields[14], CultureInfo.InvariantCulture);
 
 				if (15 >= fields.Length) Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSkill", nCSVLineNum));
-				item.fMainBaseDamageValue1 = float.Parse(fields[15]);
+				item.fMainBaseDamageValue1 = float.Parse(fields[15], CultureInfo.InvariantCulture);
 
 				if (16 >= fields.Length) Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSkill", nCSVLineNum));
-				item.fMainBaseDamageValue2 = float.Parse(fields[16]);
+				item.fMainBaseDamageValue2 = float.Parse(fields[16], CultureInfo.InvariantCulture);
 
 				if (17 >= fields.Length) Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVSkill", nCSVLineNum));
-				item.fMainForceEffect = float.Parse(fields[17]);
+				item.fMainForceEffect = float.Parse(fields[17], CultureInfo.InvariantCulture);
 
 				if (18 >= fields.Length) Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVSkill", nCSVLineNum));
-				item.fMainIntelligenceEffect = float.Parse(fields[18]);
+				item.fMainIntelligenceEffect = float.Parse(fields[18], CultureInfo.InvariantCulture);
 
 				if (19 >= fields.Length) Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVSkill", nCSVLineNum));
 				item.strSubFX = fields[19].Trim();
@@ -291,22 +292,22 @@ public class CSVSkill
 				item.nSubLifeRound = Convert.ToInt32(fields[28]);
 
 				if (29 >= fields.Length) Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVSkill", nCSVLineNum));
-				item.fSubSpeed = float.Parse(fields[29]);
+				item.fSubSpeed = float.Parse(fields[29], CultureInfo.InvariantCulture);
 
 				if (30 >= fields.Length) Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVSkill", nCSVLineNum));
-				item.fSubBaseCureValue = float.Parse(fields[30]);
+				item.fSubBaseCureValue = float.Parse(fields[30], CultureInfo.InvariantCulture);
 
 				if (31 >= fields.Length) Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVSkill", nCSVLineNum));
-				item.fSubBaseDamageValue1 = float.Parse(fields[31]);
+				item.fSubBaseDamageValue1 = float.Parse(fields[31], CultureInfo.InvariantCulture);
 
 				if (32 >= fields.Length) Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVSkill", nCSVLineNum));
-				item.fSubBaseDamageValue2 = float.Parse(fields[32]);
+				item.fSubBaseDamageValue2 = float.Parse(fields[32], CultureInfo.InvariantCulture);
 
 				if (33 >= fields.Length) Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVSkill", nCSVLineNum));
-				item.fSubForceEffect = float.Parse(fields[33]);
+				item.fSubForceEffect = float.Parse(fields[33], CultureInfo.InvariantCulture);
 
 				if (34 >= fields.Length) Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVSkill", nCSVLineNum));
-				item.fSubIntelligenceEffect = float.Parse(fields[34]);
+				item.fSubIntelligenceEffect = float.Parse(fields[34], CultureInfo.InvariantCulture);
 
 				if (35 >= fields.Length) Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVSkill", nCSVLineNum));
 				item.strBrife = fields[35].Trim();
