@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -148,19 +149,19 @@ public class CSVSkillCondition
 				item.id = Convert.ToInt32(fields[0]);
 
 				if (1 >= fields.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSkillCondition", nCSVLineNum));
-				item.fBegin = float.Parse(fields[1]);
+				item.fBegin = float.Parse(fields[1], CultureInfo.InvariantCulture);
 
 				if (2 >= fields.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkillCondition", nCSVLineNum));
-				item.fEnd = float.Parse(fields[2]);
+				item.fEnd = float.Parse(fields[2], CultureInfo.InvariantCulture);
 
 				if (3 >= fields.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkillCondition", nCSVLineNum));
-				item.fStepRange = float.Parse(fields[3]);
+				item.fStepRange = float.Parse(fields[3], CultureInfo.InvariantCulture);
 
 				if (4 >= fields.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSkillCondition", nCSVLineNum));
-				item.fBaseCeof = float.Parse(fields[4]);
+				item.fBaseCeof = float.Parse(fields[4], CultureInfo.InvariantCulture);
 
 				if (5 >= fields.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSkillCondition", nCSVLineNum));
-				item.fStepCeof = float.Parse(fields[5]);
+				item.fStepCeof = float.Parse(fields[5], CultureInfo.InvariantCulture);
 
 				if (6 >= fields.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSkillCondition", nCSVLineNum));
 				item.strDesc = fields[6].Trim();
