@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -190,10 +191,9 @@ public class CSVSoldier
                     {
                         Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSoldier", nLineCounter));
                     }
-                        // float.Parse follows the current culture. On a locale that uses a comma
-                        // as the decimal separator, "1.5" fails to parse and the remaining rows
-                        // are not loaded.
-                        Soldier.fSpAtkBonus = float.Parse(data[10]);
+                        // float.Parse uses the invariant culture, so "1.5" parses the same
+                        // on every locale.
+                        Soldier.fSpAtkBonus = float.Parse(data[10], CultureInfo.InvariantCulture);
 
                                                           if (11 >= data.Length) 
                     {
@@ -205,25 +205,25 @@ public class CSVSoldier
                     {
                         Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSoldier", nLineCounter));
                     }
-                        Soldier.fSpAtkRadiusBonus = float.Parse(data[12]);
+                        Soldier.fSpAtkRadiusBonus = float.Parse(data[12], CultureInfo.InvariantCulture);
 
                                                           if (13 >= data.Length) 
                     {
                         Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSoldier", nLineCounter));
                     }
-                        Soldier.fWuliBonus = float.Parse(data[13]);
+                        Soldier.fWuliBonus = float.Parse(data[13], CultureInfo.InvariantCulture);
 
                                                           if (14 >= data.Length) 
                     {
                         Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSoldier", nLineCounter));
                     }
-                        Soldier.fZhiliBonus = float.Parse(data[14]);
+                        Soldier.fZhiliBonus = float.Parse(data[14], CultureInfo.InvariantCulture);
 
                                                           if (15 >= data.Length) 
                     {
                         Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSoldier", nLineCounter));
                     }
-                        Soldier.fBingliBonus = float.Parse(data[15]);
+                        Soldier.fBingliBonus = float.Parse(data[15], CultureInfo.InvariantCulture);
 
                                                           if (16 >= data.Length) 
                     {
