@@ -135,9 +135,9 @@ public class CSVSpecialAttack
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSpecialAttack", nLineCounter));
                     }
-                        // float.Parse depends on the current culture. A parse failure ends the
+                        // float.Parse uses the invariant culture. A parse failure ends the
                         // load for this row and every row after it.
-                        SpecialAttack.fForce = float.Parse(data[2]);
+                        SpecialAttack.fForce = float.Parse(data[2], System.Globalization.CultureInfo.InvariantCulture);
 
 
                     if (m_kItems.ContainsKey(SpecialAttack.id))
