@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 
@@ -128,21 +129,21 @@ public class CSVSpeed
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSpeed", nLineCounter));
                     }
-                        // The three speed columns are parsed with float.Parse under the current
+                        // The three speed columns are parsed with float.Parse under the invariant
                         // culture. Any failure stops the load at this row.
-                        Speed.fSpeedQiang = float.Parse(data[1]);
+                        Speed.fSpeedQiang = float.Parse(data[1], CultureInfo.InvariantCulture);
 
                                                           if (2 >= data.Length) 
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSpeed", nLineCounter));
                     }
-                        Speed.fSpeedGong = float.Parse(data[2]);
+                        Speed.fSpeedGong = float.Parse(data[2], CultureInfo.InvariantCulture);
 
                                                           if (3 >= data.Length) 
                     {
                         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSpeed", nLineCounter));
                     }
-                        Speed.fSpeedQi = float.Parse(data[3]);
+                        Speed.fSpeedQi = float.Parse(data[3], CultureInfo.InvariantCulture);
 
 
                     if (m_kItems.ContainsKey(Speed.id))
