@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 /// <summary>
 /// Lazily created singleton over one encoded table; IsAssetPreloaded must have loaded the asset
@@ -139,15 +140,15 @@ public class CSVStrategy {
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVStrategy", nLine));
                 }
-                // float.Parse uses the current culture, so on a system whose decimal separator is
-                // a comma, "1.5" is not read as 1.5 and can throw FormatException.
-                kItem.fx0 = float.Parse(strArray[1]);
+                // float.Parse uses the invariant culture, so "1.5" is read as 1.5 whatever the
+                // system's decimal separator is.
+                kItem.fx0 = float.Parse(strArray[1], CultureInfo.InvariantCulture);
 
 				if (2 >= strArray.Length) 
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fz0 = float.Parse(strArray[2]);
+                kItem.fz0 = float.Parse(strArray[2], CultureInfo.InvariantCulture);
 
 				if (3 >= strArray.Length) 
                 {
@@ -159,13 +160,13 @@ public class CSVStrategy {
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fx1 = float.Parse(strArray[4]);
+                kItem.fx1 = float.Parse(strArray[4], CultureInfo.InvariantCulture);
 
 				if (5 >= strArray.Length) 
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fz1 = float.Parse(strArray[5]);
+                kItem.fz1 = float.Parse(strArray[5], CultureInfo.InvariantCulture);
 
 				if (6 >= strArray.Length) 
                 {
@@ -177,13 +178,13 @@ public class CSVStrategy {
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fx2 = float.Parse(strArray[7]);
+                kItem.fx2 = float.Parse(strArray[7], CultureInfo.InvariantCulture);
 
 				if (8 >= strArray.Length) 
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fz2 = float.Parse(strArray[8]);
+                kItem.fz2 = float.Parse(strArray[8], CultureInfo.InvariantCulture);
 
 				if (9 >= strArray.Length) 
                 {
@@ -195,13 +196,13 @@ public class CSVStrategy {
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fx3 = float.Parse(strArray[10]);
+                kItem.fx3 = float.Parse(strArray[10], CultureInfo.InvariantCulture);
 
 				if (11 >= strArray.Length) 
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fz3 = float.Parse(strArray[11]);
+                kItem.fz3 = float.Parse(strArray[11], CultureInfo.InvariantCulture);
 
 				if (12 >= strArray.Length) 
                 {
@@ -213,13 +214,13 @@ public class CSVStrategy {
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fx4 = float.Parse(strArray[13]);
+                kItem.fx4 = float.Parse(strArray[13], CultureInfo.InvariantCulture);
 
 				if (14 >= strArray.Length) 
                 {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVStrategy", nLine));
                 }
-                kItem.fz4 = float.Parse(strArray[14]);
+                kItem.fz4 = float.Parse(strArray[14], CultureInfo.InvariantCulture);
 
 				if (15 >= strArray.Length) 
                 {
