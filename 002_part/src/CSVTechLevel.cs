@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -170,9 +171,9 @@ public class CSVTechLevel
                 {
                     Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVTechLevel", lineCount));
                 }
-                // float.Parse follows the current culture, so the decimal separator in the file
-                // must match it.
-                item.fResBonus = float.Parse(columns[2]);
+                // float.Parse uses the invariant culture, so the file always uses '.' as the
+                // decimal separator.
+                item.fResBonus = float.Parse(columns[2], CultureInfo.InvariantCulture);
                 if (3 >= columns.Length)
                 {
                     Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVTechLevel", lineCount));
@@ -182,7 +183,7 @@ public class CSVTechLevel
                 {
                     Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVTechLevel", lineCount));
                 }
-                item.fSpAtkBonus = float.Parse(columns[4]);
+                item.fSpAtkBonus = float.Parse(columns[4], CultureInfo.InvariantCulture);
                 if (5 >= columns.Length)
                 {
                     Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVTechLevel", lineCount));
@@ -192,22 +193,22 @@ public class CSVTechLevel
                 {
                     Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVTechLevel", lineCount));
                 }
-                item.fSpAtkRadiusBonus = float.Parse(columns[6]);
+                item.fSpAtkRadiusBonus = float.Parse(columns[6], CultureInfo.InvariantCulture);
                 if (7 >= columns.Length)
                 {
                     Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVTechLevel", lineCount));
                 }
-                item.fWuliBonus = float.Parse(columns[7]);
+                item.fWuliBonus = float.Parse(columns[7], CultureInfo.InvariantCulture);
                 if (8 >= columns.Length)
                 {
                     Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVTechLevel", lineCount));
                 }
-                item.fZhiliBonus = float.Parse(columns[8]);
+                item.fZhiliBonus = float.Parse(columns[8], CultureInfo.InvariantCulture);
                 if (9 >= columns.Length)
                 {
                     Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVTechLevel", lineCount));
                 }
-                item.fBingliBonus = float.Parse(columns[9]);
+                item.fBingliBonus = float.Parse(columns[9], CultureInfo.InvariantCulture);
                 if (10 >= columns.Length)
                 {
                     Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVTechLevel", lineCount));
