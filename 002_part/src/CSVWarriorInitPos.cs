@@ -145,14 +145,14 @@ public class CSVWarriorInitPos
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVWarriorInitPos", lineNum));
                 }
-                tmpReadItem.fX = float.Parse(values[1]);
+                tmpReadItem.fX = float.Parse(values[1], System.Globalization.CultureInfo.InvariantCulture);
 
                 //fY
                 if (2 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVWarriorInitPos", lineNum));
                 }
-                tmpReadItem.fY = float.Parse(values[2]);
+                tmpReadItem.fY = float.Parse(values[2], System.Globalization.CultureInfo.InvariantCulture);
 
                 if (m_kItems.ContainsKey(tmpReadItem.id))
                 {
