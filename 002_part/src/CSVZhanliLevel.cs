@@ -215,8 +215,8 @@ public class CSVZhanliLevel
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVZhanliLevel", nLineIndex));
                 }
-                // float.Parse reads the number using the current culture's decimal separator.
-                kItem.fRestore = float.Parse(strFieldArr[9]);
+                // float.Parse reads the number using the invariant culture's decimal separator.
+                kItem.fRestore = float.Parse(strFieldArr[9], System.Globalization.CultureInfo.InvariantCulture);
                 if( 10 >= strFieldArr.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVZhanliLevel", nLineIndex));
