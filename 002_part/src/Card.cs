@@ -528,6 +528,7 @@ public class Card
             if (csvItem == null)
             {
                 UnityEngine.Debug.LogWarning(GetCsvId());
+                return nRet;
             }
             nRet = csvItem.fForce;
         }
