@@ -238,6 +238,12 @@ public class City : MonoBehaviour
     /// </summary>
     IEnumerator CoroutinueAddCityPlayer()
     {
+        List<SYSRemotePlayerSystem.RemotePlayer> kAddPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
+        foreach (SYSRemotePlayerSystem.RemotePlayer kRemote in m_kAddPlayers)
+        {
+            kAddPlayers.Add(kRemote);
+        }
+
         while (m_bAdding)
         {
             yield return null;
@@ -245,16 +251,10 @@ public class City : MonoBehaviour
 
         m_bAdding = true;
 
-        if (m_kAddPlayers.Count == 0)
+        if (kAddPlayers.Count == 0)
         {
             m_bAdding = false;
             yield break;
-        }
-
-        List<SYSRemotePlayerSystem.RemotePlayer> kAddPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
-        foreach (SYSRemotePlayerSystem.RemotePlayer kRemote in m_kAddPlayers)
-        {
-            kAddPlayers.Add(kRemote);
         }
 
         if (kAddPlayers.Count > 0)
@@ -299,6 +299,12 @@ public class City : MonoBehaviour
     /// </summary>
     IEnumerator CoroutinueRemoveCityPlayer()
     {
+        List<SYSRemotePlayerSystem.RemotePlayer> kRemovedPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
+        foreach (SYSRemotePlayerSystem.RemotePlayer kRemote in m_kRemovedPlayers)
+        {
+            kRemovedPlayers.Add(kRemote);
+        }
+
         while (m_bRemoving)
         {
             yield return null;
@@ -306,16 +312,10 @@ public class City : MonoBehaviour
 
         m_bRemoving = true;
 
-        if (m_kRemovedPlayers.Count == 0)
+        if (kRemovedPlayers.Count == 0)
         {
             m_bRemoving = false;
             yield break;
-        }
-
-        List<SYSRemotePlayerSystem.RemotePlayer> kRemovedPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
-        foreach (SYSRemotePlayerSystem.RemotePlayer kRemote in m_kRemovedPlayers)
-        {
-            kRemovedPlayers.Add(kRemote);
         }
 
         if (kRemovedPlayers.Count > 0)
@@ -328,9 +328,11 @@ public class City : MonoBehaviour
                 }
                 m_bTurnToAdd = true;
 
+                // Drops players who have come back since this batch was queued, so their view
+                // object stays.
                 for (int i = 0; i < kRemovedPlayers.Count;i++ )
                 {
-                    if (!m_kCityPlayers.ContainsKey(kRemovedPlayers[i].playerid))
+                    if (!m_kCityPlayers.ContainsKey(kRemovedPlayers[i].playerid) || m_kPlayers.ContainsKey(kRemovedPlayers[i].playerid))
                     {
                         kRemovedPlayers.Remove(kRemovedPlayers[i]);
                         i--;
