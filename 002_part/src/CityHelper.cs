@@ -79,11 +79,11 @@ public class CityHelper
             angleFromXAxis = 360 - angleFromXAxis;
         }
 
-        float nRadAngle = angleFromXAxis + nRandomAngle;
+        float nRadAngle = (angleFromXAxis + nRandomAngle) * Mathf.Deg2Rad;
 
-        // Mathf.Sin and Mathf.Cos take radians, while nRadAngle is built from degrees.
-        kDestination.x = pointPos.x + nRandomDistance * Mathf.Sin(nRadAngle);
-        kDestination.z = pointPos.z + nRandomDistance * Mathf.Cos(nRadAngle);
+        // Mathf.Sin and Mathf.Cos take radians, so the degree bearing is converted above.
+        kDestination.x = pointPos.x + nRandomDistance * Mathf.Cos(nRadAngle);
+        kDestination.z = pointPos.z + nRandomDistance * Mathf.Sin(nRadAngle);
 
         return kDestination;
 
