@@ -55,7 +55,7 @@ public class FakeShadow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (m_kShadowPool != null)
+        if (m_kShadowPool != null && m_nShadowID != -1)
         {
             // UVs must be rebuilt before the position update whenever the pool changes material
             // type.
@@ -120,15 +120,18 @@ public class FakeShadow : MonoBehaviour {
     {
         if (m_kShadowPool != null)
         {
-            // The ID is left as it is after release, so a later ShowShadow will not apply for a
-            // new slot.
-            m_kShadowPool.ReleaseShadow(m_nShadowID);
+            // The ID is cleared after release, so a later ShowShadow applies for a new slot.
+            if (m_nShadowID != -1)
+            {
+                m_kShadowPool.ReleaseShadow(m_nShadowID);
+                m_nShadowID = -1;
+            }
         }
     }
 
     void OnDestroy()
     {
-        if (m_kShadowPool != null)
+        if (m_kShadowPool != null && m_nShadowID != -1)
         {
             m_kShadowPool.ReleaseShadow(m_nShadowID);
         }
