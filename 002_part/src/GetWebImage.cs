@@ -74,8 +74,14 @@ public class GetWebImage : MonoBehaviour
 		yield return www;
 		
 		// assign texture
-		if (this == null || www.url != _url || (www.error != null && www.error.Length > 0))
+		if (this == null || www.url != _url)
 		{
+			yield break;
+		}
+		if (www.error != null && www.error.Length > 0)
+		{
+			loading = false;
+			_url = null;
 			yield break;
 		}
 		FillTexture (www.texture);
