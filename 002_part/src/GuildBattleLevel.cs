@@ -938,7 +938,10 @@ public class GuildBattleLevel : MonoBehaviour
         _RecordCamera();
 
         if (m_eCurrentView == EViewType.EVT_Global)
+        {
             cpUI.ShowGlobalView(false);
+            RenderSettings.fogEndDistance *= 0.5f;
+        }
         else if (m_eCurrentView == EViewType.EVT_Normal)
             cpUI.ShowNormalView(false);
 
