@@ -202,8 +202,8 @@ public class GuildBattleWarrior
 				{
 					// Moving to one unit behind the current position backs the soldier away while
 					// it still faces the enemy.
-					SetTargetPos(rData.m_v3Position - m_GameObject.transform.forward);
-					Vector3 position = Vector3.MoveTowards(m_GameObject.transform.position, m_kTargetPos, 6f * Time.deltaTime);
+					SetTargetPos(enemy.m_v3Position);
+					Vector3 position = Vector3.MoveTowards(m_GameObject.transform.position, rData.m_v3Position - m_GameObject.transform.forward, 6f * Time.deltaTime);
 					SetPos(position);
 					rData.m_v3Position = position;
 					m_GameObject.animation.Play("run");
