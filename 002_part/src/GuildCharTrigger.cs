@@ -82,6 +82,10 @@ public class GuildCharTrigger: MonoBehaviour
 	
 	private void OnTriggerEnter(Collider other)
 	{
+		if (m_prevMtls.Count > 0)
+		{
+			return;
+		}
 		m_renderers = gameObject.GetComponentsInChildren<Renderer>() as Renderer[];
 		for (int i = 0; i < m_renderers.Length ; ++i)
 		{	
