@@ -27,6 +27,10 @@ internal class LoopAnimControl: MonoBehaviour
 	private void _PlayLoop()
 	{
 		m_elapsedTime = 0;
+		if (m_states == null || m_states.Count == 0)
+		{
+			return;
+		}
 		// The first clip plays at once and the rest are queued in enumeration order.
 		animation.Play(m_states[0].name);
 		for (int i = 1; i < m_states.Count; ++i)
