@@ -260,9 +260,9 @@ public class PassiveSkillFxPool : MonoBehaviour
 
             for (int i = 0; i < 1007; ++i)
             {
-                // Shifts on int use only the low five bits of the count, so bit i and bit i mod 32
-                // test the same flag.
-                if (0 != (iState & (1 << i)))
+                // Shifts on int use only the low five bits of the count, so only counts below 32
+                // are tested against the state flags.
+                if (i < 32 && 0 != (iState & (1 << i)))
                 {
                     List<PassiveSkillState> kStateList = m_kWarriorsPassiveSkillState[item.GetGlobalIndex()];
                     foreach (PassiveSkillState kBuff in kStateList)
