@@ -467,6 +467,10 @@ public class PlayerData
         {
             return false;
         }
+        if (nLevel >= kSCDataLevels.normalopen.Count)
+        {
+            return false;
+        }
         // Difficulty maps to a bit: 0 is bit 0 (1), 1 is bit 1 (2), 7 is bit 7 (128). Any other
         // value reads as closed.
         if (eDiff == 0)
