@@ -140,7 +140,7 @@ public class RemoteCityPlayer : MonoBehaviour
             }
             else if ((int)kItem.fX == 1000)
             {
-                if ((int)kItem.fZ == m_iPreviousNpcId)
+                if ((int)kItem.fZ == m_iPreviousNpcId && PosItemIDList.Count > 1)
                 {
                     bRetry = true;
                 }
