@@ -15,7 +15,7 @@ public class ResourceMgr
         T pObject;
 
         AssetResource kAssetResMgr = Singleton<AssetLoader>.Instance().TryLoadAssetEx(strRes);
-        if (kAssetResMgr == null || (kAssetResMgr.IsLoaded && kAssetResMgr.Asset == null))
+        if (kAssetResMgr == null || !kAssetResMgr.IsLoaded || kAssetResMgr.Asset == null)
         {
             Debug.LogError("SyncLoadResource resource failed: " + strRes);
             return null;
@@ -46,7 +46,7 @@ public class ResourceMgr
         GameObject pObject;
 
         AssetResource kAssetResMgr = Singleton<AssetLoader>.Instance().TryLoadAssetEx(strRes);
-        if (kAssetResMgr == null || (kAssetResMgr.IsLoaded && kAssetResMgr.Asset == null))
+        if (kAssetResMgr == null || !kAssetResMgr.IsLoaded || kAssetResMgr.Asset == null)
         {
             Debug.LogError("SyncLoadResource resource failed: " + strRes);
             return null;
