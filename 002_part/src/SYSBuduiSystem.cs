@@ -815,7 +815,11 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 
         if (kTroop != null)
         {
-            eType = SYSCardSystem.Instance().FindOneCard(kTroop.commandercardguid).Militype();
+            Card kCard = SYSCardSystem.Instance().FindOneCard(kTroop.commandercardguid);
+            if (kCard != null)
+            {
+                eType = kCard.Militype();
+            }
         }
         return eType;
     }
@@ -857,12 +861,12 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
     }
 
     /// <summary>
-    /// Quality 5 or higher always gives 0.5. Lower qualities go by refine level 0 to 3, giving 0.2,
+    /// Quality 4 or higher always gives 0.5. Lower qualities go by refine level 0 to 3, giving 0.2,
     /// 0.3, 0.4 or 0.5; any other refine level gives 0.
     /// </summary>
     public static float GetAdditionWithAdvLevel(int nQuality, int nAdvLevel)
     {
-        if (nQuality >= 5)
+        if (nQuality >= 4)
         {
             return 0.5f;
         }
