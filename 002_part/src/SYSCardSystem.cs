@@ -1352,7 +1352,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
 
         //资源生産
         SCResourceProduceAsset kResInfo = PlayerData.Instance().GetDataObject<SCResourceProduceAsset>(DataTypeIndex.DTI_Res);
-        if (kResInfo.giud1 == nGuid || kResInfo.giud2 == nGuid || kResInfo.giud3 == nGuid)
+        if (kResInfo != null && (kResInfo.giud1 == nGuid || kResInfo.giud2 == nGuid || kResInfo.giud3 == nGuid))
         {
             return ECardUsingState.CUS_ResProduce;
         }
@@ -2213,7 +2213,10 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
         }
 
         CSVStone.Item itm = SYSCardSystem.Instance().GetStoneCSV(nStoneType, nStoneLevel);
-        rStoneCount += itm.nUseStone * nStoneStar;
+        if (itm != null)
+        {
+            rStoneCount += itm.nUseStone * nStoneStar;
+        }
         return true;
     }
 
@@ -2639,6 +2642,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     /// </summary>
     void InitCardAdvStarSilverCard()
     {
+        kCanAdvStarSilver.Clear();
         foreach (KeyValuePair<int, CSVCard.Item> kItem in CSVCard.Instance().m_kItems)
         {
             CSVCard.Item kCard = kItem.Value;
