@@ -328,7 +328,6 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         {
             rData = new CityPoint();
             rData.m_iID = iSrcID;
-            rData.AddBattlePos(point1, point2);
             m_kCityMap.Add(iSrcID, rData);
         }
 
@@ -885,7 +884,7 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         string strAct = string.Empty;
         GuildBattleBuildingData rBuildData = Singleton<SYSGuildBattleSystem>.Instance().GetBuildingData((int)rData.cmd.building_id);
         EGuildType rMySide = Singleton<SYSGuildBattleSystem>.Instance().GetMySide();
-        EGuildType rBuildSide = Singleton<SYSGuildBattleSystem>.Instance().GetSide((int)rBuildData.m_iOwnerID);
+        EGuildType rBuildSide = Singleton<SYSGuildBattleSystem>.Instance().GetSide(rBuildData != null ? (int)rBuildData.m_iOwnerID : 0);
         // Whether a city is our side is decided by GetSide, which treats every owner except the
         // blue guild as red, including unowned cities.
         if (rMySide == rBuildSide)
