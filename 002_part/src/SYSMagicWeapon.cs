@@ -540,10 +540,10 @@ public class SYSMagicWeapon : Singleton<SYSMagicWeapon>
                 // The new level at index 0 is used as the base for leftover exp, so leftExp is the
                 // exp beyond the threshold of the level just reached.
                 CSVMagicWeaponLevel.Item oldLevCsv = CSVMagicWeaponLevel.Instance().GetItem(newLev[0]);//@IMPORTANT: 'Old Level' Is Discard For Passive
-                // Index 1 of newLev is read here although only index 0 was filled; the input
-                // arrays hold one attribute, so index 1 comes back as 0 and this looks up level 1.
-                CSVMagicWeaponLevel.Item nextLevCsv = CSVMagicWeaponLevel.Instance().GetItem(newLev[1] + 1);
-                CSVPassiveSkill.Item skillCsv = Singleton<SYSMagicWeapon>.Instance().GetSkill(attrType, newLev[1] + 1);
+                // The next level and its skill row come from index 0 of newLev, the only
+                // attribute held in the input arrays.
+                CSVMagicWeaponLevel.Item nextLevCsv = CSVMagicWeaponLevel.Instance().GetItem(newLev[0] + 1);
+                CSVPassiveSkill.Item skillCsv = Singleton<SYSMagicWeapon>.Instance().GetSkill(attrType, newLev[0] + 1);
 
                 if (oldLevCsv != null && skillCsv != null && nextLevCsv != null)
                 {
