@@ -376,6 +376,9 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
 
     private List<SCAdventureResult> m_kAdventureResultList = new List<SCAdventureResult>();
 
+    //当前正在播放的Adventure
+    private SCAdventureResult m_kRunningResult = null;
+
     // 下面是为了避免一次收到多条相同类型但ID不同的Adventure消息，加一层缓冲
     private Dictionary<int, bool> m_kSendCardId = new Dictionary<int, bool>();
     private float m_kTime = 0;
@@ -426,7 +429,8 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
         // is cleared only in OnAdventureFinish.
         m_bIsAdventureRunning = true;
         Debug.Log("adventure run");
-        Singleton<UIManager>.Instance().ShowAdventureUI().GetComponent<UIAdventure>().RunAdventure(m_kAdventureResultList[m_kAdventureResultList.Count - 1]);
+        m_kRunningResult = m_kAdventureResultList[m_kAdventureResultList.Count - 1];
+        Singleton<UIManager>.Instance().ShowAdventureUI().GetComponent<UIAdventure>().RunAdventure(m_kRunningResult);
     }
 
     private void CheckAdventureRequest()
@@ -478,11 +482,12 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
     }
 
     /// <summary>
-    /// Removes the last entry, the one CheckAdventureRun started, then tries to play the next.
+    /// Removes the entry CheckAdventureRun started, then tries to play the next.
     /// </summary>
     private void OnAdventureFinish(SCAdventureResult kAdventureResult)
     {
-        m_kAdventureResultList.RemoveAt(m_kAdventureResultList.Count - 1);
+        m_kAdventureResultList.Remove(m_kRunningResult);
+        m_kRunningResult = null;
         m_bIsAdventureRunning = false;
         CheckAdventureRun();
     }
