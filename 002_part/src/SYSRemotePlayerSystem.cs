@@ -249,11 +249,11 @@ public class SYSRemotePlayerSystem:Singleton<SYSRemotePlayerSystem>
 
     private void RemoveOneRobot()
     {
-        // Only ids below MaxActivePlayer are checked. A real player using such an id can be
-        // removed as if it were a robot.
+        // Only ids below MaxActivePlayer are checked. A real player using such an id is kept;
+        // only robot entries are removed.
         for (int i = 0; i < QualityManager.Instance().MaxActivePlayer; i++)
         {
-            if (m_kPlayerInfo.ContainsKey((uint)i))
+            if (m_kPlayerInfo.ContainsKey((uint)i) && m_kPlayerInfo[(uint)i].bRobot)
             {
                 m_kPlayerInfo.Remove((uint)i);
                 break;
