@@ -130,6 +130,10 @@ public class SampAnimSystem
                     kCombine_2[i].transform = kSkinMesh[i].transform.localToWorldMatrix;
                 }
                 kMesh_2.CombineMeshes(kCombine_2);
+                for(int i=0; i<kSkinMesh.Length; i++)
+                {
+                    UnityEngine.Object.Destroy(kCombine_2[i].mesh);
+                }
                 // The first frame fixes the vertex count for every later frame of this clip.
                 if(iFrameIndex == 0)
                 {
