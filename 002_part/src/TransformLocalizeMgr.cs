@@ -98,13 +98,16 @@ public class TransformLocalizeMgr : MonoBehaviour
 
         if (Application.isEditor)
         {
-            // Runs every time the component starts in the editor, so each pass appends a fresh set
-            // of eight entries to whatever the list already holds.
-            foreach (string language in SUPPORT_LANGUAGES)
+            // Runs every time the component starts in the editor, but only fills the list with a
+            // set of eight entries while it is still empty.
+            if (mTransformDataList.Count == 0)
             {
-                TransformData transformData = new TransformData();
-                transformData.language = language;
-                mTransformDataList.Add(transformData);
+                foreach (string language in SUPPORT_LANGUAGES)
+                {
+                    TransformData transformData = new TransformData();
+                    transformData.language = language;
+                    mTransformDataList.Add(transformData);
+                }
             }
 
             if (mTransformDataList.Count > 0)
