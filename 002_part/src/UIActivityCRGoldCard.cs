@@ -146,9 +146,8 @@ public class UIActivityCRGoldCard : MonoBehaviour {
             Debug.LogWarning("can not found data activity id: "+m_nActivityID);
             return;
         }
-       // nCurIndex is not read here. The label always shows the overall percent, whatever card is
-       // on display.
-       int nPercent = kData.iParam[PERCENT_INDEX];
+       // The label shows the percent of the card currently on display.
+       int nPercent = kData.iParam[nCurIndex];
        m_kModePercent.text = UTF8String.ActivityGoldCardPercentDesc(nPercent);
     }
 
