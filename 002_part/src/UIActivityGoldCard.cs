@@ -299,11 +299,11 @@ public class UIActivityGoldCard : MonoBehaviour {
             CSVActivity.Item kActivity = CSVActivity.Instance().GetItem(m_nActivityID);
             m_kGotDesc.GetComponent<UILabel>().text = kActivity.strParam1;
             m_kGotDesc.gameObject.SetActive(true);
+            m_kNotGotDesc.gameObject.SetActive(false);
         }
         else
         {
-            // The "taken" hint is not hidden here once shown, and the "not taken" hint is not
-            // hidden in the other branch.
+            // The "taken" hint is not hidden here once shown.
             m_kNotGotDesc.gameObject.SetActive(!pGoldCardActivity.IsGotOneCard());
         }
 
