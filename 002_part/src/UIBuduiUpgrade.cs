@@ -93,6 +93,12 @@ public class UIBuduiUpgrade : MonoBehaviour
     bool m_bSend = false;
 
     /// <summary>
+    /// Card and step checked at confirm time and sent when the effect delay ends.
+    /// </summary>
+    int m_nSendGuid = SYSCardSystem.INVALID_GUID;
+    int m_nSendLevelNum = 1;
+
+    /// <summary>
     /// Shows the card with this guid; hides any effect left playing from a previous card.
     /// </summary>
     public void SetGuid( int nGuid )
@@ -362,6 +368,8 @@ public class UIBuduiUpgrade : MonoBehaviour
 			if ( !m_bSend )
 			{
 				m_bSend = true;
+				m_nSendGuid = m_nGuid;
+				m_nSendLevelNum = m_nLevelNum;
 				SendFX();
 
                 AudioPlayer.Instance().Play(AUDIO_TYPE.AT_UI_WIDGET, "CardAudio/CardUpgrade");
@@ -416,10 +424,10 @@ public class UIBuduiUpgrade : MonoBehaviour
     void SendUpgradeReq()
     {
         // send
-        Card card = Singleton<SYSCardSystem>.Instance().FindOneCard(m_nGuid);
+        Card card = Singleton<SYSCardSystem>.Instance().FindOneCard(m_nSendGuid);
         if (card != null)
         {
-            Singleton<SYSCardSystem>.Instance().UpgradeCard(m_nGuid, m_nLevelNum);
+            Singleton<SYSCardSystem>.Instance().UpgradeCard(m_nSendGuid, m_nSendLevelNum);
         }
 
     }
