@@ -250,6 +250,7 @@ public class UIBuzhenMain : MonoBehaviour
 
     void OnDestroy()
     {
+        MessageHelper.RemoveListener<int, string>(MessageName.MN_SelectWarItem, SelectWarItem);
         if (m_kUIZhanfa != null)
             m_kUIZhanfa.RemoveEvent();
 
