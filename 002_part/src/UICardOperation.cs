@@ -411,18 +411,24 @@ public class UICardOperation : MonoBehaviour
                 break;
             }
         }
+        m_kCard = Singleton<SYSCardSystem>.Instance().FindOneCard(m_nGuid);
         RefreshCard();
         m_kBigCard.gameObject.SetActive(true);
 
         UpdateButtonState();
 
         // Re-clicks the first active tab so it reloads for the new card; if the advance or stone
-        // check now fails, the old panel stays showing data for the previous card.
+        // check now fails, the detail tab is shown instead.
         for (int i = 0; i < m_kPanel.Length; i++)
         {
             if (m_kPanel[i].activeSelf == true)
             {
+                HideAllPanel();
                 OnClickBtn(m_kButton[i]);
+                if (!m_kPanel[i].activeSelf)
+                {
+                    OnClickBtn(m_kButton[(int)EButtonType.EBT_Detail]);
+                }
                 break;
             }
         }
