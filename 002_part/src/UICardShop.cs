@@ -145,10 +145,10 @@ public class UICardShop : MonoBehaviour
 		{
 			CSVActivity.Item kItem = kPair.Value;
 			SYSAcivityBase act = SYSActivitySystem.Instance().GetAcivity(kItem.id);
-			// Any activity with no system entry ends the whole refresh before the list is built.
+			// Any activity with no system entry is skipped.
 			if (act == null)
 			{
-				return;
+				continue;
 			}
 			if (kItem.nType == (int)ActivityType.ACTIVITY_EXTRAREWARD && act.IsOpen())
 			{
