@@ -103,14 +103,14 @@ public class UICardShopListItem : MonoBehaviour
                 if (!bHarmonized)
                 {                    
                     // This counts money draws plus silver coins, while the harmonized branch below
-                    // counts gold coins but shows the silver coin icon.
+                    // counts only silver coins and shows the silver coin icon.
                     m_kLotteryCount = SYSInfoSystem.Instance().GetMoney() / kLotItem.nResCount + SYSInfoSystem.Instance().GetSilverCoin();
                     nNum = kLotItem.nResCount;
                     RenderUtility.LoadUITexture(m_kPriceIcon, SYSInfoSystem.Instance().GetResourceTextureName(ERewardType.RT_Money, 0));
                 }
                 else
                 {
-                    m_kLotteryCount = SYSInfoSystem.Instance().GetGoldCoin();
+                    m_kLotteryCount = SYSInfoSystem.Instance().GetSilverCoin();
                     nNum = 1;
                     RenderUtility.LoadUITexture(m_kPriceIcon, SYSInfoSystem.Instance().GetResourceTextureName(ERewardType.RT_SilverCoin, 0));
                 }
