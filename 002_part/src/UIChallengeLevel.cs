@@ -185,6 +185,8 @@ public class UIChallengeLevel : MonoBehaviour
 
         {
             int nIndex = 0;
+            System.Array.Clear(m_nNeedItemsNum, 0, MAX_LEVEL_ITEM);
+            System.Array.Clear(nLevelIndex, 0, MAX_LEVEL_ITEM);
             CSVCard.Item pkItem = CSVCard.Instance().GetItem(m_nCardID);
             if (pkItem == null)
             {
