@@ -62,10 +62,13 @@ public class UICharacterInfo : MonoBehaviour
 	{
 		Init();
 		// Init must finish before this loop; if Init returns early, unset label slots stay null
-		// and this loop throws.
+		// and this loop skips them.
 		for (int i = 0; i < (int)info.info_Count; ++i)
 		{
-			InfoLabels[i].text = BaseCharInfo[i];
+			if (InfoLabels[i] != null)
+			{
+				InfoLabels[i].text = BaseCharInfo[i];
+			}
 		}
         UIEventListener.Get(m_kBtnClose.gameObject).onClick += OnBtnClose;
         UIEventListener.Get(m_kBtnChangeName).onClick += OnBtnChangeName;
@@ -117,7 +120,10 @@ public class UICharacterInfo : MonoBehaviour
             Init();
             for (int i = 0; i < (int)info.info_Count; ++i)
             {
-                InfoLabels[i].text = BaseCharInfo[i];
+                if (InfoLabels[i] != null)
+                {
+                    InfoLabels[i].text = BaseCharInfo[i];
+                }
             }
             m_iDirtyFlag = flag;
         }
