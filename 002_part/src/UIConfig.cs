@@ -61,16 +61,18 @@ public class UIConfig : MonoBehaviour
             m_kBtnDoSomething6.transform.localPosition = pos;
         }
         // Google buttons start hidden and are shown below only when the SDK reports the service.
-        m_kBtnGoogleLogin.SetActive(false);
-        m_kBtnGoogleAchievement.SetActive(false);
+        if (m_kBtnGoogleLogin != null)
+            m_kBtnGoogleLogin.SetActive(false);
+        if (m_kBtnGoogleAchievement != null)
+            m_kBtnGoogleAchievement.SetActive(false);
         UIEventListener.Get(m_kExitBtn).onClick += OnExit;
         UIEventListener.Get(m_kGameEffectLow).onClick += OnQualityChange;
         UIEventListener.Get(m_kGameEffectNormal).onClick += OnQualityChange;
         UIEventListener.Get(m_kGameEffectHigh).onClick += OnQualityChange;
         UIEventListener.Get(m_kGameMusic).onClick += OnGameMusic;
 
-        // The toggle handler is bound only when the recorder group exists, but _RefreshAipai later
-        // uses m_kAipai without that check.
+        // The toggle handler is bound only when the recorder group exists; _RefreshAipai makes
+        // the same check.
         if (m_kAipai != null)
         {
             UIEventListener.Get(m_kAipaiToggle).onClick += OnAipaiToggle;
@@ -326,10 +328,13 @@ public class UIConfig : MonoBehaviour
     {
         if (Singleton<SdkInterface>.Instance().HasVideoRecorder())
         {
-            m_kAipai.SetActive(true);
             bool open = Singleton<ConfigSystem>.Instance().GetBool(ConfigSystem.ConfigType.Toggle_Aipai, false);
-            m_kAipaiSprite.spriteName = open == false ? BTN_DISABLE : BTN_ENABLE;
-            _aipai.text = open == false ? ConstString.Close : ConstString.Open;
+            if (m_kAipai != null)
+            {
+                m_kAipai.SetActive(true);
+                m_kAipaiSprite.spriteName = open == false ? BTN_DISABLE : BTN_ENABLE;
+                _aipai.text = open == false ? ConstString.Close : ConstString.Open;
+            }
 
             if (open)
             {
@@ -342,7 +347,8 @@ public class UIConfig : MonoBehaviour
         }
         else
         {
-            m_kAipai.SetActive(false);
+            if (m_kAipai != null)
+                m_kAipai.SetActive(false);
         }
     }
 
