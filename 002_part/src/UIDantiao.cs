@@ -177,13 +177,14 @@ public class UIDantiao : MonoBehaviour
     }
 
     /// <summary>
-    /// Only red hits are reset here. Blue hits and m_fHitTickBlue carry over from an earlier duel
-    /// on this instance.
+    /// Red hits, blue hits and m_fHitTickBlue are reset here for each duel on this instance.
     /// </summary>
     public void Show(int nWarrior1GID, int nWarrior2GID)
     {
         m_bPKing            = true;
         m_nRedHitCur        = 0;
+        m_nBlueHitCur       = 0;
+        m_fHitTickBlue      = 0;
         m_kComboRoot.SetActive(false);
         m_kPKResultTextRoots[0].SetActive(false);
         m_kPKResultTextRoots[1].SetActive(false);
