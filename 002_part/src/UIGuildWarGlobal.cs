@@ -68,10 +68,11 @@ public class UIGuildWarGlobal : MonoBehaviour
 
     private void _refreshUI()
     {
-        // Red's share of the total score. When both scores are 0 this is 0/0 (NaN) in float.
-        m_kSlideBar.fillAmount = (float)Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed /
-                                            (Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed +
-                                            Singleton<SYSGuildBattleSystem>.Instance().m_iPointBlue);
+        // Red's share of the total score. When both scores are 0 the bar is split evenly.
+        int iPointTotal = Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed +
+                                            Singleton<SYSGuildBattleSystem>.Instance().m_iPointBlue;
+        m_kSlideBar.fillAmount = iPointTotal == 0 ? 0.5f :
+                                            (float)Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed / iPointTotal;
 
         List<string> strList = new List<string>();
         int iPointRed = Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed;
