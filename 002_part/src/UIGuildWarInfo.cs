@@ -79,10 +79,12 @@ public class UIGuildWarInfo : MonoBehaviour
         {
             m_nBattleDirty = Singleton<SYSGuildBattleSystem>.Instance().m_nBattleDirty;
 
-            // Same as the overview: red's share of the total, which is NaN when both scores are 0.
-            m_kSlideBar.fillAmount = (float)Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed /
-                                                (Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed +
-                                                Singleton<SYSGuildBattleSystem>.Instance().m_iPointBlue);
+            // Same as the overview: red's share of the total, shown as an even split when both scores
+            // are 0.
+            int iPointTotal = Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed +
+                                                Singleton<SYSGuildBattleSystem>.Instance().m_iPointBlue;
+            m_kSlideBar.fillAmount = iPointTotal == 0 ? 0.5f : (float)Singleton<SYSGuildBattleSystem>.Instance().m_iPointRed /
+                                                iPointTotal;
 
             m_kGuildNameR.text = Singleton<SYSGuildBattleSystem>.Instance().m_strNameRed;
             m_kGuildNameB.text = Singleton<SYSGuildBattleSystem>.Instance().m_strNameBlue;
