@@ -85,8 +85,8 @@ public class UIGuildWarScoreRank : MonoBehaviour
             nMemberCount = data2.PlayerScores.Count;
         }
 
-        m_kGuildRank = data;
-        m_kPlayerRank = data2;
+        m_kGuildRank = data ?? new sanguoprotocol.SCGuildWarGlobalGuildRanking();
+        m_kPlayerRank = data2 ?? new sanguoprotocol.SCGuildWarGlobalPlayerRanking();
 
         // The pool is sized for the longer of the two lists, so each tab can index rows directly.
         int nCount = nGuildCount > nMemberCount ? nGuildCount : nMemberCount;
