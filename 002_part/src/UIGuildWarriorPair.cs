@@ -188,9 +188,8 @@ public class UIGuildWarriorPair : UIDragBaseItem
                 string strcsvids = (data["csvids"].ToString()).Trim();
 
                 List<int> csvids = new List<int>();
-                // An empty csvids string splits into one empty entry, which Convert.ToInt32
-                // rejects.
-                string[] tempids = strcsvids.Split(' ');
+                // Empty entries are dropped, so an empty csvids string gives an empty list.
+                string[] tempids = strcsvids.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string csvid in tempids)
                 {
                     csvids.Add(Convert.ToInt32(csvid));
