@@ -140,7 +140,7 @@ public class UIMail : MonoBehaviour
         }
 
         //填入数据
-        for (int i = 0; i < nCount; ++i)
+        for (int i = 0; i < nCount && i < ms_nMaxMailItemCount; ++i)
         {
             if ((null != rBaseAssetData.kMailBaseAesst[i]) && (m_kBtnMailItem[i] != null))
             {
