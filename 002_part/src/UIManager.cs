@@ -1345,7 +1345,7 @@ public class UIManager : Singleton<UIManager>
     {
         GameObject goUi = null;
         // 特殊预设.
-        if (m_bIsSelectCardOpen || m_bIsMessageOpen || m_bIsAskConfirmOpen)
+        if (m_bIsSelectCardOpen || m_bIsMessageOpen || m_bIsAskConfirmOpen || m_bIsSelectWeaponOpen)
         {
             for (int i = 0; i < m_strSpecialUI.Length; i ++)
             {
