@@ -84,7 +84,10 @@ public class UIPVPMemberInfo : MonoBehaviour
 
         SYSTeamBattleSystem.Member mem = Singleton<SYSTeamBattleSystem>.Instance().GetMemberInfo(m_nPlayerID);
 
-        // No null check on mem here, unlike UIPVPMemberAbstract.Fill.
+        // Nothing to show when the member is not known, as in UIPVPMemberAbstract.Fill.
+        if (mem == null)
+            return;
+
         m_kName.text = mem.name;
 
         m_kZhanli.text = ConstString.CharInfContent15 + mem.zhanli.ToString();
