@@ -159,6 +159,9 @@ public class UIPVPRecords : MonoBehaviour
         }
 
         //倒序反列化
+        if (!string.IsNullOrEmpty(www.error) || www.bytes == null || www.bytes.Length == 0)
+            yield break;
+
         MemoryStream kSteam = new MemoryStream(www.bytes);
         object kMsg = NetReciever.m_kSerializer.Deserialize(kSteam, null, typeof(BattleData));
         BattleData battledata = kMsg as BattleData;
