@@ -41,9 +41,9 @@ public class UIPanelSwitch : MonoBehaviour
 
     public void SetCollider(bool bEnable)
     {
-        // Without a collider on this object the request is held and reapplied each Update until
-        // one exists.
-        if (this.collider != null)
+        // Before Start has collected the colliders the request is held and reapplied each Update
+        // until they exist.
+        if (this.colliders != null)
         {
             foreach (var c in colliders)
                 c.enabled = bEnable;
