@@ -312,7 +312,7 @@ public class UIRebate : MonoBehaviour
 
         // Counts claimed steps from the start and stops at the first unclaimed one, so the next
         // threshold shown is for the first gap, not the highest claimed step.
-        for (int i = 0; i < 6 ; ++i )
+        for (int i = 0; i < 6 && i < m_kActivity.GetStepNum(); ++i )
         {
             if (!BitOperator.GetBitFlag(rewardedStatus,i))
             {
@@ -326,8 +326,8 @@ public class UIRebate : MonoBehaviour
 
         m_kLabelStepNotice1.text = string.Format(m_kActivity.GetNoticeStr1(),_ReplaceAmount(iCurrentBalance));
 
-        // All 6 claimed: no next target to show.
-        if (iCurrentStep == 6)
+        // All steps claimed: no next target to show.
+        if (iCurrentStep == 6 || iCurrentStep >= m_kActivity.GetStepNum())
         {
             m_kLabelStepNotice2.text = string.Empty;
         }
