@@ -503,7 +503,7 @@ public class UIRichCard : MonoBehaviour
 		{
 			kTitle.SetGetCardActive(false);
 		}
-		goTitlePrefab.transform.localPosition = new Vector3(0f, 285.2761f, -1);		
+		goTitle.transform.localPosition = new Vector3(0f, 285.2761f, -1);		
 	}
 
 	void OnTitleReturn()
