@@ -330,7 +330,7 @@ public class UISMarket : MonoBehaviour
 			kData.panelType = m_panelType;
 			kData.iPos = i;
 			kData.iCsvID = csvItemID;
-			kData.iBuyCount = stMarket.m_arrBuyCount[i];
+			kData.iBuyCount = (m_panelType == UISMarketItem.EPanelType.EPT_NORMAL) ? stMarket.m_arrBuyCount[i] : 0;
 			kData.fDiscount = stMarket.m_fDiscount;
 			kData.iMarketID = m_iMarketCsvID;
 			kMarketData.Add(kData);
