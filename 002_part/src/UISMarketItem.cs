@@ -72,10 +72,11 @@ public class UISMarketItem : UIDragBaseItem
     /// Time of the last long-press release. OnItemClick ignores clicks within a whole second of it,
     /// so releasing a long press does not also open the purchase confirmation.
     /// </summary>
-    private float m_PressDate = Time.time;
+    private float m_PressDate;
 
     public void Awake()
     {
+        m_PressDate = Time.time;
         m_kTips.SetActive(false);
         UIEventListener.Get(gameObject).onClick += OnItemClick;
         UIEventListener.Get(gameObject).onLongPress += OnItemLongPress;
