@@ -24,11 +24,12 @@ public class UISelectItemCard : MonoBehaviour
     {
         UICard card = gameObject.GetComponent<UICard>();
         UIPlayerCard playerCard = gameObject.GetComponent<UIPlayerCard>();
-        // Disabling this component still leaves the code below running, so the checkbox is shown
-        // even then.
+        // Without a card or an enabled player card, this component disables itself and stops here,
+        // so the checkbox stays hidden.
         if (card == null || playerCard == null || ((Behaviour)playerCard).enabled == false)
         {
             this.enabled = false;
+            return;
         }
         card.m_kCheckBox.SetActive(true);
         updateCheckState();
