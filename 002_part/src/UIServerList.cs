@@ -127,9 +127,10 @@ public class UIServerList : MonoBehaviour
         m_ServerList = SYSServerSystem.Instance().GetServerName();
         m_dServerState = SYSServerSystem.Instance().GetServerState();
 
+        kServerIdList.Clear();
         foreach (var item in m_ServerList)
         {
-            // kServerIdList is not cleared here, so its order is whatever InitUI rebuilds later.
+            // kServerIdList is rebuilt here in the order of m_ServerList.
             if (!kServerIdList.Contains(item.Key))
             {
                 kServerIdList.Add(item.Key);
@@ -137,10 +138,13 @@ public class UIServerList : MonoBehaviour
         }
         string name = string.Empty;
         //最新服务器是list中最后一个
-        kNewServerObj.SetServerId(kServerIdList[kServerIdList.Count - 1], 1);
-        m_ServerList.TryGetValue(kServerIdList[kServerIdList.Count - 1], out name);
-        int nState = _GetServerState(kServerIdList[kServerIdList.Count - 1]);
-        kNewServerObj.SetServerInfo(m_PlatServerName, name, nState);
+        if (kServerIdList.Count > 0)
+        {
+            kNewServerObj.SetServerId(kServerIdList[kServerIdList.Count - 1], 1);
+            m_ServerList.TryGetValue(kServerIdList[kServerIdList.Count - 1], out name);
+            int nState = _GetServerState(kServerIdList[kServerIdList.Count - 1]);
+            kNewServerObj.SetServerInfo(m_PlatServerName, name, nState);
+        }
 
         
         string strServerIDSelect = SYSServerSystem.Instance().GetSelectConnectInfo().m_iGameServerID.ToString();
@@ -220,9 +224,9 @@ public class UIServerList : MonoBehaviour
         }
 
         // Extra area items from a longer earlier list are hidden instead of destroyed.
-        for (var j = nCount; j < kLeftServerList.Count; j++)
+        for (var j = 0; j < kLeftServerList.Count; j++)
         {
-            kLeftServerList[j].SetActive(false);
+            kLeftServerList[j].SetActive(j < nCount);
         }
         for (var j = kLeftServerList.Count; j < nCount; j++)
         {
