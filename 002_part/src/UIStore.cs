@@ -339,8 +339,8 @@ public class UIStore : MonoBehaviour
     }
 
     /// <summary>
-    /// GetFirstRecharge true is treated as the offer still being available; false hides the button
-    /// and skips loading.
+    /// GetFirstRecharge true means the first recharge is made, as SYSAcivityFirstRecharge.IsOpen
+    /// reads it: the button is hidden and loading skipped. False shows it while the offer is open.
     /// </summary>
     private void InitFirstRecharge()
     {
@@ -355,12 +355,11 @@ public class UIStore : MonoBehaviour
             {
                 CSVActivity.Item item = kPair.Value;
 
-                // Returns on the first activity without runtime data, so later first-recharge
-                // activities and the texture loading below are skipped.
+                // Activities without runtime data are skipped.
                 SYSAcivityBase actBase = Singleton<SYSActivitySystem>.Instance().GetAcivity(item.id);
                 if(actBase == null)
                 {
-                    return;
+                    continue;
                 }
                 if (item.nType == (int)SYSActivitySystem.ActivityType.Activity_FirstRecharge
                     && actBase.IsOpen())
