@@ -223,9 +223,9 @@ public class UIWarEquipment : MonoBehaviour
         CInt3ParamList kXYSList = new CInt3ParamList();
         kXYSList.SetData(strScale);
         List<SParamData3> datas = kXYSList.GetList();
-        // The scale string holds one x,y,scale triple. The count check is on list entries, yet
+        // The scale string holds one x,y,scale triple. The count check is on list entries, and
         // only the first entry is read.
-        if (datas.Count >= 3)
+        if (datas.Count >= 1)
         {
             float fx = datas[0].m_iParam1;
             float fy = datas[0].m_iParam2;
