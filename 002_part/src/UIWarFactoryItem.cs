@@ -191,6 +191,9 @@ public class UIWarFactoryItem : MonoBehaviour
             {
                 SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.UI_EquipmentNotice02);
                 m_kObjDragIcon.SetActive(false);
+                m_kBuzhenMain.SetFloorType(-1, gameObject);
+                m_kMainUi.transform.localPosition = new Vector3(0, 0, 0);
+                bActivity = false;
                 return;
             }
 
