@@ -117,7 +117,8 @@ public class UIWeaponOperation : MonoBehaviour
                 m_kBtnFuse.transform.localPosition = m_kBtnUpgrade.transform.localPosition;
                 m_kBtnUpgrade.transform.localPosition = v;
 
-                OnChangePanel(m_kBtnUpgrade);                 
+                if (m_kBtnUpgrade.activeSelf)
+                    OnChangePanel(m_kBtnUpgrade);
                 break;
         }
     }
