@@ -47,6 +47,8 @@ public class UIWeaponRecast : MonoBehaviour
 
     public void SetWeapon(MagicWeapon kWeapon)
     {
+        if (m_kWeapon == null || m_kWeapon.Guid != kWeapon.Guid)
+            m_nFormulaCsvID = 0;
         m_kWeapon = kWeapon;
 
         // A null formula list leaves the panel showing the previous weapon's data, even though
