@@ -132,7 +132,7 @@ public class UIWeaponUltarArrItem : MonoBehaviour
         {
             // The span of the level is the next row minus the current row. For example, 500 minus
             // 300 gives 200.
-            maxExp = 0 != pSkill.nPassive ? maxExpItem.nPassiveSkillExp - curExpItem.nPassiveSkillExp : maxExpItem.nAttrExp - curExpItem.nAttrExp;
+            maxExp = getSkillExp(maxExpItem, pSkill) - getSkillExp(curExpItem, pSkill);
         }
         else
         {
