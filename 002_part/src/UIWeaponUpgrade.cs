@@ -86,7 +86,7 @@ public class UIWeaponUpgrade : MonoBehaviour
                 m_kOperationNotic.SetData(m_kWeapon, 1, m_nPreLevel, nLevel);
                 AudioPlayer.Instance().Play(AUDIO_TYPE.AT_Weapon, "UIAudio/Weapon/MWEnhanceFail", false, 1f, null);
             }
-            m_bFlag = true;
+            m_bFlag = false;
         }
         else
         {
