@@ -433,6 +433,9 @@ public class UIYellowBattle : MonoBehaviour
         m_bEnterMate = false;
         m_bRandShowOver = false;
         m_fMateDeltaTime = 0.0f;
+        m_nLeftRestTime = 0;
+        m_bSending = false;
+        m_nDirtyFlag = -1;
         m_kLabEnemyName.gameObject.SetActive(false);
         m_kTexEnemyRole.gameObject.SetActive(false);
 
