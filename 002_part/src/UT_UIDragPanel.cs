@@ -367,6 +367,10 @@ public class UT_UIDragPanel : MonoBehaviour
     {
         // Data set by SetData is applied here. Then one line is recycled per unit of offset, and
         // queued selections are applied last.
+        if (m_lLineIndex.Count == 0)
+        {
+            return;
+        }
         if (m_bDirty)
         {
             m_bDirty = false;
@@ -441,8 +445,8 @@ public class UT_UIDragPanel : MonoBehaviour
         }
 
         // Once pulled past the start by more than the softness, the position reads 0.
-        if (((m_kAlign == Align.Left || m_kAlign == Align.Up) && pos > soft) ||
-            ((m_kAlign == Align.Right || m_kAlign == Align.Down) && pos < soft))
+        if (((m_kAlign == Align.Left || m_kAlign == Align.Down) && pos > soft) ||
+            ((m_kAlign == Align.Right || m_kAlign == Align.Up) && pos < soft))
         {
             m_fScrollPosition = 0;
         }
@@ -660,9 +664,13 @@ public class UT_UIDragPanel : MonoBehaviour
             int count = m_lLineItems[i].Count;
             m_lLineIndex.Add(i);
 
-            for (int j = 0; j < count && i * maxPerLine + j < m_lData.Count; ++j)
+            for (int j = 0; j < count; ++j)
             {
                 m_lLineItems[i][j].transform.localPosition += offset;
+                if (i * maxPerLine + j >= m_lData.Count)
+                {
+                    continue;
+                }
                 m_lLineItems[i][j].Data = m_lData[i * maxPerLine + j];
                 m_lLineItems[i][j].Select(false);
                 m_lLineItems[i][j].gameObject.SetActive(true);
@@ -723,9 +731,9 @@ public class UT_UIDragPanel : MonoBehaviour
 
                 if (m_kController != null)
                 {
-                    object[] pm = new object[2] { m_lData[setIndex], SelectAction.Select };
+                    object[] pm = new object[2] { m_lData[setIndex], select ? SelectAction.Select : SelectAction.Cancel };
                     m_kController.SendMessage("OnDragItemSelect", pm, SendMessageOptions.DontRequireReceiver);
-                    Singleton<ScriptMgr>.Instance().CallScript(m_kController, "OnDragItemSelect", new object[2] { m_lData[setIndex], SelectAction.Select });
+                    Singleton<ScriptMgr>.Instance().CallScript(m_kController, "OnDragItemSelect", new object[2] { m_lData[setIndex], select ? SelectAction.Select : SelectAction.Cancel });
                 }
             }
         }
