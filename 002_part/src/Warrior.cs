@@ -291,8 +291,8 @@ public class Warrior : MiliBase
     }
 
     /// <summary>
-    /// This finalizer runs on the garbage collector's thread at an unknown time. The listeners
-    /// cannot release this object before then, because they hold references to it.
+    /// This finalizer runs on the garbage collector's thread at an unknown time. ReleaseResource
+    /// removes the listeners earlier, so they do not keep this object alive.
     /// </summary>
     ~Warrior()
     {
@@ -1326,6 +1326,8 @@ public class Warrior : MiliBase
 
     public void ReleaseResource()
     {
+        MessageHelper.RemoveListener<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, OnMSGObjectFadeBlack);
+        MessageHelper.RemoveListener<int>(MessageName.MN_BattleFrameChanged, OnMSGFrameChange);
         // The circle is destroyed again further down. The second Destroy receives the null that is
         // set here.
         UnityEngine.Object.Destroy(m_kSkillRangeCircleObj);
