@@ -62,14 +62,14 @@ public class myRectagle2D
 
 		// Corners are wound in order 0 to 3 around the rectangle, so consecutive corners form the
 		// four edges.
-		m_arrPointsLocal[0].Set(kCenter.x - fWidth * 0.5f, 0.0f, kCenter.z + fHeight * 0.5f);
-		m_arrPointsLocal[1].Set(m_arrPointsLocal[0].x, 0.0f, kCenter.z - fHeight * 0.5f);
-		m_arrPointsLocal[2].Set(kCenter.x + fWidth * 0.5f, 0.0f, m_arrPointsLocal[1].z);
+		m_arrPointsLocal[0].Set(-fWidth * 0.5f, 0.0f, fHeight * 0.5f);
+		m_arrPointsLocal[1].Set(m_arrPointsLocal[0].x, 0.0f, -fHeight * 0.5f);
+		m_arrPointsLocal[2].Set(fWidth * 0.5f, 0.0f, m_arrPointsLocal[1].z);
 		m_arrPointsLocal[3].Set(m_arrPointsLocal[2].x, 0.0f, m_arrPointsLocal[0].z);
 
-		// Global corners equal local ones until SetPosAndDir transforms them.
+		// Global corners equal local ones offset by the center until SetPosAndDir transforms them.
 		for(int i = 0; i < ms_nPoints; i ++)
-			m_arrPointsGlobal[i] = m_arrPointsLocal[i];
+			m_arrPointsGlobal[i] = m_arrPointsLocal[i] + m_kCenter;
 
 		UpdateEdgeArray();
 	}
