@@ -206,6 +206,7 @@ public class UICharacterSelect : MonoBehaviour
 
             if (Singleton<SdkInterface>.Instance().Data.Language == RegionLanguage.CR_Japanese)
             {
+                UIEventListener.Get(kGO).onClick -= OnCharBtnClick;
                 UIEventListener.Get(kGO).onClick += OnCharBtnClick;
             }
         }
