@@ -165,9 +165,9 @@ public class CSVActivityRichCard
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityRichCard", nLine));
                 }
-                // float.Parse uses the current culture's number format and throws on an empty or
+                // float.Parse uses the invariant culture's number format and throws on an empty or
                 // malformed cell, which ends parsing.
-                oneItem.fExtra = float.Parse(attr[3]);
+                oneItem.fExtra = float.Parse(attr[3], System.Globalization.CultureInfo.InvariantCulture);
 
 
 

@@ -140,7 +140,7 @@ public class CSVActivityRichCardProbability
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityRichCardProbability", num2));
 				}
-				item.fPercent = float.Parse(array[2]);
+				item.fPercent = float.Parse(array[2], System.Globalization.CultureInfo.InvariantCulture);
 				// A duplicate id is logged, and then Add throws, so rows after it are never read.
 				if (m_kItems.ContainsKey(item.id))
 				{

@@ -208,21 +208,21 @@ public static bool IsAssetPreloaded()
 
                     
                 if(8 >= kSplitRes.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} {1}", iLine, "CSVLevelWarriors"));    }
-                // float.Parse follows the current culture, so the decimal separator written in the
-                // table must match that culture.
-                kNewItem.fForce = float.Parse(kSplitRes[8]);
+                // float.Parse uses the invariant culture, so the table is written with '.' as the
+                // decimal separator whatever the device culture.
+                kNewItem.fForce = float.Parse(kSplitRes[8], System.Globalization.CultureInfo.InvariantCulture);
 
                     
                 if(9 >= kSplitRes.Length) { Debug.LogError(string.Format("Column is less than 10 in Line {0} {1}", iLine, "CSVLevelWarriors"));    }
-                kNewItem.fIntelligence = float.Parse(kSplitRes[9]);
+                kNewItem.fIntelligence = float.Parse(kSplitRes[9], System.Globalization.CultureInfo.InvariantCulture);
 
                     
                 if(10 >= kSplitRes.Length) { Debug.LogError(string.Format("Column is less than 11 in Line {0} {1}", iLine, "CSVLevelWarriors"));    }
-                kNewItem.fTroops = float.Parse(kSplitRes[10]);
+                kNewItem.fTroops = float.Parse(kSplitRes[10], System.Globalization.CultureInfo.InvariantCulture);
 
                     
                 if(11 >= kSplitRes.Length) { Debug.LogError(string.Format("Column is less than 12 in Line {0} {1}", iLine, "CSVLevelWarriors"));    }
-                kNewItem.fMoral = float.Parse(kSplitRes[11]);
+                kNewItem.fMoral = float.Parse(kSplitRes[11], System.Globalization.CultureInfo.InvariantCulture);
 
                     
                 if(12 >= kSplitRes.Length) { Debug.LogError(string.Format("Column is less than 13 in Line {0} {1}", iLine, "CSVLevelWarriors"));    }

@@ -176,9 +176,9 @@ public class CSVOperationQi
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVOperationQi", row));
                 }
-                // float.Parse uses the current culture, so a decimal comma or a decimal point may
-                // be required depending on the device locale.
-                item.fMoveSpeed = float.Parse(stringSplit[5]);
+                // float.Parse uses the invariant culture, so the decimal separator is a point
+                // whatever the device locale.
+                item.fMoveSpeed = float.Parse(stringSplit[5], System.Globalization.CultureInfo.InvariantCulture);
                 // A duplicate id is logged here, and then Add throws, which ends the load at this
                 // row.
                 if (m_kItems.ContainsKey(item.id))

@@ -169,9 +169,9 @@ public class CSVOperationQiang
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVOperationQiang", row));
                 }
-                // float.Parse depends on the current culture, so the decimal separator in the data
-                // must match the device locale.
-                item.fMoveSpeed = float.Parse(stringSplit[5]);
+                // float.Parse uses the invariant culture, so the decimal separator in the data is
+                // a point whatever the device locale.
+                item.fMoveSpeed = float.Parse(stringSplit[5], System.Globalization.CultureInfo.InvariantCulture);
                 // Add throws on a duplicate id, so parsing stops at the first repeated id.
                 if (m_kItems.ContainsKey(item.id))
                 {

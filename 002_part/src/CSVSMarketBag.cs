@@ -156,9 +156,9 @@ public class  CSVSMarketBag
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSMarketBag", nLine));
                 }
-                // float.Parse depends on the current culture; a parse failure ends the whole load
+                // float.Parse uses the invariant culture; a parse failure ends the whole load
                 // through the catch.
-                item.fChance = float.Parse(items[3]);
+                item.fChance = float.Parse(items[3], System.Globalization.CultureInfo.InvariantCulture);
 
                 if (m_kItems.ContainsKey(item.id))
                 {

@@ -169,9 +169,9 @@ public class CSVShopMoney
 				if(11 >= arrayData.Length) {
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVShopMoney", lineNum));
 				}
-				// float.Parse follows the current culture, so the decimal separator expected here
-				// depends on the device locale. An empty cell throws.
-				kItem.fActualPrice = float.Parse(arrayData[11]);
+				// float.Parse uses the invariant culture, so the decimal separator expected here
+				// is a point whatever the device locale. An empty cell throws.
+				kItem.fActualPrice = float.Parse(arrayData[11], System.Globalization.CultureInfo.InvariantCulture);
 				if(12 >= arrayData.Length) {
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVShopMoney", lineNum));
 				}

@@ -194,7 +194,7 @@ public class CSVZhanfa
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVZhanfa", nLineIndex));
                 }
-                kItem.fMoveSpeed = float.Parse(strFieldArr[6]);
+                kItem.fMoveSpeed = float.Parse(strFieldArr[6], System.Globalization.CultureInfo.InvariantCulture);
                 // Logs the duplicate first because Dictionary.Add throws on an existing key. That
                 // ends the load, and the first row with this id stays in the table.
                 if (m_kItems.ContainsKey(kItem.id))
