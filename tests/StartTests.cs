@@ -2,6 +2,7 @@
 // start and the string table are in StartTests.Core.cs. Data files are written to fresh temp folders, scrambled as
 // the loaders expect (each character XOR 0xFF, then UTF-8).
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -79,5 +80,21 @@ public partial class StartTests : IDisposable
         Assert.Contains("ColumnNum is not equal in line 5 of CSVChannelName: 1 != 2", strLog);
         Assert.Contains("Column is less than 2 in Line 5 CSVChannelName", strLog);
         Assert.Single(kTable.m_kItems);
+    }
+
+    [Fact]
+    public void ConfigTableDecimalsReadTheSameOnACommaDecimalDevice()
+    {
+        WriteScrambled("CSV/CSVRestraint", "id,r0,r1,r2", "id,r0,r1,r2", "id,r0,r1,r2", "0,1.5,0.75,1");
+        CultureInfo kCulture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.True(EngineHost.RunUntil(() => CSVRestraint.IsAssetPreloaded(), 10));
+            CSVRestraint.Item kRow = CSVRestraint.Instance().GetItem(0);
+            Assert.Equal(1.5f, kRow.fRestraint0);
+            Assert.Equal(0.75f, kRow.fRestraint1);
+        }
+        finally { CultureInfo.CurrentCulture = kCulture; }
     }
 }
