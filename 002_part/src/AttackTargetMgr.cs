@@ -24,6 +24,11 @@ public class AttackTargetMgr
         return m_kTarget.GetMyTarget(nUnitAttack, out kTargetPos);
     }
 
+    public void ReleaseResource()
+    {
+        m_kTarget.ReleaseResource();
+    }
+
 
 
 
@@ -48,6 +53,11 @@ public class AttackTargetMgr
         }
 
         ~Target()
+        {
+            MessageHelper.RemoveListener<int, int>(MessageName.MN_SoldireDead, OnMSGSoldireDead);
+        }
+
+        public void ReleaseResource()
         {
             MessageHelper.RemoveListener<int, int>(MessageName.MN_SoldireDead, OnMSGSoldireDead);
         }

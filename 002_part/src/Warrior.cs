@@ -1328,6 +1328,7 @@ public class Warrior : MiliBase
     {
         MessageHelper.RemoveListener<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, OnMSGObjectFadeBlack);
         MessageHelper.RemoveListener<int>(MessageName.MN_BattleFrameChanged, OnMSGFrameChange);
+        m_kAttackMgr.ReleaseResource();
         // The circle is destroyed again further down. The second Destroy receives the null that is
         // set here.
         UnityEngine.Object.Destroy(m_kSkillRangeCircleObj);
