@@ -80,6 +80,11 @@ public class SampAnimSystem
         kMesh_1.CombineMeshes(kCombines);
         kPrefabAnimInfo.m_kUV = kMesh_1.uv;
         kPrefabAnimInfo.m_kTriangles = kMesh_1.triangles;
+        for(int i=0; i<kSkinMesh.Length; i++)
+        {
+            UnityEngine.Object.Destroy(kCombines[i].mesh);
+        }
+        UnityEngine.Object.Destroy(kMesh_1);
 
         foreach(AnimationState kAnimState in kAnim)
         {
