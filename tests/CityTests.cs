@@ -28,7 +28,7 @@ public class CityTests : IDisposable
     // objects standing where the table puts them.
     static CityPlayer OpenCity()
     {
-        BattleWorld.Start(() => SystemsWorld.Table<CSVCharList>("0,hero_prefab,c,d"),
+        BattleWorld.Start(() => SystemsWorld.Table<CSVCharList>("0,hero_prefab,c,d"), () => SystemsWorld.Table<CSVName>("1,Li,Bo,Mei"),
             () => SystemsWorld.Table<CSVNPC>("2,1,3," + ms_kTriggerPoint.x + ",0," + ms_kTriggerPoint.z + ",n,t,-1", "1,1,3,3,0,2,n,t,1"));
         BattleWorld.Prefab("hero_prefab", typeof(Animation));
         BattleWorld.Prefab("UI/UI_PlayerNameBar_Prefab", typeof(UIPlayerNameBarMgr));
@@ -247,5 +247,32 @@ public class CityTests : IDisposable
         UiCardsWorld.Deliver(58, kDetail);
         Assert.Equal(12345, kSystem.GetRemotePlayerDetailedInfo(501).m_iZhanValue);
         Assert.Equal("Lu", kSystem.GetRemotePlayerDetailedInfo(501).m_strPlayerName);
+    }
+
+    [Fact]
+    public void PlayersComingIntoViewInQuickSuccessionAllGetTheirFigures()
+    {
+        OpenCity();
+        SYSRemotePlayerSystem kSystem = Singleton<SYSRemotePlayerSystem>.Instance();
+        IDictionary<uint, RemoteCityPlayer> kFigures = (IDictionary<uint, RemoteCityPlayer>)typeof(City)
+            .GetField("m_kCityPlayers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UnityEngine.Object.FindObjectOfType<City>());
+
+        // Two players, then one more in each of the next two frames, while the city still makes
+        // the first ones' figures one every 0.1 s.
+        foreach (uint[] arrIds in new[] { new uint[] { 501, 502 }, new uint[] { 503 }, new uint[] { 504 } })
+        {
+            SCViewPlayerAddList kAdd = new SCViewPlayerAddList();
+            foreach (uint uId in arrIds)
+            {
+                RemotePlayerInfo kInfo = Remote(uId, "P" + uId);
+                kInfo.avatarid = 0;
+                kAdd.changedlist.Add(kInfo);
+            }
+            UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
+            kSystem.Update();
+            EngineHost.Frame();
+        }
+
+        Assert.True(EngineHost.RunUntil(() => Array.TrueForAll(new uint[] { 501, 502, 503, 504 }, kFigures.ContainsKey), 300));
     }
 }
