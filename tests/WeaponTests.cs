@@ -250,6 +250,33 @@ public class WeaponTests : IDisposable
         UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
         Assert.Equal("Ambush", UnityEngine.Object.FindObjectOfType<UIAdventure>().m_kLabTitle.text);
     }
+
+    [Fact]
+    public void AdventureResultComingWhileAnotherPlaysIsPlayedNextAndTheFirstOnlyOnce()
+    {
+        SystemsWorld.Table<CSVAdventure>("1,1,5,1,1,Ambush,t", "2,1,6,1,1,Storm,t");
+        SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
+        Singleton<UIManager>.Instance().ShowMainUI();
+
+        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
+        EngineHost.Frame();
+        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 2 });
+        UIAdventure kScreen = UnityEngine.Object.FindObjectOfType<UIAdventure>();
+        Assert.Equal("Ambush", kScreen.m_kLabTitle.text);
+
+        // OK on the first shows the second; OK on the second closes the screen.
+        UICamera.Notify(kScreen.m_kBtnOK, "OnClick", null);
+        EngineHost.Frame();
+        kScreen = UnityEngine.Object.FindObjectOfType<UIAdventure>();
+        Assert.Equal("Storm", kScreen.m_kLabTitle.text);
+        UICamera.Notify(kScreen.m_kBtnOK, "OnClick", null);
+        EngineHost.Frame();
+        Assert.False(Singleton<UIManager>.Instance().IsUIOpen(FULLSCREENUI.UI_ADVENTURE));
+    }
 }
 
 /// <summary>
