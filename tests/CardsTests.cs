@@ -156,6 +156,26 @@ public class CardsTests : IDisposable
     }
 
     [Fact]
+    public void StonePanelOfACardWithNoGemRaisedShowsItsLightFromNothing()
+    {
+        SendCards(OneCard(1, 91001, 1));
+        UICardStone kPanel = SystemsWorld.Build<UICardStone>();
+        for (int i = 0; i < kPanel.m_kStoneBtn.Length; i++)
+        {
+            kPanel.m_kStoneNum[i] = UiCardsWorld.Child(kPanel.gameObject, "num" + i).AddComponent<UILabel>();
+            kPanel.m_kStoneBtn[i] = SystemsWorld.Build<UISiShengShiItem>();
+            for (int j = 0; j < kPanel.m_kStoneBtn[i].m_kStar.Length; j++)
+            {
+                kPanel.m_kStoneBtn[i].m_kStar[j] = UiCardsWorld.Child(kPanel.m_kStoneBtn[i].gameObject, "star" + j).AddComponent<UITexture>();
+            }
+        }
+
+        kPanel.SetCardData(1);
+
+        Assert.Equal(ConstString.Stone_Light + "0/120", kPanel.m_kLight.text);
+    }
+
+    [Fact]
     public void AdvanceIsRefusedWithoutTheCardSoulItCosts()
     {
         // The price of advanced level 1 (the shipped table has no rows).
