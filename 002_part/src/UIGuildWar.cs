@@ -473,9 +473,9 @@ public class UIGuildWar : MonoBehaviour
 			m_kTargetZhanliLevel.text = ConstString.UI_Arena_Adv_BattalLevel_Title + strLevel;
 
 			string csvids = (string)table[csvkey];
-			// Ids are space-separated; every part must parse as an integer, and at most 5 slots
-			// exist.
-			string[] split = csvids.Trim().Split(' ');
+			// Ids are space-separated and empty entries are dropped, so an empty string gives no
+			// ids; every other part must parse as an integer, and at most 5 slots exist.
+			string[] split = csvids.Trim().Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
 			foreach (string s in split)
 			{
 				m_lTargetWarriors.Add(System.Convert.ToInt32(s));
