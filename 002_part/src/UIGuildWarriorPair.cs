@@ -91,7 +91,8 @@ public class UIGuildWarriorPair : UIDragBaseItem
 
     /// <summary>
     /// Downloads the replay for kData.battle and starts it. The replay is given up if it has not
-    /// finished one second after the yield, and if the bytes do not deserialize to BattleData.
+    /// finished one second after the yield, if the download fails, and if the bytes do not
+    /// deserialize to BattleData.
     /// </summary>
     IEnumerator GetBattleData()
 
@@ -127,6 +128,9 @@ public class UIGuildWarriorPair : UIDragBaseItem
             yield return new WaitForEndOfFrame();
 
         }
+
+        if (!string.IsNullOrEmpty(www.error) || www.bytes == null || www.bytes.Length == 0)
+            yield break;
 
         System.IO.MemoryStream kSteam = new System.IO.MemoryStream(www.bytes);
         BattleData battledata = NetReciever.m_kSerializer.Deserialize(kSteam,null,typeof(BattleData)) as BattleData;
