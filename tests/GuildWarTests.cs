@@ -128,6 +128,27 @@ public class GuildWarTests : IDisposable
     }
 
     [Fact]
+    public void WarOverviewSplitsItsScoreBarEvenlyWhileNeitherGuildHoldsACity()
+    {
+        SendWarInfo(2);
+        Assert.True(EngineHost.RunUntil(() => !Game.Instance().IsLoadingScene(), 50));
+        SCNotifyBuildingState kBuildings = new SCNotifyBuildingState();
+        kBuildings.state_info.Add(Building(1, 0));
+        kBuildings.state_info.Add(Building(2, 0));
+        m_kWorld.Deliver(710, kBuildings);
+
+        GameObject kRoot = new GameObject("UIGuildWarGlobal");
+        kRoot.SetActive(false);
+        UIGuildWarGlobal kOverview = kRoot.AddComponent<UIGuildWarGlobal>();
+        Widgets.Fill(kOverview);
+        kRoot.SetActive(true);
+        EngineHost.Frame();
+
+        Assert.Equal(0, War.m_iPointRed + War.m_iPointBlue);
+        Assert.Equal(0.5f, kOverview.m_kSlideBar.fillAmount);
+    }
+
+    [Fact]
     public void BidInfoBidsAndJoinListGoThroughTheirRequestsAndReplies()
     {
         War.OnReqGuildWarBidInfo();
