@@ -167,6 +167,42 @@ public class TroopsTests : IDisposable
     }
 
     [Fact]
+    public void TroopUpgradeSendsTheCardAndStepItsConfirmChecked()
+    {
+        AddCardRow(91101, 100);
+        AddCardRow(91102, 50);
+        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 0));
+        SendTroops(2, 0, 2);
+        LimitAsset kLimit = new LimitAsset();
+        kLimit.IntFlag.AddRange(new[] { SYSBuduiSystem.ms_troopcount, 100 });
+        UiCardsWorld.Deliver(33, kLimit);
+        SystemsWorld.Assets(1000000, 1000000, 0);
+
+        // One level confirmed for card 1; while its effect plays the step is raised and the panel
+        // is handed troop 1's card 2, as a troop click does.
+        CSVCardLevel.Item kLevel2 = new CSVCardLevel.Item();
+        kLevel2.nTotalCardSoul = 100;
+        CSVCardLevel.Instance().m_kItems[1] = new CSVCardLevel.Item();
+        CSVCardLevel.Instance().m_kItems[2] = kLevel2;
+        UIBuduiUpgrade kUpgrade = Screen<UIBuduiUpgrade>();
+        try
+        {
+            kUpgrade.SetGuid(1);
+            UICamera.Notify(kUpgrade.m_kConfirm, "OnClick", null);
+        }
+        finally
+        {
+            CSVCardLevel.Instance().m_kItems.Clear();
+        }
+        UICamera.Notify(kUpgrade.m_kAddLv, "OnClick", null);
+        kUpgrade.SetGuid(2);
+
+        Assert.True(EngineHost.RunUntil(() => !kUpgrade.IsInvoking(), 500));
+        CSCardUpgrade kUp = Assert.Single(UiCardsWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
+        Assert.Equal(new[] { 1, 1 }, new[] { kUp.cardguid, kUp.levelnum });
+    }
+
+    [Fact]
     public void TroopScreenHandsTheChosenTroopsCommanderToItsPanels()
     {
         AddCardRow(91101, 100);
