@@ -326,6 +326,7 @@ public class UIActivityCRGoldCard : MonoBehaviour {
 
             m_kGotDesc.GetComponent<UILabel>().text = kItem.strParam1;
             m_kGotDesc.gameObject.SetActive(true);
+            m_kNotGotDesc.gameObject.SetActive(false);
 
             m_kDraw.gameObject.SetActive(false);
             m_kFight.gameObject.SetActive(false);
