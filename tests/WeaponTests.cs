@@ -227,6 +227,42 @@ public class WeaponTests : IDisposable
         Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
     }
 
+    // A market screen on market 1 (one bag, two kinds of goods: 3001 and 3002), its stock of
+    // nSlots slots alternating the two, nothing bought.
+    static UISMarket MarketScreen(int nSlots)
+    {
+        SystemsWorld.Table<CSVSMarketItem>("3001,5,0,10,0,2,0,300,d", "3002,2,0,20,0,2,0,100,d");
+        SystemsWorld.Table<CSVSMarketBag>("1,7,3001,0.5", "2,7,3002,0.5");
+        SystemsWorld.Table<CSVSMarket>("1,t,7,1,Market,5,0,0|0,0|0,0,1,1,bg,bg");
+        EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
+        UISMarket kScreen = SystemsWorld.Build<UISMarket>();
+        UiCardsWorld.Child(kScreen.m_kOpenGoodsAll, "label").AddComponent<UILabel>();
+        kScreen.m_kDragPanel = UiCardsWorld.Child(kScreen.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        kScreen.m_kDragPanel.m_kCloneItem = SystemsWorld.Build<UISMarketItem>();
+
+        Singleton<SYSSMarket>.Instance().QuerySMarket(1);
+        GameEvent kStock = Event(1, 0, 100, nSlots);
+        for (int i = 0; i < nSlots; i++)
+        {
+            kStock.intparam.Add(3001 + i % 2);
+        }
+        kStock.intparam.AddRange(new int[nSlots]);
+        kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
+        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        return kScreen;
+    }
+
+    [Fact]
+    public void FullGoodsListOfAMarketShowsEveryKindOfItsBagsBeyondItsSlots()
+    {
+        UISMarket kScreen = MarketScreen(1);
+        EngineHost.Frame();
+        Assert.Single(kScreen.m_kDragPanel.GetData());
+
+        UICamera.Notify(kScreen.m_kOpenGoodsAll, "OnClick", null);
+        Assert.Equal(new[] { 3001, 3002 }, kScreen.m_kDragPanel.GetData().ConvertAll(d => ((UISMarketItem.MarketItemData)d).iCsvID));
+    }
+
     [Fact]
     public void AdventureResultPlaysOnTheMainScreenOfACityAndAGainedCardAsksForItsAdventure()
     {
