@@ -264,6 +264,33 @@ public class WeaponTests : IDisposable
     }
 
     [Fact]
+    public void MarketScrolledThenItsShorterGoodsListOpenedAndClosedKeepsEachTileInItsCell()
+    {
+        UISMarket kScreen = MarketScreen(8);
+        // Four tiles of 100 in a clip of 200, one spare line either side, aligned up.
+        UT_UIDragPanel kList = kScreen.m_kDragPanel;
+        kList.m_kAlign = UT_UIDragPanel.Align.Up;
+        kList.clipRange = new Vector4(0, 0, 100, 200);
+        kList.invalidLines = 1;
+        EngineHost.RunFrames(2);
+
+        kList.GetComponent<UIDraggablePanel>().MoveRelative(new Vector3(0, 300, 0));
+        EngineHost.Frame();
+        UICamera.Notify(kScreen.m_kOpenGoodsAll, "OnClick", null);
+        EngineHost.Frame();
+        UICamera.Notify(kScreen.m_kClostBtn, "OnClick", null);
+        EngineHost.Frame();
+
+        // Slot k's tile sits k cells below the first cell (y 50).
+        UISMarketItem[] arrTiles = kList.GetComponentsInChildren<UISMarketItem>();
+        Assert.Equal(4, arrTiles.Length);
+        foreach (UISMarketItem kTile in arrTiles)
+        {
+            Assert.Equal(50 - 100 * kTile.m_iPosition, kTile.transform.localPosition.y);
+        }
+    }
+
+    [Fact]
     public void AdventureResultPlaysOnTheMainScreenOfACityAndAGainedCardAsksForItsAdventure()
     {
         // Adventure 1 comes with card 5; a small one, giving 300 money.
