@@ -79,10 +79,9 @@ public class UIChallenge : MonoBehaviour
         {
             CSVActivity.Item csvItem = kItem.Value;
             SYSAcivityBase kSys = Singleton<SYSActivitySystem>.Instance().GetAcivity(csvItem.id);
-            // A null activity ends all of Start, not just this entry, so later challenge
-            // activities are not checked.
+            // An activity with no system entry is skipped.
             if (kSys == null)
-                return;
+                continue;
             if ((csvItem.nType == (int)SYSActivitySystem.EActivityType.EAT_Challenge) && kSys.IsOpen())
             {
                 kActChallenge = Singleton<SYSActivitySystem>.Instance().GetAcivity(csvItem.id) as SYSActivityChallenge;

@@ -59,10 +59,9 @@ public class UIGuildActivity : MonoBehaviour
 		{
 			CSVActivity.Item data = item.Value;
 			SYSAcivityBase Sys = Singleton<SYSActivitySystem>.Instance().GetAcivity(data.id);
-			// If any activity row lacks a system, the whole refresh is abandoned and labels keep
-			// their old values.
+			// An activity row that lacks a system is skipped.
 			if(Sys == null)
-				return;
+				continue;
 			// Type 5 is treated as the yellow battle entry. Yellow stays null if none is open, and
 			// it is still passed to SetData.
 			if (data.nType == 5 && Sys.IsOpen())
