@@ -265,14 +265,14 @@ public class CSVCard
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCard", nLine));
                 }
                 // The weapon types are a '|'-separated list. For example, "3|7" gives
-                // {3,7,0,0,0,0}. Entries beyond the sixth are ignored. An empty cell splits into
-                // one empty string, and converting that throws.
+                // {3,7,0,0,0,0}. Entries beyond the sixth are ignored. An empty entry leaves its
+                // slot at 0.
                 string[] arrWeaponType = arrSeg[9].Trim().Split('|');
                 // The loop is bounded by both the array size and the number of parsed entries, so
                 // a short list leaves the trailing slots at 0.
                 for (int i = 0; i <= Max_arrWeaponTypeIndex && i < arrWeaponType.Length; ++i)
                 {
-                    kTmp.arrWeaponType[i] = Convert.ToInt32(arrWeaponType[i]);
+                    kTmp.arrWeaponType[i] = arrWeaponType[i].Length > 0 ? Convert.ToInt32(arrWeaponType[i]) : 0;
                 }
                 if (10 >= arrSeg.Length)
                 {

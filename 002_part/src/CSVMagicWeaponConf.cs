@@ -138,10 +138,10 @@ public class CSVMagicWeaponConf
                 var fNQualityExp = oSplits[
 1].Trim().Split('|');
                 // The bound keeps the writes inside the six-slot array. An empty segment such as
-                // "10||30" throws in Convert.ToInt32.
+                // the middle one of "10||30" leaves its slot at 0.
                 for (int i = 0; i <= Max_nQualityExpIndex && i < fNQualityExp.Length; ++i)
                 {
-                    kItem.nQualityExp[i] = Convert.ToInt32(fNQualityExp[i]);
+                    kItem.nQualityExp[i] = fNQualityExp[i].Length > 0 ? Convert.ToInt32(fNQualityExp[i]) : 0;
                 }
 
                 if (2 >= oSplits.Length)
@@ -153,7 +153,7 @@ public class CSVMagicWeaponConf
 2].Trim().Split('|');
                 for (int i = 0; i <= Max_nQualityCostSoulIndex && i < fNQualityCostSoul.Length; ++i)
                 {
-                    kItem.nQualityCostSoul[i] = Convert.ToInt32(fNQualityCostSoul[i]);
+                    kItem.nQualityCostSoul[i] = fNQualityCostSoul[i].Length > 0 ? Convert.ToInt32(fNQualityCostSoul[i]) : 0;
                 }
 
                 if (3 >= oSplits.Length)

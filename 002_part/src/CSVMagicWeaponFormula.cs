@@ -220,7 +220,7 @@ public class CSVMagicWeaponFormula
 				string[] arrTargets = astrSplit[9].Trim().Split('|');
 				for (int i = 0; i <= Max_arrTargetsIndex && i < arrTargets.Length; i++)
 				{
-					pkItem.arrTargets[i] = System.Convert.ToInt32(arrTargets[i]);
+					pkItem.arrTargets[i] = arrTargets[i].Length > 0 ? System.Convert.ToInt32(arrTargets[i]) : 0;
 				}
 
 				// arrBaseEnhance Line
@@ -231,7 +231,7 @@ public class CSVMagicWeaponFormula
 				for (int i = 0; i <= Max_arrBaseEnhanceIndex && i < arrBaseEnhance.Length; i++)
 				{
 					// float.Parse uses the invariant culture's decimal separator.
-					pkItem.arrBaseEnhance[i] = float.Parse(arrBaseEnhance[i], System.Globalization.CultureInfo.InvariantCulture);
+					pkItem.arrBaseEnhance[i] = arrBaseEnhance[i].Length > 0 ? float.Parse(arrBaseEnhance[i], System.Globalization.CultureInfo.InvariantCulture) : 0;
 				}
 
 				// arrPassiveIDs Line
@@ -241,7 +241,7 @@ public class CSVMagicWeaponFormula
 				string[] arrPassiveIDs = astrSplit[11].Trim().Split('|');
 				for (int i = 0; i <= Max_arrPassiveIDsIndex && i < arrPassiveIDs.Length; i++)
 				{
-					pkItem.arrPassiveIDs[i] = System.Convert.ToInt32(arrPassiveIDs[i]);
+					pkItem.arrPassiveIDs[i] = arrPassiveIDs[i].Length > 0 ? System.Convert.ToInt32(arrPassiveIDs[i]) : 0;
 				}
 
 				// arrPassiveLevs Line
@@ -251,7 +251,7 @@ public class CSVMagicWeaponFormula
 				string[] arrPassiveLevs = astrSplit[12].Trim().Split('|');
 				for (int i = 0; i <= Max_arrPassiveLevsIndex && i < arrPassiveLevs.Length; i++)
 				{
-					pkItem.arrPassiveLevs[i] = System.Convert.ToInt32(arrPassiveLevs[i]);
+					pkItem.arrPassiveLevs[i] = arrPassiveLevs[i].Length > 0 ? System.Convert.ToInt32(arrPassiveLevs[i]) : 0;
 				}
 
 				// strName Line

@@ -186,7 +186,7 @@ public class CSVSystemLimit {
 				string[] s5 = fields[4].Trim().Split('|');
 				for(int j = 0; j <= CSVSystemLimit.Max_guanQiaLimitIndex && j < s5.Length; j++)
 				{
-				    item.guanQiaLimit[j] = Convert.ToInt32(s5[j]);
+				    item.guanQiaLimit[j] = s5[j].Length > 0 ? Convert.ToInt32(s5[j]) : 0;
 				}
                 if(5 >= fields.Length)
 				{
