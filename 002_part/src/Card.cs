@@ -532,11 +532,11 @@ public class Card
             }
             nRet = csvItem.fForce;
         }
-        else if (eCardAbilityType == ECardAbility.CA_Zhili)
+        else if (eCardAbilityType == ECardAbility.CA_Zhili && csvItem != null)
         {
             nRet = csvItem.fIntelligence;
         }
-        else if (eCardAbilityType == ECardAbility.CA_Bingli)
+        else if (eCardAbilityType == ECardAbility.CA_Bingli && csvItem != null)
         {
             nRet = csvItem.fTroops;
         }
