@@ -114,7 +114,7 @@ public class RemoteCityPlayer : MonoBehaviour
 
     /// <summary>
     /// Retries until an entry differs from the last choice; the loop never ends if every entry is
-    /// rejected, and a null item ends it.
+    /// rejected, and a null item ends it. The only entry of a map is never rejected.
     /// </summary>
     private CSVMovePosition.Item GetRandomPosItem()
     {
@@ -151,8 +151,8 @@ public class RemoteCityPlayer : MonoBehaviour
                 dis = CityHelper.GetHorizontalDistance(new Vector3(kItem.fX, 0, kItem.fZ), m_kNavAgent.destination);
                 m_iPreviousNpcId = 0;
                 // Point entries near the current destination are rejected, so the bot always moves
-                // on.
-                if (dis < CityHelper.m_fValidDestinaionDistance)
+                // on, unless the map has no other entry.
+                if (dis < CityHelper.m_fValidDestinaionDistance && PosItemIDList.Count > 1)
                 {
                     bRetry = true;
                 }
