@@ -196,7 +196,7 @@ public class UIResProduceEnemyItem : MonoBehaviour
 
     /// <summary>
     /// This is a single attempt with no retry. If the download takes more than about one second of
-    /// game time, or the bytes do not deserialize into BattleData, nothing happens.
+    /// game time, fails, or the bytes do not deserialize into BattleData, nothing happens.
     /// </summary>
     IEnumerator GetBattleData()
     {
@@ -217,6 +217,9 @@ public class UIResProduceEnemyItem : MonoBehaviour
             }
             yield return new WaitForEndOfFrame();
         }
+
+        if (!string.IsNullOrEmpty(getBPkg.error) || getBPkg.bytes == null || getBPkg.bytes.Length == 0)
+            yield break;
 
         MemoryStream kSteam = new MemoryStream(getBPkg.bytes);
         sanguoprotocol.BattleData battledata = NetReciever.m_kSerializer.Deserialize(kSteam, null, typeof(sanguoprotocol.BattleData)) as sanguoprotocol.BattleData;
