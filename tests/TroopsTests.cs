@@ -111,31 +111,9 @@ public class TroopsTests : IDisposable
     [Fact]
     public void TroopUpgradeAdvanceStarAndSkillPriorityGoToTheServerAndTheirRepliesAreApplied()
     {
-        AddCardRow(91101, 100);
-        AddCardRow(91102, 50);
-        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 0));
-        SendTroops(2);
-        LimitAsset kLimit = new LimitAsset();
-        kLimit.IntFlag.AddRange(new[] { SYSBuduiSystem.ms_troopcount, 100 });
-        UiCardsWorld.Deliver(33, kLimit);
-        SystemsWorld.Assets(1000000, 1000000, 0);
-
         // The troop upgrade screen sends once its effect has played; the reply raises the level it
-        // shows. Levels 1 and 2 priced (the shipped level table has no rows).
-        CSVCardLevel.Item kLevel2 = new CSVCardLevel.Item();
-        kLevel2.nTotalCardSoul = 100;
-        CSVCardLevel.Instance().m_kItems[1] = new CSVCardLevel.Item();
-        CSVCardLevel.Instance().m_kItems[2] = kLevel2;
-        UIBuduiUpgrade kUpgrade = Screen<UIBuduiUpgrade>();
-        try
-        {
-            kUpgrade.SetGuid(1);
-            UICamera.Notify(kUpgrade.m_kConfirm, "OnClick", null);
-        }
-        finally
-        {
-            CSVCardLevel.Instance().m_kItems.Clear();
-        }
+        // shows.
+        UIBuduiUpgrade kUpgrade = ConfirmOneLevelOfCard1(0);
         Assert.True(kUpgrade.m_FXObj.activeSelf);
         Assert.True(EngineHost.RunUntil(() => !kUpgrade.m_FXObj.activeSelf, 500));
         CSCardUpgrade kUp = Assert.Single(UiCardsWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
@@ -169,31 +147,9 @@ public class TroopsTests : IDisposable
     [Fact]
     public void TroopUpgradeSendsTheCardAndStepItsConfirmChecked()
     {
-        AddCardRow(91101, 100);
-        AddCardRow(91102, 50);
-        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 0));
-        SendTroops(2, 0, 2);
-        LimitAsset kLimit = new LimitAsset();
-        kLimit.IntFlag.AddRange(new[] { SYSBuduiSystem.ms_troopcount, 100 });
-        UiCardsWorld.Deliver(33, kLimit);
-        SystemsWorld.Assets(1000000, 1000000, 0);
-
         // One level confirmed for card 1; while its effect plays the step is raised and the panel
         // is handed troop 1's card 2, as a troop click does.
-        CSVCardLevel.Item kLevel2 = new CSVCardLevel.Item();
-        kLevel2.nTotalCardSoul = 100;
-        CSVCardLevel.Instance().m_kItems[1] = new CSVCardLevel.Item();
-        CSVCardLevel.Instance().m_kItems[2] = kLevel2;
-        UIBuduiUpgrade kUpgrade = Screen<UIBuduiUpgrade>();
-        try
-        {
-            kUpgrade.SetGuid(1);
-            UICamera.Notify(kUpgrade.m_kConfirm, "OnClick", null);
-        }
-        finally
-        {
-            CSVCardLevel.Instance().m_kItems.Clear();
-        }
+        UIBuduiUpgrade kUpgrade = ConfirmOneLevelOfCard1(2);
         UICamera.Notify(kUpgrade.m_kAddLv, "OnClick", null);
         kUpgrade.SetGuid(2);
 
@@ -263,6 +219,37 @@ public class TroopsTests : IDisposable
     }
 
     // The editor's part for a screen: its widgets, then a frame for its Start.
+    // Cards 1 and 2 with troop 0 led by card 1 and troop 1 by nSecond, and one level of card 1
+    // confirmed on the troop upgrade screen. Levels 1 and 2 priced (the shipped level table has no
+    // rows).
+    static UIBuduiUpgrade ConfirmOneLevelOfCard1(int nSecond)
+    {
+        AddCardRow(91101, 100);
+        AddCardRow(91102, 50);
+        CardsTests.SendCards(OneCard(1, 91101, 0), OneCard(2, 91102, 0));
+        SendTroops(2, 0, nSecond);
+        LimitAsset kLimit = new LimitAsset();
+        kLimit.IntFlag.AddRange(new[] { SYSBuduiSystem.ms_troopcount, 100 });
+        UiCardsWorld.Deliver(33, kLimit);
+        SystemsWorld.Assets(1000000, 1000000, 0);
+
+        CSVCardLevel.Item kLevel2 = new CSVCardLevel.Item();
+        kLevel2.nTotalCardSoul = 100;
+        CSVCardLevel.Instance().m_kItems[1] = new CSVCardLevel.Item();
+        CSVCardLevel.Instance().m_kItems[2] = kLevel2;
+        UIBuduiUpgrade kUpgrade = Screen<UIBuduiUpgrade>();
+        try
+        {
+            kUpgrade.SetGuid(1);
+            UICamera.Notify(kUpgrade.m_kConfirm, "OnClick", null);
+        }
+        finally
+        {
+            CSVCardLevel.Instance().m_kItems.Clear();
+        }
+        return kUpgrade;
+    }
+
     static T Screen<T>() where T : Component
     {
         GameObject kRoot = new GameObject(typeof(T).Name);

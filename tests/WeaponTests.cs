@@ -290,17 +290,23 @@ public class WeaponTests : IDisposable
         }
     }
 
+    // City map 3 with its main screen shown, and the adventure screen's prefab registered.
+    static void OpenCityWithItsMainScreen()
+    {
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
+        Singleton<UIManager>.Instance().ShowMainUI();
+    }
+
     [Fact]
     public void AdventureResultPlaysOnTheMainScreenOfACityAndAGainedCardAsksForItsAdventure()
     {
         // Adventure 1 comes with card 5; a small one, giving 300 money.
         SystemsWorld.Table<CSVAdventure>("1,1,5,1,1,Ambush,t");
         SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
-        Game.Instance().LoadScene((ELevel)3, false);
-        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
-        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
-        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
-        Singleton<UIManager>.Instance().ShowMainUI();
+        OpenCityWithItsMainScreen();
 
         UiCardsWorld.Deliver(404, new SCAdventureArchive { arrCardAdventureFlag = new byte[4] });
         SCDataCards kCards = new SCDataCards();
@@ -319,11 +325,7 @@ public class WeaponTests : IDisposable
     {
         SystemsWorld.Table<CSVAdventure>("1,1,5,1,1,Ambush,t", "2,1,6,1,1,Storm,t");
         SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
-        Game.Instance().LoadScene((ELevel)3, false);
-        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
-        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
-        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
-        Singleton<UIManager>.Instance().ShowMainUI();
+        OpenCityWithItsMainScreen();
 
         UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
         EngineHost.Frame();
