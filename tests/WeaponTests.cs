@@ -227,17 +227,86 @@ public class WeaponTests : IDisposable
         Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
     }
 
+    // A market screen on market 1 (one bag, two kinds of goods: 3001 and 3002), its stock of
+    // nSlots slots alternating the two, nothing bought.
+    static UISMarket MarketScreen(int nSlots)
+    {
+        SystemsWorld.Table<CSVSMarketItem>("3001,5,0,10,0,2,0,300,d", "3002,2,0,20,0,2,0,100,d");
+        SystemsWorld.Table<CSVSMarketBag>("1,7,3001,0.5", "2,7,3002,0.5");
+        SystemsWorld.Table<CSVSMarket>("1,t,7,1,Market,5,0,0|0,0|0,0,1,1,bg,bg");
+        EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
+        UISMarket kScreen = SystemsWorld.Build<UISMarket>();
+        UiCardsWorld.Child(kScreen.m_kOpenGoodsAll, "label").AddComponent<UILabel>();
+        kScreen.m_kDragPanel = UiCardsWorld.Child(kScreen.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        kScreen.m_kDragPanel.m_kCloneItem = SystemsWorld.Build<UISMarketItem>();
+
+        Singleton<SYSSMarket>.Instance().QuerySMarket(1);
+        GameEvent kStock = Event(1, 0, 100, nSlots);
+        for (int i = 0; i < nSlots; i++)
+        {
+            kStock.intparam.Add(3001 + i % 2);
+        }
+        kStock.intparam.AddRange(new int[nSlots]);
+        kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
+        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        return kScreen;
+    }
+
+    [Fact]
+    public void FullGoodsListOfAMarketShowsEveryKindOfItsBagsBeyondItsSlots()
+    {
+        UISMarket kScreen = MarketScreen(1);
+        EngineHost.Frame();
+        Assert.Single(kScreen.m_kDragPanel.GetData());
+
+        UICamera.Notify(kScreen.m_kOpenGoodsAll, "OnClick", null);
+        Assert.Equal(new[] { 3001, 3002 }, kScreen.m_kDragPanel.GetData().ConvertAll(d => ((UISMarketItem.MarketItemData)d).iCsvID));
+    }
+
+    [Fact]
+    public void MarketScrolledThenItsShorterGoodsListOpenedAndClosedKeepsEachTileInItsCell()
+    {
+        UISMarket kScreen = MarketScreen(8);
+        // Four tiles of 100 in a clip of 200, one spare line either side, aligned up.
+        UT_UIDragPanel kList = kScreen.m_kDragPanel;
+        kList.m_kAlign = UT_UIDragPanel.Align.Up;
+        kList.clipRange = new Vector4(0, 0, 100, 200);
+        kList.invalidLines = 1;
+        EngineHost.RunFrames(2);
+
+        kList.GetComponent<UIDraggablePanel>().MoveRelative(new Vector3(0, 300, 0));
+        EngineHost.Frame();
+        UICamera.Notify(kScreen.m_kOpenGoodsAll, "OnClick", null);
+        EngineHost.Frame();
+        UICamera.Notify(kScreen.m_kClostBtn, "OnClick", null);
+        EngineHost.Frame();
+
+        // Slot k's tile sits k cells below the first cell (y 50).
+        UISMarketItem[] arrTiles = kList.GetComponentsInChildren<UISMarketItem>();
+        Assert.Equal(4, arrTiles.Length);
+        foreach (UISMarketItem kTile in arrTiles)
+        {
+            Assert.Equal(50 - 100 * kTile.m_iPosition, kTile.transform.localPosition.y);
+        }
+    }
+
+    // City map 3 with its main screen shown, and the adventure screen's prefab registered.
+    static void OpenCityWithItsMainScreen()
+    {
+        Game.Instance().LoadScene((ELevel)3, false);
+        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
+        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
+        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
+        Singleton<UIManager>.Instance().ShowMainUI();
+    }
+
     [Fact]
     public void AdventureResultPlaysOnTheMainScreenOfACityAndAGainedCardAsksForItsAdventure()
     {
         // Adventure 1 comes with card 5; a small one, giving 300 money.
         SystemsWorld.Table<CSVAdventure>("1,1,5,1,1,Ambush,t");
         SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
-        Game.Instance().LoadScene((ELevel)3, false);
-        Assert.True(EngineHost.RunUntil(() => Game.Instance().GetCurScene() == (ELevel)3, 5));
-        EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
-        EngineHost.RegisterPrefab("UI/UI_ADVENTURE_Prefab", SystemsWorld.Build<UIAdventure>().gameObject);
-        Singleton<UIManager>.Instance().ShowMainUI();
+        OpenCityWithItsMainScreen();
 
         UiCardsWorld.Deliver(404, new SCAdventureArchive { arrCardAdventureFlag = new byte[4] });
         SCDataCards kCards = new SCDataCards();
@@ -249,6 +318,29 @@ public class WeaponTests : IDisposable
 
         UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
         Assert.Equal("Ambush", UnityEngine.Object.FindObjectOfType<UIAdventure>().m_kLabTitle.text);
+    }
+
+    [Fact]
+    public void AdventureResultComingWhileAnotherPlaysIsPlayedNextAndTheFirstOnlyOnce()
+    {
+        SystemsWorld.Table<CSVAdventure>("1,1,5,1,1,Ambush,t", "2,1,6,1,1,Storm,t");
+        SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
+        OpenCityWithItsMainScreen();
+
+        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
+        EngineHost.Frame();
+        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 2 });
+        UIAdventure kScreen = UnityEngine.Object.FindObjectOfType<UIAdventure>();
+        Assert.Equal("Ambush", kScreen.m_kLabTitle.text);
+
+        // OK on the first shows the second; OK on the second closes the screen.
+        UICamera.Notify(kScreen.m_kBtnOK, "OnClick", null);
+        EngineHost.Frame();
+        kScreen = UnityEngine.Object.FindObjectOfType<UIAdventure>();
+        Assert.Equal("Storm", kScreen.m_kLabTitle.text);
+        UICamera.Notify(kScreen.m_kBtnOK, "OnClick", null);
+        EngineHost.Frame();
+        Assert.False(Singleton<UIManager>.Instance().IsUIOpen(FULLSCREENUI.UI_ADVENTURE));
     }
 }
 

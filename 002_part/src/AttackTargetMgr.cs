@@ -24,6 +24,11 @@ public class AttackTargetMgr
         return m_kTarget.GetMyTarget(nUnitAttack, out kTargetPos);
     }
 
+    public void ReleaseResource()
+    {
+        m_kTarget.ReleaseResource();
+    }
+
 
 
 
@@ -48,6 +53,11 @@ public class AttackTargetMgr
         }
 
         ~Target()
+        {
+            MessageHelper.RemoveListener<int, int>(MessageName.MN_SoldireDead, OnMSGSoldireDead);
+        }
+
+        public void ReleaseResource()
         {
             MessageHelper.RemoveListener<int, int>(MessageName.MN_SoldireDead, OnMSGSoldireDead);
         }
@@ -124,6 +134,7 @@ public class AttackTargetMgr
                 kTarget = Vector3.zero;
                 return false;
             }
+            m_kTarget[nSelTarget].Add(nUnitAttacker);
             kTarget = getTargetPos(nSelTarget);
             return true;
         }

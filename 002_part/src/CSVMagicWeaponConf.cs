@@ -1,5 +1,6 @@
 using System.Text;
 using System.IO;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -137,10 +138,10 @@ public class CSVMagicWeaponConf
                 var fNQualityExp = oSplits[
 1].Trim().Split('|');
                 // The bound keeps the writes inside the six-slot array. An empty segment such as
-                // "10||30" throws in Convert.ToInt32.
+                // the middle one of "10||30" leaves its slot at 0.
                 for (int i = 0; i <= Max_nQualityExpIndex && i < fNQualityExp.Length; ++i)
                 {
-                    kItem.nQualityExp[i] = Convert.ToInt32(fNQualityExp[i]);
+                    kItem.nQualityExp[i] = fNQualityExp[i].Length > 0 ? Convert.ToInt32(fNQualityExp[i]) : 0;
                 }
 
                 if (2 >= oSplits.Length)
@@ -152,7 +153,7 @@ public class CSVMagicWeaponConf
 2].Trim().Split('|');
                 for (int i = 0; i <= Max_nQualityCostSoulIndex && i < fNQualityCostSoul.Length; ++i)
                 {
-                    kItem.nQualityCostSoul[i] = Convert.ToInt32(fNQualityCostSoul[i]);
+                    kItem.nQualityCostSoul[i] = fNQualityCostSoul[i].Length > 0 ? Convert.ToInt32(fNQualityCostSoul[i]) : 0;
                 }
 
                 if (3 >= oSplits.Length)
@@ -160,10 +161,10 @@ public class CSVMagicWeaponConf
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponConf", iLineNum));
                 }
 
-                // Double.Parse reads with the current culture's number format. Text it cannot
+                // Double.Parse reads with the invariant culture's number format. Text it cannot
                 // parse throws and ends the load.
                 kItem.fUpgradeCostSoul = System.Double.Parse(oSplits[
-3]);
+3], CultureInfo.InvariantCulture);
 
                 if (4 >= oSplits.Length)
                 {
@@ -171,7 +172,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fUpgradeCostDiamond = System.Double.Parse(oSplits[
-4]);
+4], CultureInfo.InvariantCulture);
 
                 if (5 >= oSplits.Length)
                 {
@@ -179,7 +180,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fVip0Diamond2Exp = System.Double.Parse(oSplits[
-5]);
+5], CultureInfo.InvariantCulture);
 
                 if (6 >= oSplits.Length)
                 {
@@ -187,7 +188,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fDecomposeExpRate = System.Double.Parse(oSplits[
-6]);
+6], CultureInfo.InvariantCulture);
 
                 if (7 >= oSplits.Length)
                 {
@@ -195,7 +196,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fDecompseBloodRate = System.Double.Parse(oSplits[
-7]);
+7], CultureInfo.InvariantCulture);
 
                 if (8 >= oSplits.Length)
                 {
@@ -203,7 +204,7 @@ public class CSVMagicWeaponConf
                 }
 
                 kItem.fDecomposeMaterialRate = System.Double.Parse(oSplits[
-8]);
+8], CultureInfo.InvariantCulture);
 
                 if (9 >= oSplits.Length)
                 {

@@ -528,14 +528,15 @@ public class Card
             if (csvItem == null)
             {
                 UnityEngine.Debug.LogWarning(GetCsvId());
+                return nRet;
             }
             nRet = csvItem.fForce;
         }
-        else if (eCardAbilityType == ECardAbility.CA_Zhili)
+        else if (eCardAbilityType == ECardAbility.CA_Zhili && csvItem != null)
         {
             nRet = csvItem.fIntelligence;
         }
-        else if (eCardAbilityType == ECardAbility.CA_Bingli)
+        else if (eCardAbilityType == ECardAbility.CA_Bingli && csvItem != null)
         {
             nRet = csvItem.fTroops;
         }

@@ -80,6 +80,11 @@ public class SampAnimSystem
         kMesh_1.CombineMeshes(kCombines);
         kPrefabAnimInfo.m_kUV = kMesh_1.uv;
         kPrefabAnimInfo.m_kTriangles = kMesh_1.triangles;
+        for(int i=0; i<kSkinMesh.Length; i++)
+        {
+            UnityEngine.Object.Destroy(kCombines[i].mesh);
+        }
+        UnityEngine.Object.Destroy(kMesh_1);
 
         foreach(AnimationState kAnimState in kAnim)
         {
@@ -130,6 +135,10 @@ public class SampAnimSystem
                     kCombine_2[i].transform = kSkinMesh[i].transform.localToWorldMatrix;
                 }
                 kMesh_2.CombineMeshes(kCombine_2);
+                for(int i=0; i<kSkinMesh.Length; i++)
+                {
+                    UnityEngine.Object.Destroy(kCombine_2[i].mesh);
+                }
                 // The first frame fixes the vertex count for every later frame of this clip.
                 if(iFrameIndex == 0)
                 {
