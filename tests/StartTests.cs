@@ -1,5 +1,5 @@
 // Tests of the start part: a config table loaded through the game's own loaders (here); the Player's
-// start and the string table are in StartTests.Core.cs. Data files are written to fresh temp folders, scrambled as
+// start and the string table are in StartTests.Player.cs. Data files are written to fresh temp folders, scrambled as
 // the loaders expect (each character XOR 0xFF, then UTF-8).
 using System;
 using System.Globalization;

@@ -1,7 +1,7 @@
-// Tests of the network part that need the core (PlayerData, the systems, Game): login against the
-// game server stand-in (stubs/GameServer, in-process on 127.0.0.1 and a free port, replies from
-// tests/data/network), the city entered after it, a dropped connection with its reconnect screen,
-// and the settings across a restart.
+// Tests of the client against the game server stand-in (stubs/GameServer, in-process on 127.0.0.1
+// and a free port, replies from tests/data/network), through PlayerData, the systems and Game: login,
+// the city entered after it, a dropped connection with its reconnect screen, and the settings across
+// a restart.
 using System;
 using System.IO;
 using System.Threading;

@@ -1,5 +1,5 @@
-// Tests of the start part that need Game and ConstString (held out in sanguo.Tests.csproj until they
-// come into the build with the core): the Player's start on the shipped data and the string table.
+// Tests of the Player's start on the shipped data (through Game) and of the string table loaded
+// through ConstString.
 using System;
 using System.Collections;
 using System.IO;
