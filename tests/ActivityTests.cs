@@ -1,4 +1,4 @@
-// Tests of the activity part: the activities the server opens built from their table rows, the
+// Tests of the activities: the activities the server opens built from their table rows, the
 // card activities' join, mode and draw result, the yellow battle's replies, the rich card, the
 // recharge activities (luna card, recharge back) with their refusals, the equipment screen and its
 // refusals, the rebate rewards and the invite-friend page, the login reward and extra reward pages,

@@ -1,4 +1,4 @@
-// Tests of the arena part: the arena data, target, rank and records from the server taken in by
+// Tests of the arena: the arena data, target, rank and records from the server taken in by
 // SYSArenaSystem with its levels from the table; the arena screen its frame update opens, with the
 // reward panels from the tables; the trials opened, changed and repeated through
 // SYSChallengeSystem; the competitor ladder's state and requests; the cup team battle's JSON from the

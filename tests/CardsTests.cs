@@ -1,4 +1,4 @@
-// Tests of the cards part: the card list sorted and filtered as the card screens build it, the card
+// Tests of the cards: the card list sorted and filtered as the card screens build it, the card
 // operations (upgrade; advance, decompose, smriti, compound, card stone) sent to the server and the
 // server's replies applied, an advance refused for want of card soul, and the card lottery (the draw
 // request, the drawn cards handed to the lottery screens, the draw refused when the cards are full).

@@ -1,4 +1,4 @@
-// Tests of the city part: the player walking to an NPC (the move reported, the trigger on the way
+// Tests of the city: the player walking to an NPC (the move reported, the trigger on the way
 // fired), an area trigger changing the map, a talk with an NPC, a scene change through the transition
 // scene with its fade, the other players in view as the server's view messages tell, and a player's
 // details on request, and a story step's dialog opening by itself. The client and the server stand-in

@@ -1,4 +1,4 @@
-// Tests of the guild part: the guild list and creation, membership, guild life (notice, news,
+// Tests of guilds: the guild list and creation, membership, guild life (notice, news,
 // donation, tech, activity, cornucopia) and the guild scene, through SYSGuild as Game's start sets
 // it up. Requests are read back from the game server stand-in; the server's replies are handed to
 // MessageDispatcher as the network hands them. GuildWorld is shared with GuildWarTests.cs.

@@ -1,4 +1,4 @@
-// Tests of the guild war part: the war state the server sends into SYSGuildBattleSystem, bidding
+// Tests of the guild war: the war state the server sends into SYSGuildBattleSystem, bidding
 // and joining, the route search over the war map, ranks and the war situation, and a battle record
 // fetched from the record address and played. Uses GuildWorld (GuildTests.cs).
 using System;

@@ -1,4 +1,4 @@
-// Tests of the network part: server messages and game events routed to what the code registers.
+// Tests of server messages and game events routed to what the code registers.
 using System;
 using System.Collections.Generic;
 using System.IO;

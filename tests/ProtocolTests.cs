@@ -1,4 +1,4 @@
-// Tests of the protocol part: messages through sanguoSerializer as the game sends and reads them.
+// Tests of protocol messages through sanguoSerializer as the game sends and reads them.
 using System;
 using System.IO;
 using sanguoprotocol;

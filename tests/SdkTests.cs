@@ -1,4 +1,4 @@
-// Tests of the sdk part: the splash, the platform SDK through its stand-ins, the sign-in at the account
+// Tests of the splash, the platform SDK through its stand-ins, the sign-in at the account
 // server stand-in, the resource update, the login screen and server list, character creation and
 // local push, each from the Player's start on the shipped data. Screens are built here (the editor's
 // part) and registered as their prefabs; the update lists, push data and server replies are written

@@ -1,4 +1,4 @@
-// Tests of the social part: chat sent and received into the channel lists, mail and its
+// Tests of chat sent and received into the channel lists, mail and its
 // attachment, friends and their requests, rankings with their broadcast and the server's notices,
 // and random names. The start is SystemsWorld (WeaponTests.cs).
 using System;

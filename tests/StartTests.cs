@@ -1,4 +1,4 @@
-// Tests of the start part: a config table loaded through the game's own loaders (here); the Player's
+// Tests of the client's start: a config table loaded through the game's own loaders (here); the Player's
 // start and the string table are in StartTests.Player.cs. Data files are written to fresh temp folders, scrambled as
 // the loaders expect (each character XOR 0xFF, then UTF-8).
 using System;

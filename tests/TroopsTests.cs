@@ -1,4 +1,4 @@
-// Tests of the troops part: the formation and role changes sent to the server and its troop data
+// Tests of the troops: the formation and role changes sent to the server and its troop data
 // read back, a warrior's numbers taken from the card table with its forward's bonus, and the
 // equipment open and upgrade requests with their results, and the troop upgrade, advance star and
 // skill priority requests with their replies.

@@ -1,4 +1,4 @@
-// Tests of the uiframe part: screens opened from their prefabs by UIManager, the confirm dialog's
+// Tests of the screens' frame: screens opened from their prefabs by UIManager, the confirm dialog's
 // and the message box's callbacks, the prompt mark, tip and help page texts, and the waiting
 // overlay (UIBaffle) that SYSMsgWaitSystem puts up until a reply comes.
 // UiCardsWorld, the start shared with CardsTests and TroopsTests, is at the end.
@@ -157,11 +157,11 @@ public class UiFrameTests : IDisposable
 }
 
 /// <summary>
-/// The client as the tests of the uiframe, cards and troops parts need it: Game's own start, once in
-/// the process (the systems it starts keep their state, as in the running client), then for every
-/// test a fresh engine world on a copy of the shipped data, the prefabs the editor would give the
-/// shared overlays, and a fresh game server stand-in that records what the client sends. Server
-/// messages are handed to MessageDispatcher as NetReciever hands a frame's body.
+/// The client as most tests need it: Game's own start, once in the process (the systems it starts
+/// keep their state, as in the running client), then for every test a fresh engine world on a copy
+/// of the shipped data, the prefabs the editor would give the shared overlays, and a fresh game
+/// server stand-in that records what the client sends. Server messages are handed to
+/// MessageDispatcher as NetReciever hands a frame's body.
 /// </summary>
 internal static class UiCardsWorld
 {

@@ -1,4 +1,4 @@
-// Tests of the weapon part: the weapon list as the weapon screens filter and sort it, the weapon
+// Tests of the weapons: the weapon list as the weapon screens filter and sort it, the weapon
 // operations (costs checked in the weapon tables, requests sent, replies applied), the secret
 // market and the adventures played in a city. SystemsWorld, the start shared with SocialTests, is at the end.
 using System;
