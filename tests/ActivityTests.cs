@@ -17,12 +17,12 @@ public class ActivityTests : IDisposable
 
     public ActivityTests()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
     }
 
     public void Dispose()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     // The activity table's rows, then the server's list of open activities (message 902).
@@ -34,7 +34,7 @@ public class ActivityTests : IDisposable
         {
             kInfo.kActivityInfo.Add(new ActivityInfoData { iID = arrIdAndType[i], iType = arrIdAndType[i + 1] });
         }
-        UiCardsWorld.Deliver(902, kInfo);
+        ClientWorld.Deliver(902, kInfo);
     }
 
     static T Activity<T>(int nId) where T : SYSAcivityBase
@@ -52,12 +52,12 @@ public class ActivityTests : IDisposable
         {
             kEvent.strparam.AddRange(kStrings);
         }
-        UiCardsWorld.Deliver(700, kEvent);
+        ClientWorld.Deliver(700, kEvent);
     }
 
     static List<List<int>> Sent(int nCount)
     {
-        return UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_ACTIVITY_EVENT, nCount).ConvertAll(e => e.intparam);
+        return ClientWorld.Requests<GameEvent>(ProtocolType.CS_ACTIVITY_EVENT, nCount).ConvertAll(e => e.intparam);
     }
 
     [Fact]
@@ -72,7 +72,7 @@ public class ActivityTests : IDisposable
             9101, 2, 9102, 5808, 9103, 3, 9104, 16, 9106, 8, 9199, 4);
         ActivityAsset kAsset = new ActivityAsset();
         kAsset.kActivityAsset.Add(new ActivityPlayerData { iID = 9101, iParam = { 100, 40, 0, 0 } });
-        UiCardsWorld.Deliver(903, kAsset);
+        ClientWorld.Deliver(903, kAsset);
         EngineHost.Frame();
 
         SYSActivitySystem kSystem = Singleton<SYSActivitySystem>.Instance();
@@ -91,7 +91,7 @@ public class ActivityTests : IDisposable
         // The server's list is the whole truth: what it leaves out closes.
         ActivityInfo kInfo = new ActivityInfo();
         kInfo.kActivityInfo.Add(new ActivityInfoData { iID = 9101, iType = 2 });
-        UiCardsWorld.Deliver(902, kInfo);
+        ClientWorld.Deliver(902, kInfo);
         EngineHost.Frame();
         Assert.True(kSystem.IsActivtiyOpen(9101));
         Assert.False(kSystem.IsActivtiyOpen(9106));
@@ -188,11 +188,11 @@ public class ActivityTests : IDisposable
 
         SCLunaCardAsset kCards = new SCLunaCardAsset();
         kCards.kLunaCardDatas.Add(new SCLunaCardData { iActivityID = 9501, iBuyEndTime = 1 });
-        UiCardsWorld.Deliver(63, kCards);
+        ClientWorld.Deliver(63, kCards);
         kLuna.RequestBuyLunaCard();
         kCards.kLunaCardDatas[0].iBuyEndTime = int.MaxValue;
         kCards.kLunaCardDatas[0].bPaid = true;
-        UiCardsWorld.Deliver(63, kCards);
+        ClientWorld.Deliver(63, kCards);
         kLuna.RequestBuyLunaCard();
         Assert.Equal(new List<string> { ConstString.out_of_buy_period, ConstString.luna_card_in_cd }, kNotices);
 
@@ -200,10 +200,10 @@ public class ActivityTests : IDisposable
         SYSActivityNormalRechargeBack kBack = Activity<SYSActivityNormalRechargeBack>(9502);
         SCRechargeBackAsset kFlags = new SCRechargeBackAsset();
         kFlags.bitFlag = new byte[] { 2 };
-        UiCardsWorld.Deliver(61, kFlags);
+        ClientWorld.Deliver(61, kFlags);
         Assert.True(kBack.CanRechargeBack(62));
         kFlags.bitFlag = new byte[] { 1 };
-        UiCardsWorld.Deliver(61, kFlags);
+        ClientWorld.Deliver(61, kFlags);
         Assert.False(kBack.CanRechargeBack(62));
     }
 
@@ -213,7 +213,7 @@ public class ActivityTests : IDisposable
         OpenActivities(new[] { TableFile.Row(31, 0, 9801, 1, 17, 13, 2, 14, 41, 16, 43, 26, "0 1 0|0 1 0|0 2 0", 27, "0 3 0|0 6 0|0 9 0", 28, "supplies", 29, "100|200|300") }, 9801, 17);
         GameObject kAssets = new GameObject("assets");
         kAssets.SetActive(false);
-        Widgets.Fill(UiCardsWorld.Child(kAssets, "UI_Activity_Equipment_Prefab").AddComponent<UIActivityEquipment>());
+        Widgets.Fill(ClientWorld.Child(kAssets, "UI_Activity_Equipment_Prefab").AddComponent<UIActivityEquipment>());
         EngineHost.RegisterPrefab("UI/UI_Activity_Equipment_Prefab", kAssets.transform.GetChild(0).gameObject);
         EngineHost.RegisterPrefab("UI/UI_TITLE_Prefab", new GameObject("UI_TITLE_Prefab"));
         List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
@@ -230,9 +230,9 @@ public class ActivityTests : IDisposable
 
         EquipmentActivityAsset kUsed = new EquipmentActivityAsset();
         kUsed.Data.Add(new EquipmentActivityData { ActivityID = 9801, Count = 2 });
-        UiCardsWorld.Deliver(87, kUsed);
+        ClientWorld.Deliver(87, kUsed);
         UICamera.Notify(kScreen.m_kBtnBattle, "OnClick", null);
-        UiCardsWorld.Deliver(902, new ActivityInfo());
+        ClientWorld.Deliver(902, new ActivityInfo());
         UICamera.Notify(kScreen.m_kBtnBattle, "OnClick", null);
         Assert.Equal(new List<string> { ConstString.UI_WarEquipment_No_Chance, ConstString.UI_WarEquipment_Activity_Close }, kNotices);
     }
@@ -260,17 +260,17 @@ public class ActivityTests : IDisposable
         SystemsWorld.Table<CSVActivity>(TableFile.Row(31, 0, 9701, 1, 7));
         InviteAesst kInvites = new InviteAesst();
         kInvites.iInviteState.AddRange(new[] { UIActivityInviteFriend.MAX_INVITE_COUNT, 4, 2 });
-        UiCardsWorld.Deliver(467, kInvites);
+        ClientWorld.Deliver(467, kInvites);
 
         GameObject kPage = new GameObject("invite");
         UIActivityInviteFriend kScreen = kPage.AddComponent<UIActivityInviteFriend>();
-        kScreen.m_kGrid = UiCardsWorld.Child(kPage, "grid").AddComponent<UIGrid>();
-        kScreen.m_kLabMyID = UiCardsWorld.Child(kPage, "id").AddComponent<UILabel>();
-        GameObject kRow = UiCardsWorld.Child(kPage, "row");
+        kScreen.m_kGrid = ClientWorld.Child(kPage, "grid").AddComponent<UIGrid>();
+        kScreen.m_kLabMyID = ClientWorld.Child(kPage, "id").AddComponent<UILabel>();
+        GameObject kRow = ClientWorld.Child(kPage, "row");
         kScreen.m_kItem = kRow.AddComponent<UIActivityInviteFriendItem>();
-        kScreen.m_kItem.m_kBtnConfirm = UiCardsWorld.Child(kRow, "confirm");
-        kScreen.m_kItem.m_kLabDes = UiCardsWorld.Child(kRow, "des").AddComponent<UILabel>();
-        kScreen.m_kItem.m_kObjSuccess = UiCardsWorld.Child(kRow, "done");
+        kScreen.m_kItem.m_kBtnConfirm = ClientWorld.Child(kRow, "confirm");
+        kScreen.m_kItem.m_kLabDes = ClientWorld.Child(kRow, "des").AddComponent<UILabel>();
+        kScreen.m_kItem.m_kObjSuccess = ClientWorld.Child(kRow, "done");
 
         kScreen.SetData(9701);
 
@@ -284,7 +284,7 @@ public class ActivityTests : IDisposable
         Assert.False(arrRows[2].m_kObjSuccess.activeSelf);
 
         UICamera.Notify(arrRows[1].m_kBtnConfirm, "OnClick", null);
-        GameEvent kClaim = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        GameEvent kClaim = Assert.Single(ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
         Assert.Equal(GameEventID.GE_InviteAwardReq, kClaim.eventtype);
         Assert.Equal(new List<int> { 1 }, kClaim.intparam);
     }
@@ -325,7 +325,7 @@ public class ActivityTests : IDisposable
         OpenActivities(new[] { TableFile.Row(31, 0, 9903, 1, 16, 13, 1) }, 9903, 16);
         GameObject kAssets = new GameObject("assets");
         kAssets.SetActive(false);
-        UIChallenge kTemplate = UiCardsWorld.Child(kAssets, "UI_Challenge_Prefab").AddComponent<UIChallenge>();
+        UIChallenge kTemplate = ClientWorld.Child(kAssets, "UI_Challenge_Prefab").AddComponent<UIChallenge>();
         kTemplate.m_kButton = new GameObject[4];
         kTemplate.m_kButtonBg = new GameObject[4];
         kTemplate.m_kBtnIcon = new GameObject[4];
@@ -336,15 +336,15 @@ public class ActivityTests : IDisposable
         Widgets.Fill(kTemplate.m_kItem.AddComponent<UIChallengeBaseItem>());
         kTemplate.m_kItem.AddComponent<UIDragPanelContents>();
         EngineHost.RegisterPrefab("UI/UI_Challenge_Prefab", kTemplate.gameObject);
-        GameObject kTitle = UiCardsWorld.Child(kAssets, "UI_TITLE_Prefab");
+        GameObject kTitle = ClientWorld.Child(kAssets, "UI_TITLE_Prefab");
         Widgets.Fill(kTitle.AddComponent<UITitle>());
         EngineHost.RegisterPrefab("UI/UI_TITLE_Prefab", kTitle);
-        UIPortraitById kPortrait = UiCardsWorld.Child(kAssets, "UIPortrait_Prefab").AddComponent<UIPortraitById>();
+        UIPortraitById kPortrait = ClientWorld.Child(kAssets, "UIPortrait_Prefab").AddComponent<UIPortraitById>();
         Widgets.Fill(kPortrait);
         kPortrait.m_kUIPortrait.m_kPortrait.AddComponent<UITexture>();
         kPortrait.m_kUIPortrait.m_kOutline.AddComponent<UISprite>();
         EngineHost.RegisterPrefab("UI/UIPortrait_Prefab", kPortrait.gameObject);
-        EngineHost.RegisterPrefab("UI/Star_FX_ouline_Prefab", UiCardsWorld.Child(kAssets, "Star_FX_ouline_Prefab"));
+        EngineHost.RegisterPrefab("UI/Star_FX_ouline_Prefab", ClientWorld.Child(kAssets, "Star_FX_ouline_Prefab"));
         new GameObject("city camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
 
         Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_BOSS_CHALLENGE);
@@ -360,7 +360,7 @@ public class ActivityTests : IDisposable
         kAssets.nMoney = 1000;
         kAssets.nLotteryStoneTicket = nTickets;
         kAssets.nDailyLotteryStoneCount = nDailyCount;
-        UiCardsWorld.Deliver(22, kAssets);
+        ClientWorld.Deliver(22, kAssets);
     }
 
     [Fact]
@@ -371,7 +371,7 @@ public class ActivityTests : IDisposable
         OpenActivities(new[] { TableFile.Row(31, 0, 9904, 1, 6, 13, 100) }, 9904, 6);
         GameObject kAssets = new GameObject("assets");
         kAssets.SetActive(false);
-        Widgets.Fill(UiCardsWorld.Child(kAssets, "UI_LotteryStone_Prefab").AddComponent<UILotteryStone>());
+        Widgets.Fill(ClientWorld.Child(kAssets, "UI_LotteryStone_Prefab").AddComponent<UILotteryStone>());
         EngineHost.RegisterPrefab("UI/UI_LotteryStone_Prefab", kAssets.transform.GetChild(0).gameObject);
         new GameObject("city camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
         List<string> kNotices = SYSInfoSystem.Instance().m_kUIMessageNotices;
@@ -396,7 +396,7 @@ public class ActivityTests : IDisposable
         LotteryAssets(0, 0);
         UICamera.Notify(kScreen.m_kBtnTen, "OnClick", null);
         Assert.Equal(new List<string> { ConstString.LotteryStoneCountNotEnough }, kNotices);
-        Assert.Single(UiCardsWorld.Server.ReceivedOf<GameEvent>((int)ProtocolType.CS_ACTIVITY_EVENT));
+        Assert.Single(ClientWorld.Server.ReceivedOf<GameEvent>((int)ProtocolType.CS_ACTIVITY_EVENT));
     }
 
     [Fact]
@@ -410,7 +410,7 @@ public class ActivityTests : IDisposable
         SystemsWorld.Table<CSVActivityPromptCard>("9905,2,cards,draw a general,tex");
         GameObject kAssets = new GameObject("assets");
         kAssets.SetActive(false);
-        UIActivityPrompt kTemplate = UiCardsWorld.Child(kAssets, "UI_ACTIVITY_PROMPT_Prefab").AddComponent<UIActivityPrompt>();
+        UIActivityPrompt kTemplate = ClientWorld.Child(kAssets, "UI_ACTIVITY_PROMPT_Prefab").AddComponent<UIActivityPrompt>();
         Widgets.Fill(kTemplate);
         kTemplate.m_kPanelMsgBox.AddComponent<Animation>();
         Array.ForEach(kTemplate.m_kPanelActivity, k => k.AddComponent<Animation>());

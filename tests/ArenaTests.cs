@@ -17,12 +17,12 @@ public class ArenaTests : IDisposable
 {
     public ArenaTests()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
     }
 
     public void Dispose()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     [Fact]
@@ -34,18 +34,18 @@ public class ArenaTests : IDisposable
         ArenaAesst kAsset = new ArenaAesst();
         kAsset.iArenaLevel = 42;
         kAsset.iCurSeasonID = 6;
-        UiCardsWorld.Deliver(550, kAsset);
+        ClientWorld.Deliver(550, kAsset);
         ArenaBattleInfo kTarget = new ArenaBattleInfo();
         kTarget.strName = "rival";
         kTarget.iCardID.Add(91001);
-        UiCardsWorld.Deliver(552, kTarget);
+        ClientWorld.Deliver(552, kTarget);
         ArenaTotalRank kRank = new ArenaTotalRank();
         kRank.iMyRank = 12;
-        UiCardsWorld.Deliver(557, kRank);
+        ClientWorld.Deliver(557, kRank);
         ArenaBattleRecordInfo kRecords = new ArenaBattleRecordInfo();
         kRecords.kBattleInfo.Add(new ArenaBattleInfoData { iID = 3, iPoint = 25, strName = "won" });
         kRecords.kBattleInfo.Add(new ArenaBattleInfoData { iID = 0, iPoint = 9 });
-        UiCardsWorld.Deliver(561, kRecords);
+        ClientWorld.Deliver(561, kRecords);
 
         Assert.Equal(6, kArena.GetSeasonNum());
         Assert.Equal("rival", PlayerData.Instance().GetDataObject<ArenaBattleInfo>(DataTypeIndex.DTI_ArenaBattleInfo).strName);
@@ -56,7 +56,7 @@ public class ArenaTests : IDisposable
 
         // Silver to gold crosses a level type, so the outline effect is raised too.
         kArena.m_bShowOutLineFX = false;
-        UiCardsWorld.Deliver(700, new GameEvent { eventtype = GameEventID.GameEventId_ArenaLevelChange, intparam = { 43 } });
+        ClientWorld.Deliver(700, new GameEvent { eventtype = GameEventID.GameEventId_ArenaLevelChange, intparam = { 43 } });
         Assert.Equal(43, kArena.m_iShowLevelUp);
         Assert.True(kArena.m_bShowFX);
         Assert.True(kArena.m_bShowOutLineFX);
@@ -66,9 +66,9 @@ public class ArenaTests : IDisposable
     // A client started afresh, its Game object alive to run the systems' frame updates and coroutines.
     internal static void FreshClient()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
         NetworkTests.ResetClient();
-        UiCardsWorld.Start();
+        ClientWorld.Start();
     }
 
     [Fact]
@@ -84,20 +84,20 @@ public class ArenaTests : IDisposable
         ArenaAesst kAsset = new ArenaAesst();
         kAsset.iArenaLevel = 42;
         kAsset.iCurSeasonID = 6;
-        UiCardsWorld.Deliver(550, kAsset);
+        ClientWorld.Deliver(550, kAsset);
         ArenaTotalRank kRank = new ArenaTotalRank();
         kRank.iMyRank = 5;
-        UiCardsWorld.Deliver(557, kRank);
+        ClientWorld.Deliver(557, kRank);
 
         // The editor's part: the arena prefab with its widgets; the city's camera and main screen under it.
         GameObject kAssets = new GameObject("assets");
         kAssets.SetActive(false);
-        GameObject kPrefab = UiCardsWorld.Child(kAssets, "UI_Arena_Prefab");
+        GameObject kPrefab = ClientWorld.Child(kAssets, "UI_Arena_Prefab");
         UIArena kTemplate = kPrefab.AddComponent<UIArena>();
         Widgets.Fill(kTemplate);
         foreach (UICheckbox kTab in new[] { kTemplate.m_kBtnSeasonReward, kTemplate.m_kBtnCompetitionReward, kTemplate.m_kbtnKingReward })
         {
-            UiCardsWorld.Child(kTab.gameObject, "label").AddComponent<UILabel>();
+            ClientWorld.Child(kTab.gameObject, "label").AddComponent<UILabel>();
         }
         EngineHost.RegisterPrefab("UI/UI_Arena_Prefab", kPrefab);
         EngineHost.RegisterPrefab("UI/UI_MAIN_Prefab", new GameObject("UI_MAIN_Prefab"));
@@ -136,23 +136,23 @@ public class ArenaTests : IDisposable
         SYSChallengeSystem kTrials = Singleton<SYSChallengeSystem>.Instance();
         kTrials.m_bShowChallengeUI = false;
 
-        UiCardsWorld.Deliver(700, new GameEvent { eventtype = GameEventID.UI_OPEN_CHALLENGE_UI, intparam = { 8 } });
+        ClientWorld.Deliver(700, new GameEvent { eventtype = GameEventID.UI_OPEN_CHALLENGE_UI, intparam = { 8 } });
         Assert.True(kTrials.m_bShowChallengeUI);
         Assert.Equal(93001, kTrials.m_nCardId);
         kTrials.m_bShowChallengeUI = false;
 
         kTrials.SetChallengeIndex(8);
         Assert.True(kTrials.SendChangeIndexRequest());
-        GameEvent kChange = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        GameEvent kChange = Assert.Single(ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
         Assert.Equal(GameEventID.CLICK_CHALLENGE_ITEM, kChange.eventtype);
         Assert.Equal(new List<int> { 8 }, kChange.intparam);
 
         kTrials.onReqRepeatChallenge(8);
-        Assert.Equal(new List<int> { 8 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_Challenge_RepeatLevel, 1)).intparam);
+        Assert.Equal(new List<int> { 8 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_Challenge_RepeatLevel, 1)).intparam);
         int nDirty = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_ChallengeRepeat);
         RepeatChallengeResultList kResults = new RepeatChallengeResultList();
         kResults.kResult.Add(new RepeatChallengeResult { iCardID = 93001, bGetItem = true });
-        UiCardsWorld.Deliver((int)ProtocolType.CS_ChallengeUseRepeatResult, kResults);
+        ClientWorld.Deliver((int)ProtocolType.CS_ChallengeUseRepeatResult, kResults);
         EngineHost.Frame();
 
         Assert.Equal(nDirty + 1, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_ChallengeRepeat));
@@ -170,10 +170,10 @@ public class ArenaTests : IDisposable
         kInfo.iPoint = 140;
         kInfo.bOpen = true;
         kInfo.kBattleRecord.Add(new CompetitorData { strWinName = "me", iPoint = 15 });
-        UiCardsWorld.Deliver(654, kInfo);
+        ClientWorld.Deliver(654, kInfo);
         ArenaTotalRank kRank = new ArenaTotalRank();
         kRank.iMyRank = 4;
-        UiCardsWorld.Deliver(652, kRank);
+        ClientWorld.Deliver(652, kRank);
 
         Assert.Equal(140, kCup.m_iCompetitotPoint);
         Assert.Equal(4, kCup.m_iMyRank);
@@ -182,7 +182,7 @@ public class ArenaTests : IDisposable
 
         kCup.ReqFindTarget();
         kCup.ReqCancelFindTarget();
-        List<GameEvent> kSent = UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2);
+        List<GameEvent> kSent = ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2);
         Assert.Equal(new[] { SYSCompetitor.EVENT_REQ_FIND_TARGET, SYSCompetitor.EVENT_REQ_CANCEL_FIND }, kSent.ConvertAll(e => e.eventtype));
         Assert.All(kSent, e => Assert.Equal(new List<int> { 3 }, e.intparam));
         Assert.True(kCup.m_bCancelFind);
@@ -190,7 +190,7 @@ public class ArenaTests : IDisposable
         // Once the ladder closes and the finals open, the season shows the finals' time.
         kInfo.bOpen = false;
         kInfo.bFinalsOpen = true;
-        UiCardsWorld.Deliver(654, kInfo);
+        ClientWorld.Deliver(654, kInfo);
         Assert.Equal("second week", kCup.GetSuperPVPString());
     }
 
@@ -232,18 +232,18 @@ public class ArenaTests : IDisposable
         GameObject kRow = new GameObject("bet");
         kRow.SetActive(false);
         UIBetItem kItem = kRow.AddComponent<UIBetItem>();
-        kItem.m_kButton = UiCardsWorld.Child(kRow, "button");
+        kItem.m_kButton = ClientWorld.Child(kRow, "button");
         kItem.m_kButton.AddComponent<BoxCollider>();
-        kItem.m_kFilter = UiCardsWorld.Child(kRow, "filler").AddComponent<CP_LabelFiller>();
-        kItem.m_kLabel = UiCardsWorld.Child(kRow, "label");
-        kItem.m_kLabelGot = UiCardsWorld.Child(kRow, "got");
-        kItem.m_kButtonBG = UiCardsWorld.Child(kRow, "bg");
+        kItem.m_kFilter = ClientWorld.Child(kRow, "filler").AddComponent<CP_LabelFiller>();
+        kItem.m_kLabel = ClientWorld.Child(kRow, "label");
+        kItem.m_kLabelGot = ClientWorld.Child(kRow, "got");
+        kItem.m_kButtonBG = ClientWorld.Child(kRow, "bg");
         kRow.SetActive(true);
         kItem.Fill(kBet);
         Assert.True(kItem.m_kLabel.activeSelf);
         UICamera.Notify(kItem.m_kButton, "OnClick", null);
-        Assert.Equal(new List<int> { 0 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_CUP_TEAM_GET_REWARD, 1)).intparam);
-        UiCardsWorld.Deliver(700, new GameEvent { eventtype = 68, intparam = { 0 } });
+        Assert.Equal(new List<int> { 0 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_CUP_TEAM_GET_REWARD, 1)).intparam);
+        ClientWorld.Deliver(700, new GameEvent { eventtype = 68, intparam = { 0 } });
         Assert.True(kItem.m_kLabelGot.activeSelf);
         Assert.False(kItem.m_kLabel.activeSelf);
         File.Delete(strFile);
@@ -319,7 +319,7 @@ internal static class Widgets
 
     static object Make(Component kOwner, string strName, Type kType)
     {
-        GameObject kChild = UiCardsWorld.Child(kOwner.gameObject, strName);
+        GameObject kChild = ClientWorld.Child(kOwner.gameObject, strName);
         if (kType == typeof(GameObject))
         {
             return kChild;

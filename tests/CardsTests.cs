@@ -12,7 +12,7 @@ public class CardsTests : IDisposable
 {
     public CardsTests()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
         AddCardRow(91001, 3);
         AddCardRow(91002, 3);
         AddCardRow(91003, 2);
@@ -20,7 +20,7 @@ public class CardsTests : IDisposable
 
     public void Dispose()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     static void AddCardRow(int nId, int nQuality)
@@ -49,7 +49,7 @@ public class CardsTests : IDisposable
         SCDataCards kData = new SCDataCards();
         kData.cards.AddRange(arrCards);
         kData.arrCollectFlag = new byte[16];
-        UiCardsWorld.Deliver(14, kData);
+        ClientWorld.Deliver(14, kData);
         Singleton<SYSCardSystem>.Instance().Update();
     }
 
@@ -77,15 +77,15 @@ public class CardsTests : IDisposable
         SendCards(OneCard(1, 91001, 5));
 
         Singleton<SYSCardSystem>.Instance().UpgradeCard(1, 3);
-        CSCardUpgrade kReq = Assert.Single(UiCardsWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
+        CSCardUpgrade kReq = Assert.Single(ClientWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
         Assert.Equal(1, kReq.cardguid);
         Assert.Equal(3, kReq.levelnum);
 
         GameEvent kEvent = new GameEvent();
         kEvent.eventtype = EventType.ET_RECIEVE_CARD;
         kEvent.intparam.AddRange(new[] { (int)ECardOperation.CO_UPGRADE, 1, 91001, 8, 0, 0, 0 });
-        UiCardsWorld.Deliver(700, kEvent);
-        UiCardsWorld.Deliver((int)MessageProtocol.MTG_UpgradeSuccess, new GameEvent());
+        ClientWorld.Deliver(700, kEvent);
+        ClientWorld.Deliver((int)MessageProtocol.MTG_UpgradeSuccess, new GameEvent());
 
         Assert.Equal(8, Singleton<SYSCardSystem>.Instance().FindOneCard(1).GetLevel());
         Assert.False(Singleton<SYSMsgWaitSystem>.Instance().m_bShow);
@@ -96,7 +96,7 @@ public class CardsTests : IDisposable
         GameEvent kEvent = new GameEvent();
         kEvent.eventtype = EventType.ET_RECIEVE_CARD;
         kEvent.intparam.AddRange(arrParams);
-        UiCardsWorld.Deliver(700, kEvent);
+        ClientWorld.Deliver(700, kEvent);
     }
 
     [Fact]
@@ -119,25 +119,25 @@ public class CardsTests : IDisposable
             Assert.True(kCards.Compound(91003));
             kCards.SendStoneUpgrade(1, 2);
 
-            CSCardAdvanced kAdv = Assert.Single(UiCardsWorld.Requests<CSCardAdvanced>(ProtocolType.CS_CARD_ADVANCED, 1));
+            CSCardAdvanced kAdv = Assert.Single(ClientWorld.Requests<CSCardAdvanced>(ProtocolType.CS_CARD_ADVANCED, 1));
             Assert.Equal(1, kAdv.advcardguid);
             Assert.Equal(new[] { 2, 3, 4 }, kAdv.sacrificeCardList);
-            Assert.Equal(new[] { 5 }, Assert.Single(UiCardsWorld.Requests<CSCardDecompose>(ProtocolType.CS_CARD_DECOMPOSE, 1)).cardguid);
-            CSCardSmritiRequest kSmriti = Assert.Single(UiCardsWorld.Requests<CSCardSmritiRequest>(ProtocolType.CS_CARD_SMRITI_REQUEST, 1));
+            Assert.Equal(new[] { 5 }, Assert.Single(ClientWorld.Requests<CSCardDecompose>(ProtocolType.CS_CARD_DECOMPOSE, 1)).cardguid);
+            CSCardSmritiRequest kSmriti = Assert.Single(ClientWorld.Requests<CSCardSmritiRequest>(ProtocolType.CS_CARD_SMRITI_REQUEST, 1));
             Assert.Equal(new[] { 1, 2, 1 }, new[] { kSmriti.nInCardGuid, kSmriti.nOutCardGuid, kSmriti.nSmritiLevel });
-            GameEvent kCompound = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+            GameEvent kCompound = Assert.Single(ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
             Assert.Equal((int)EventType.ET_CardCompound, kCompound.eventtype);
             Assert.Equal(new[] { 91003 }, kCompound.intparam);
-            Assert.Equal(new[] { 1, 2 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_CARDSTONE_UPGRADE, 1)).intparam);
+            Assert.Equal(new[] { 1, 2 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_CARDSTONE_UPGRADE, 1)).intparam);
 
             CardEvent((int)ECardOperation.CO_ADVANCED, 1, 91001, 30, 1, 0, 0);
             CardEvent((int)ECardOperation.CO_DELETE, 2, 0, 0, 0, 0, 0);
             CardEvent((int)ECardOperation.CO_DELETE, 5, 0, 0, 0, 0, 0);
             CardEvent((int)ECardOperation.CO_UPGSTONE, 1, 91001, 30, 1, 2, 4);
             CardEvent((int)ECardOperation.CO_COMPOUND, 6, 91003, 1, 0, 0, 0);
-            UiCardsWorld.Deliver((int)MessageProtocol.MTG_AdvanceSuccess, new GameEvent());
-            UiCardsWorld.Deliver((int)MessageProtocol.MTG_RecSmritiCard, new GameEvent());
-            UiCardsWorld.Deliver((int)MessageProtocol.MTG_StoneUpgrade, new GameEvent());
+            ClientWorld.Deliver((int)MessageProtocol.MTG_AdvanceSuccess, new GameEvent());
+            ClientWorld.Deliver((int)MessageProtocol.MTG_RecSmritiCard, new GameEvent());
+            ClientWorld.Deliver((int)MessageProtocol.MTG_StoneUpgrade, new GameEvent());
         }
         finally
         {
@@ -162,11 +162,11 @@ public class CardsTests : IDisposable
         UICardStone kPanel = SystemsWorld.Build<UICardStone>();
         for (int i = 0; i < kPanel.m_kStoneBtn.Length; i++)
         {
-            kPanel.m_kStoneNum[i] = UiCardsWorld.Child(kPanel.gameObject, "num" + i).AddComponent<UILabel>();
+            kPanel.m_kStoneNum[i] = ClientWorld.Child(kPanel.gameObject, "num" + i).AddComponent<UILabel>();
             kPanel.m_kStoneBtn[i] = SystemsWorld.Build<UISiShengShiItem>();
             for (int j = 0; j < kPanel.m_kStoneBtn[i].m_kStar.Length; j++)
             {
-                kPanel.m_kStoneBtn[i].m_kStar[j] = UiCardsWorld.Child(kPanel.m_kStoneBtn[i].gameObject, "star" + j).AddComponent<UITexture>();
+                kPanel.m_kStoneBtn[i].m_kStar[j] = ClientWorld.Child(kPanel.m_kStoneBtn[i].gameObject, "star" + j).AddComponent<UITexture>();
             }
         }
 
@@ -202,7 +202,7 @@ public class CardsTests : IDisposable
 
         Assert.Equal(new[] { ConstString.CardSoulNotEnough }, SYSInfoSystem.Instance().m_kUIMessageNotices);
         Assert.False(Singleton<UIManager>.Instance().AnyNotFullUIIsOpen());
-        Assert.Empty(UiCardsWorld.Requests<CSCardAdvanced>(ProtocolType.CS_CARD_ADVANCED, 1));
+        Assert.Empty(ClientWorld.Requests<CSCardAdvanced>(ProtocolType.CS_CARD_ADVANCED, 1));
     }
 
     [Fact]
@@ -218,7 +218,7 @@ public class CardsTests : IDisposable
             MessageHelper.Broadcast(MessageName.MN_LotteryTypeChange, (int)ECardLotteryType.CLT_RMB);
             MessageHelper.Broadcast(MessageName.MN_LotteryTimesChange, 1);
             Assert.Null(MessageDispatcher.Instance().FireSendLotteryRequest());
-            CSLotteryCard kReq = Assert.Single(UiCardsWorld.Requests<CSLotteryCard>(ProtocolType.CS_LOTTERY_CARD, 1));
+            CSLotteryCard kReq = Assert.Single(ClientWorld.Requests<CSLotteryCard>(ProtocolType.CS_LOTTERY_CARD, 1));
             Assert.Equal((int)ECardLotteryType.CLT_RMB, kReq.lotterytype);
             Assert.Equal(1, kReq.times);
 
@@ -226,7 +226,7 @@ public class CardsTests : IDisposable
             kReply.cards.Add(OneCard(5, 91002, 1));
             kReply.liecards.Add(OneCard(0, 91003, 1));
             kReply.liecards.Add(OneCard(0, 91001, 1));
-            UiCardsWorld.Deliver((int)ProtocolType.SC_LOTTERY_CARD, kReply);
+            ClientWorld.Deliver((int)ProtocolType.SC_LOTTERY_CARD, kReply);
         }
         finally
         {
@@ -249,6 +249,6 @@ public class CardsTests : IDisposable
         MessageHelper.Broadcast(MessageName.MN_LotteryTimesChange, 1);
 
         Assert.Equal(ConstString.CardCopiesFull, MessageDispatcher.Instance().FireSendLotteryRequest());
-        Assert.Empty(UiCardsWorld.Requests<CSLotteryCard>(ProtocolType.CS_LOTTERY_CARD, 1));
+        Assert.Empty(ClientWorld.Requests<CSLotteryCard>(ProtocolType.CS_LOTTERY_CARD, 1));
     }
 }

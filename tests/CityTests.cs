@@ -71,7 +71,7 @@ public class CityTests : IDisposable
         SCDataCards kCards = new SCDataCards();
         kCards.arrCollectFlag = new byte[16];
         kCards.arrCollectFlag[0] = 1;
-        UiCardsWorld.Deliver(14, kCards);
+        ClientWorld.Deliver(14, kCards);
         BattleWorld.Prefab("UI/UI_TUITU_Prefab");
 
         Vector3 kStart = kHero.transform.position;
@@ -177,7 +177,7 @@ public class CityTests : IDisposable
         BattleWorld.Prefab("UI/UI_DIALOG_Prefab");
         SCDataMyTasks kTasks = new SCDataMyTasks();
         kTasks.finishedtaskid = 4;
-        UiCardsWorld.Deliver(20, kTasks);
+        ClientWorld.Deliver(20, kTasks);
         EngineHost.RunFrames(2);
         Assert.False(UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_Dialog));
 
@@ -214,16 +214,16 @@ public class CityTests : IDisposable
         SCViewPlayerAddList kAdd = new SCViewPlayerAddList();
         kAdd.changedlist.Add(Remote(501, "Lu"));
         kAdd.changedlist.Add(Remote(502, "Ma"));
-        UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
+        ClientWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
         SCViewPositionDiffData kMove = new SCViewPositionDiffData();
         kMove.playerid = 501;
         kMove.destposx = 3;
         kMove.destposz = -4;
         kMove.zhanLevel = 6;
-        UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_POSITION_DIFF, kMove);
+        ClientWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_POSITION_DIFF, kMove);
         SCViewPlayerRemoveList kRemove = new SCViewPlayerRemoveList();
         kRemove.playerid.Add(502);
-        UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_REMOVE, kRemove);
+        ClientWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_REMOVE, kRemove);
 
         // As Game's Update does once a second.
         kSystem.Update();
@@ -244,7 +244,7 @@ public class CityTests : IDisposable
         kDetail.iRemotePlayerID = 501;
         kDetail.strRemotePlayerName = "Lu";
         kDetail.iZhanValue = 12345;
-        UiCardsWorld.Deliver(58, kDetail);
+        ClientWorld.Deliver(58, kDetail);
         Assert.Equal(12345, kSystem.GetRemotePlayerDetailedInfo(501).m_iZhanValue);
         Assert.Equal("Lu", kSystem.GetRemotePlayerDetailedInfo(501).m_strPlayerName);
     }
@@ -268,7 +268,7 @@ public class CityTests : IDisposable
                 kInfo.avatarid = 0;
                 kAdd.changedlist.Add(kInfo);
             }
-            UiCardsWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
+            ClientWorld.Deliver((int)MessageDispatcher.CSMsgs.CS_VIEW_ADD, kAdd);
             kSystem.Update();
             EngineHost.Frame();
         }

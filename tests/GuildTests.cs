@@ -220,7 +220,7 @@ public class GuildTests : IDisposable
 }
 
 /// <summary>
-/// The client for the guild and guild war tests: UiCardsWorld (Game's own start once in the
+/// The client for the guild and guild war tests: ClientWorld (Game's own start once in the
 /// process, a fresh engine world on a copy of the shipped data and a fresh game server stand-in per
 /// test), with a Game object that runs coroutines (scene loads), and missing string table keys
 /// reading as their names so texts can be told apart.
@@ -231,7 +231,7 @@ internal sealed class GuildWorld : IDisposable
 
     public GuildWorld()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
         m_strDir = Application.dataPath;
         if (Game.Instance() == null)
         {
@@ -240,7 +240,7 @@ internal sealed class GuildWorld : IDisposable
             Game kGame = new GameObject("Game").AddComponent<Game>();
             kGame.enabled = false;
             typeof(Game).GetProperty("IsInitialized").SetValue(kGame, true);
-            Assert.True(kGame.GetNetMsgSender().Connect("127.0.0.1", UiCardsWorld.Server.Port));
+            Assert.True(kGame.GetNetMsgSender().Connect("127.0.0.1", ClientWorld.Server.Port));
         }
         SYSServerSystem.Instance().BeConnectLan = true;
     }
@@ -250,18 +250,18 @@ internal sealed class GuildWorld : IDisposable
     public void Dispose()
     {
         SYSServerSystem.Instance().BeConnectLan = false;
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
         Directory.Delete(Dir, true);
     }
 
     public List<T> Requests<T>(sanguoprotocol.ProtocolType eType, int nCount)
     {
-        return UiCardsWorld.Requests<T>(eType, nCount);
+        return ClientWorld.Requests<T>(eType, nCount);
     }
 
     public void Deliver(int iType, object kMsg)
     {
-        UiCardsWorld.Deliver(iType, kMsg);
+        ClientWorld.Deliver(iType, kMsg);
     }
 
     /// <summary>

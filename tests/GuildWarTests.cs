@@ -271,12 +271,12 @@ public class GuildWarTests : IDisposable
         // The record address is a setting the channel data reads when the SDK is made.
         EngineHost.Settings["battlerecord"] = new Uri(strFile).AbsoluteUri;
         typeof(Singleton<SdkInterface>).GetField("ms_kInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", ClientWorld.ConfirmBoxPrefab());
         War.m_bFighting = false;
 
         GameObject kRow = new GameObject("pair");
         UIGuildWarriorPair kPair = kRow.AddComponent<UIGuildWarriorPair>();
-        kPair.m_kFight = UiCardsWorld.Child(kRow, "fight");
+        kPair.m_kFight = ClientWorld.Child(kRow, "fight");
         kPair.m_kWarriors = new[] { Warrior(kRow, "red"), Warrior(kRow, "blue") };
         kPair.Data = new UIGuildWarriorPair.UIData { red = new BuildingPlayerNode { player_id = 901 }, blue = new BuildingPlayerNode { player_id = 902 }, battle = "r-77" };
         EngineHost.Frame();
@@ -293,15 +293,15 @@ public class GuildWarTests : IDisposable
 
     static UIGuildWarriorInfo Warrior(GameObject kParent, string strName)
     {
-        GameObject kObj = UiCardsWorld.Child(kParent, strName);
+        GameObject kObj = ClientWorld.Child(kParent, strName);
         UIGuildWarriorInfo kInfo = kObj.AddComponent<UIGuildWarriorInfo>();
-        kInfo.m_kHead = UiCardsWorld.Child(kObj, "head").AddComponent<UITexture>();
-        kInfo.m_kName = UiCardsWorld.Child(kObj, "name").AddComponent<UILabel>();
-        kInfo.m_kOfficalRank = UiCardsWorld.Child(kObj, "rank").AddComponent<UILabel>();
-        kInfo.m_kNum = UiCardsWorld.Child(kObj, "num").AddComponent<UISprite>();
-        kInfo.m_kLevel = UiCardsWorld.Child(kObj, "level").AddComponent<UISprite>();
-        kInfo.m_kTexTired = UiCardsWorld.Child(kObj, "tired").AddComponent<UITexture>();
-        kInfo.m_kBtnDetail = UiCardsWorld.Child(kObj, "detail");
+        kInfo.m_kHead = ClientWorld.Child(kObj, "head").AddComponent<UITexture>();
+        kInfo.m_kName = ClientWorld.Child(kObj, "name").AddComponent<UILabel>();
+        kInfo.m_kOfficalRank = ClientWorld.Child(kObj, "rank").AddComponent<UILabel>();
+        kInfo.m_kNum = ClientWorld.Child(kObj, "num").AddComponent<UISprite>();
+        kInfo.m_kLevel = ClientWorld.Child(kObj, "level").AddComponent<UISprite>();
+        kInfo.m_kTexTired = ClientWorld.Child(kObj, "tired").AddComponent<UITexture>();
+        kInfo.m_kBtnDetail = ClientWorld.Child(kObj, "detail");
         return kInfo;
     }
 }

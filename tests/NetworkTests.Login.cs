@@ -100,7 +100,7 @@ public partial class NetworkTests : IDisposable
         Assert.Equal(2, Application.loadedLevel);
         Assert.True(UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_MAIN));
         // A later user update calls the login callback again and keeps the player in the city.
-        UiCardsWorld.Deliver(9, PlayerData.Instance().GetDataObject<SCDataUser>(DataTypeIndex.DTI_User));
+        ClientWorld.Deliver(9, PlayerData.Instance().GetDataObject<SCDataUser>(DataTypeIndex.DTI_User));
         EngineHost.RunFrames(2);
         Assert.False(Game.Instance().IsLoadingScene());
     }

@@ -16,7 +16,7 @@ public class SocialTests : IDisposable
 
     public void Dispose()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     static GameEvent Event(int nType, params int[] arrInts)
@@ -47,7 +47,7 @@ public class SocialTests : IDisposable
 
     static List<GameEvent> Events(int nCount)
     {
-        return UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, nCount);
+        return ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, nCount);
     }
 
     [Fact]
@@ -68,34 +68,34 @@ public class SocialTests : IDisposable
         kCard.arrStoneStar.AddRange(new int[4]);
         kCards.cards.Add(kCard);
         kCards.arrCollectFlag = new byte[16];
-        UiCardsWorld.Deliver(14, kCards);
+        ClientWorld.Deliver(14, kCards);
         Singleton<SYSCardSystem>.Instance().Update();
         SCDataTroops kTroops = new SCDataTroops();
         kTroops.troops.Add(new SCDataTroops.OneTroop());
-        UiCardsWorld.Deliver(13, kTroops);
+        ClientWorld.Deliver(13, kTroops);
         SYSChat kChat = Singleton<SYSChat>.Instance();
 
         // Without a commander there is no head card, and nothing is sent.
         kChat.SendMsg((int)ChatType.CT_World, string.Empty, 0, "unheard");
         kTroops.troops[0].commandercardguid = 5;
-        UiCardsWorld.Deliver(13, kTroops);
+        ClientWorld.Deliver(13, kTroops);
         kChat.SendMsg((int)ChatType.CT_World, string.Empty, 0, "darn it");
-        ChatMsg kSent = Assert.Single(UiCardsWorld.Requests<ChatMsg>(ProtocolType.CHAT_MSG, 1));
+        ChatMsg kSent = Assert.Single(ClientWorld.Requests<ChatMsg>(ProtocolType.CHAT_MSG, 1));
         Assert.Equal("**** it", kSent.strContent);
         Assert.Equal(92001, kSent.iHeadCardID);
 
         // The world channel takes what the server sends back; an empty message is dropped.
         List<ChatMsg> kWorld = kChat.GetChatRecords()[(int)ChatType.CT_World].msgList;
         int nBefore = kWorld.Count;
-        UiCardsWorld.Deliver(464, Chat(ChatType.CT_World, 77, "Ann", "**** it"));
-        UiCardsWorld.Deliver(464, Chat(ChatType.CT_World, 77, "Ann", string.Empty));
+        ClientWorld.Deliver(464, Chat(ChatType.CT_World, 77, "Ann", "**** it"));
+        ClientWorld.Deliver(464, Chat(ChatType.CT_World, 77, "Ann", string.Empty));
         Assert.Equal(nBefore + 1, kWorld.Count);
         Assert.Equal("Ann", kChat.GetNewWorldMsg().strSrcName);
 
         // A friend's first private message opens an unread channel of its own, the next joins it.
         int nChannels = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_ChatNewChannel);
-        UiCardsWorld.Deliver(464, Chat(ChatType.CT_Private, 4242, "Bo", "hi"));
-        UiCardsWorld.Deliver(464, Chat(ChatType.CT_Private, 4242, "Bo", "there"));
+        ClientWorld.Deliver(464, Chat(ChatType.CT_Private, 4242, "Bo", "hi"));
+        ClientWorld.Deliver(464, Chat(ChatType.CT_Private, 4242, "Bo", "there"));
         ChatRecords kPrivate = kChat.GetChatRecords().Find(r => r.channelID == 4242);
         Assert.Equal(new[] { "hi", "there" }, kPrivate.msgList.ConvertAll(m => m.strContent));
         Assert.Equal("Bo", kPrivate.channelName);
@@ -110,17 +110,17 @@ public class SocialTests : IDisposable
         MailBaseAesst kMails = new MailBaseAesst();
         kMails.kMailBaseAesst.Add(new MailBaseData { iID = 31, strTitle = "a" });
         kMails.kMailBaseAesst.Add(new MailBaseData { iID = 32, strTitle = "b" });
-        UiCardsWorld.Deliver(350, kMails);
+        ClientWorld.Deliver(350, kMails);
         Assert.Equal(new[] { 31, 32 }, PlayerData.Instance().GetDataObject<MailBaseAesst>(DataTypeIndex.DTI_MailAsset).kMailBaseAesst.ConvertAll(m => m.iID));
 
         SYSMailSystem kMail = Singleton<SYSMailSystem>.Instance();
         kMail.ReqGetDetailMailInfo(32);
         MailBaseData kDetail = new MailBaseData { iID = 32, strText = "gift" };
         kDetail.kAffixData.Add(new MailAffixData { bValid = 1, iType = 5, iNum = 100 });
-        UiCardsWorld.Deliver(352, kDetail);
+        ClientWorld.Deliver(352, kDetail);
         kMail.ReqUseMailAffix(32, 0);
         kDetail.kAffixData[0].bUsed = 1;
-        UiCardsWorld.Deliver(352, kDetail);
+        ClientWorld.Deliver(352, kDetail);
 
         List<GameEvent> kSent = Events(2);
         Assert.Equal(new[] { GameEvent.EVENT_REQ_MAIL_DETAIL, GameEvent.EVENT_REQ_MAIL_AFFIX }, kSent.ConvertAll(e => e.eventtype));
@@ -134,14 +134,14 @@ public class SocialTests : IDisposable
     {
         FriendAesst kFriends = new FriendAesst();
         kFriends.kFriendAesst.Add(Friend(10, "Ann"));
-        UiCardsWorld.Deliver(457, kFriends);
+        ClientWorld.Deliver(457, kFriends);
         FriendReqList kReqs = new FriendReqList();
         kReqs.kFriendReqList.Add(Friend(12, "Cy"));
         kReqs.kFriendReqList.Add(Friend(13, "Di"));
-        UiCardsWorld.Deliver(458, kReqs);
+        ClientWorld.Deliver(458, kReqs);
         FriendReqList kStrangers = new FriendReqList();
         kStrangers.kFriendReqList.Add(new FriendData { iPlayerID = 20, iSkill = 3 });
-        UiCardsWorld.Deliver(461, kStrangers);
+        ClientWorld.Deliver(461, kStrangers);
         SYSFriendSystem kSys = Singleton<SYSFriendSystem>.Instance();
         Assert.True(kSys.IsFriend(10));
         Assert.False(kSys.IsFriend(12));
@@ -155,7 +155,7 @@ public class SocialTests : IDisposable
 
         // The server's new friend list names the accepted player.
         kFriends.kFriendAesst.Add(Friend(12, "Cy"));
-        UiCardsWorld.Deliver(457, kFriends);
+        ClientWorld.Deliver(457, kFriends);
         Assert.True(kSys.IsFriend(12));
     }
 
@@ -168,10 +168,10 @@ public class SocialTests : IDisposable
         SCTopList kTop = new SCTopList { topCsvID = 1, changed = true, updateDate = 500 };
         kTop.topItems.Add(new SCTopItem { rank = 1, playername = "Ann", maxZhanli = 900 });
         kTop.topItems.Add(new SCTopItem { rank = 2, playername = "Bo", maxZhanli = 700 });
-        UiCardsWorld.Deliver((int)ProtocolType.SC_TOPLIST_ANS, kTop);
+        ClientWorld.Deliver((int)ProtocolType.SC_TOPLIST_ANS, kTop);
         kRank.RequestUpdate(1);
 
-        List<GameEvent> kAsked = UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_TOPLIST_QUERY, 2);
+        List<GameEvent> kAsked = ClientWorld.Requests<GameEvent>(ProtocolType.CS_TOPLIST_QUERY, 2);
         Assert.Equal(new[] { 1, 0 }, kAsked[0].intparam);
         Assert.Equal(new[] { 1, 500 }, kAsked[1].intparam);
         List<List<string>> kRows = kRank.GetRankItems(1);
@@ -180,7 +180,7 @@ public class SocialTests : IDisposable
 
         GameEvent kBroadcast = Event(SYSBroadcastSystem.EVENT_BROADCAST, 7005, 1);
         kBroadcast.strparam.Add("Ann");
-        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kBroadcast);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kBroadcast);
         string strText = null;
         Assert.True(Singleton<SYSBroadcastSystem>.Instance().PopOneBroadcastText(ref strText));
         Assert.Equal("Ann leads", strText);
@@ -189,7 +189,7 @@ public class SocialTests : IDisposable
         EngineHost.RegisterPrefab("UI/UI_NOTICE_Prefab", SystemsWorld.Build<UINotice>().gameObject);
         GameEvent kNotice = Event(EventType.GE_RECIEVE_NOTICE);
         kNotice.strparam.Add("maintenance at noon");
-        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kNotice);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kNotice);
         UINotice kShown = Array.Find(UnityEngine.Object.FindObjectsOfType<UINotice>(), n => n.name.EndsWith("(Clone)"));
         Assert.Equal("maintenance at noon", kShown.m_kLabelNotice.text);
     }

@@ -12,12 +12,12 @@ public class TroopsTests : IDisposable
 {
     public TroopsTests()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
     }
 
     public void Dispose()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     // Five troops as the server sends them (data message 13), troop 0 led by card 1 with card 2 as
@@ -34,10 +34,10 @@ public class TroopsTests : IDisposable
         kData.troops[0].zhanfa = 4;
         kData.troops[0].SkillPriority = nPriority;
         kData.troops[1].commandercardguid = nSecond;
-        UiCardsWorld.Deliver(13, kData);
+        ClientWorld.Deliver(13, kData);
         LimitAsset kLimit = new LimitAsset();
         kLimit.IntFlag.Add(SYSBuduiSystem.ms_troopcount);
-        UiCardsWorld.Deliver(33, kLimit);
+        ClientWorld.Deliver(33, kLimit);
         Singleton<SYSBuduiSystem>.Instance().Update();
     }
 
@@ -52,12 +52,12 @@ public class TroopsTests : IDisposable
         SYSBuduiSystem.SaveAndSend_TroopsRoleChanged(0, ETroopRoles.TR_Forward, 2);
         SYSBuduiSystem.SaveAndSend_TroopsRoleChanged(0, ETroopRoles.TR_Forward, 7);
 
-        CSTroopsBuzhenInfo kPos = Assert.Single(UiCardsWorld.Requests<CSTroopsBuzhenInfo>(ProtocolType.CS_TROOPS_BUZHEN_INFO, 1));
+        CSTroopsBuzhenInfo kPos = Assert.Single(ClientWorld.Requests<CSTroopsBuzhenInfo>(ProtocolType.CS_TROOPS_BUZHEN_INFO, 1));
         Assert.Equal(SYSBuduiSystem.ms_troopcount, kPos.positions.Count);
         Assert.Equal(3f, kPos.positions[0].fx);
         Assert.Equal(-6f, kPos.positions[0].fy);
         Assert.Equal(4, kPos.positions[0].zhanfa);
-        CSTroopsRoleChanged kRole = Assert.Single(UiCardsWorld.Requests<CSTroopsRoleChanged>(ProtocolType.CS_TROOPS_ROLE_CHANGED, 1));
+        CSTroopsRoleChanged kRole = Assert.Single(ClientWorld.Requests<CSTroopsRoleChanged>(ProtocolType.CS_TROOPS_ROLE_CHANGED, 1));
         Assert.Equal((int)ETroopRoles.TR_Forward, kRole.roletype);
         Assert.Equal(7, kRole.newroleindex);
 
@@ -91,16 +91,16 @@ public class TroopsTests : IDisposable
 
         kTroops.OnReqOpenEquipment(230);
         kTroops.OnReqUpgradeEquipment(230, 1);
-        Assert.Equal(new List<int> { 230 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_Equipment_Level_Up, 1)).intparam);
-        Assert.Equal(new List<int> { 230, 1 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_Equipment_Attribute_Level_Up, 1)).intparam);
+        Assert.Equal(new List<int> { 230 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_Equipment_Level_Up, 1)).intparam);
+        Assert.Equal(new List<int> { 230, 1 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_Equipment_Attribute_Level_Up, 1)).intparam);
 
-        UiCardsWorld.Deliver((int)MessageID.MSG_EQUIPMENT_OPEN_RESULT, Result(230, (int)SpecialTypeValue.STV_ResultSuccess));
-        UiCardsWorld.Deliver((int)MessageID.MSG_EQUIPMENT_UPGRADE, Result(230, 1));
+        ClientWorld.Deliver((int)MessageID.MSG_EQUIPMENT_OPEN_RESULT, Result(230, (int)SpecialTypeValue.STV_ResultSuccess));
+        ClientWorld.Deliver((int)MessageID.MSG_EQUIPMENT_UPGRADE, Result(230, 1));
         EquipmentAsset kAsset = new EquipmentAsset();
         EquipmentAssetData kOne = new EquipmentAssetData();
         kOne.EquipmentTypeID = 230;
         kAsset.AssetData.Add(kOne);
-        UiCardsWorld.Deliver((int)MessageID.MSG_EQUIPMENT_ASSET, kAsset);
+        ClientWorld.Deliver((int)MessageID.MSG_EQUIPMENT_ASSET, kAsset);
 
         Assert.Equal(nOpened + 1, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_EquipmentOpenResult));
         Assert.Equal(nUpgraded, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_EquipmentUpgradeResult));
@@ -116,20 +116,20 @@ public class TroopsTests : IDisposable
         UIBuduiUpgrade kUpgrade = ConfirmOneLevelOfCard1(0);
         Assert.True(kUpgrade.m_FXObj.activeSelf);
         Assert.True(EngineHost.RunUntil(() => !kUpgrade.m_FXObj.activeSelf, 500));
-        CSCardUpgrade kUp = Assert.Single(UiCardsWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
+        CSCardUpgrade kUp = Assert.Single(ClientWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
         Assert.Equal(new[] { 1, 1 }, new[] { kUp.cardguid, kUp.levelnum });
         CardsTests.CardEvent((int)ECardOperation.CO_UPGRADE, 1, 91101, 2, 0, 0, 0);
-        UiCardsWorld.Deliver((int)MessageProtocol.MTG_UpgradeSuccess, new GameEvent());
+        ClientWorld.Deliver((int)MessageProtocol.MTG_UpgradeSuccess, new GameEvent());
         EngineHost.Frame();
         Assert.Equal(ConstString.BuduiUI_LevelColon + "Lv2", kUpgrade.m_kCurLevel.text);
 
         // Advance star, as the advance-star screen's confirm sends it: the card becomes the target.
         int nStars = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_AdvStarSuccess);
         Singleton<SYSCardSystem>.Instance().AdvStar(1, 2, 91102);
-        CSCardAdvStarRequest kStar = Assert.Single(UiCardsWorld.Requests<CSCardAdvStarRequest>(ProtocolType.CS_CARD_ADVSTAR_REQUEST, 1));
+        CSCardAdvStarRequest kStar = Assert.Single(ClientWorld.Requests<CSCardAdvStarRequest>(ProtocolType.CS_CARD_ADVSTAR_REQUEST, 1));
         Assert.Equal(new[] { 1, 2, 91102 }, new[] { kStar.nparentCardGuid, kStar.nextraCardGuid, kStar.targetCardCsvId });
         CardsTests.CardEvent((int)ECardOperation.CO_ADVSTAR, 1, 91102, 1, 0, 0, 0);
-        UiCardsWorld.Deliver((int)MessageProtocol.MTG_AdvStarSuccess, new GameEvent());
+        ClientWorld.Deliver((int)MessageProtocol.MTG_AdvStarSuccess, new GameEvent());
         Assert.Equal(91102, Singleton<SYSCardSystem>.Instance().FindOneCard(1).GetCsvId());
         Assert.Equal(nStars + 1, PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_AdvStarSuccess));
 
@@ -137,11 +137,11 @@ public class TroopsTests : IDisposable
         // troop's place as its priority until the troop data has it.
         UICharacterInfoSkillPanel kPanel = Screen<UICharacterInfoSkillPanel>();
         kPanel.SendMessage("OnDefaultFight", kPanel.m_kBtnAutoFight);
-        CSTroopsSetSkillPriority kPriority = Assert.Single(UiCardsWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 1));
+        CSTroopsSetSkillPriority kPriority = Assert.Single(ClientWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 1));
         Assert.Equal(new[] { 0, 1 }, new[] { kPriority.troopindex, kPriority.Priority });
         SendTroops(2, 1);
         kPanel.SendMessage("OnDefaultFight", kPanel.m_kBtnAutoFight);
-        Assert.Single(UiCardsWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 2));
+        Assert.Single(ClientWorld.Requests<CSTroopsSetSkillPriority>(ProtocolType.CS_REQ_SET_SKILL_PRIORITY, 2));
     }
 
     [Fact]
@@ -154,7 +154,7 @@ public class TroopsTests : IDisposable
         kUpgrade.SetGuid(2);
 
         Assert.True(EngineHost.RunUntil(() => !kUpgrade.IsInvoking(), 500));
-        CSCardUpgrade kUp = Assert.Single(UiCardsWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
+        CSCardUpgrade kUp = Assert.Single(ClientWorld.Requests<CSCardUpgrade>(ProtocolType.CS_CARD_UPGRADE, 1));
         Assert.Equal(new[] { 1, 1 }, new[] { kUp.cardguid, kUp.levelnum });
     }
 
@@ -176,7 +176,7 @@ public class TroopsTests : IDisposable
         UIBuduiSuicong kSlots = kTemplate.m_kPanelRetinue.AddComponent<UIBuduiSuicong>();
         kSlots.m_sprAddCard = new UISprite[4];
         Widgets.Fill(kSlots);
-        UIPortraitByGuid kPortrait = UiCardsWorld.Child(kAssets, "UIPortrait_Prefab").AddComponent<UIPortraitByGuid>();
+        UIPortraitByGuid kPortrait = ClientWorld.Child(kAssets, "UIPortrait_Prefab").AddComponent<UIPortraitByGuid>();
         kPortrait.m_kUIPortrait = kPortrait.gameObject.AddComponent<UIPortrait>();
         Widgets.Fill(kPortrait.m_kUIPortrait);
         kPortrait.m_kUIPortrait.m_kPortrait.AddComponent<UITexture>();
@@ -212,7 +212,7 @@ public class TroopsTests : IDisposable
     // The editor's part for a prefab: its widgets, registered under its path.
     static T Prefab<T>(GameObject kAssets, string strPath) where T : Component
     {
-        T kPart = UiCardsWorld.Child(kAssets, strPath).AddComponent<T>();
+        T kPart = ClientWorld.Child(kAssets, strPath).AddComponent<T>();
         Widgets.Fill(kPart);
         EngineHost.RegisterPrefab(strPath, kPart.gameObject);
         return kPart;
@@ -230,7 +230,7 @@ public class TroopsTests : IDisposable
         SendTroops(2, 0, nSecond);
         LimitAsset kLimit = new LimitAsset();
         kLimit.IntFlag.AddRange(new[] { SYSBuduiSystem.ms_troopcount, 100 });
-        UiCardsWorld.Deliver(33, kLimit);
+        ClientWorld.Deliver(33, kLimit);
         SystemsWorld.Assets(1000000, 1000000, 0);
 
         CSVCardLevel.Item kLevel2 = new CSVCardLevel.Item();

@@ -1,7 +1,7 @@
 // Tests of the screens' frame: screens opened from their prefabs by UIManager, the confirm dialog's
 // and the message box's callbacks, the prompt mark, tip and help page texts, and the waiting
 // overlay (UIBaffle) that SYSMsgWaitSystem puts up until a reply comes.
-// UiCardsWorld, the start shared with CardsTests and TroopsTests, is at the end.
+// ClientWorld, the start most of the test files share, is at the end.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,12 +15,12 @@ public class UiFrameTests : IDisposable
 {
     public UiFrameTests()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
     }
 
     public void Dispose()
     {
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     [Fact]
@@ -46,7 +46,7 @@ public class UiFrameTests : IDisposable
     [Fact]
     public void ConfirmBoxCallsTheHandlerOfTheButtonPressedAndCloses()
     {
-        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", ClientWorld.ConfirmBoxPrefab());
         List<string> kCalled = new List<string>();
 
         GameObject kBox = Singleton<UIManager>.Instance().ShowConfirmAskUI("sure?", () => kCalled.Add("confirm"), () => kCalled.Add("cancel"));
@@ -135,11 +135,11 @@ public class UiFrameTests : IDisposable
         Assert.False(kBaffle.m_kBtn.activeSelf);
         Assert.True(EngineHost.RunUntil(() => kBaffle.m_kBtn.activeSelf, 100));
 
-        UiCardsWorld.Deliver(9102, new GameEvent());
+        ClientWorld.Deliver(9102, new GameEvent());
         EngineHost.Frame();
         Assert.True(kBaffle != null);
 
-        UiCardsWorld.Deliver(9101, new GameEvent());
+        ClientWorld.Deliver(9101, new GameEvent());
         EngineHost.Frame();
         Assert.True(kBaffle == null);
         Assert.False(kWait.m_bShow);
@@ -163,14 +163,14 @@ public class UiFrameTests : IDisposable
 /// server stand-in that records what the client sends. Server messages are handed to
 /// MessageDispatcher as NetReciever hands a frame's body.
 /// </summary>
-internal static class UiCardsWorld
+internal static class ClientWorld
 {
     public static GameServer Server;
 
     public static void Start()
     {
         NetworkTests.ResetClient();
-        string strDir = Path.Combine(Path.GetTempPath(), "uicards_" + Guid.NewGuid().ToString("N"));
+        string strDir = Path.Combine(Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N"));
         CopyDir(Path.Combine(RepoRoot(), "Resources"), strDir);
         EngineHost.Setup(strDir, Path.Combine(strDir, "save"));
         new GameObject("Game").AddComponent<Game>();

@@ -22,7 +22,7 @@ public class WeaponTests : IDisposable
     public void Dispose()
     {
         SYSServerSystem.Instance().BeConnectLan = false;
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
     }
 
     static OneMagicWeapon Weapon(int nGuid, int nCsvID, int nEnhanceLev, int nAttr)
@@ -43,10 +43,10 @@ public class WeaponTests : IDisposable
     {
         SCDataMagicWeapons kData = new SCDataMagicWeapons();
         kData.weapons.AddRange(arrWeapons);
-        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPONS_SYNC, kData);
+        ClientWorld.Deliver((int)ProtocolType.SC_MWEAPONS_SYNC, kData);
         SCDataTroops kTroops = new SCDataTroops();
         kTroops.troops.Add(new SCDataTroops.OneTroop { magicweaponguid = nEquipped });
-        UiCardsWorld.Deliver(13, kTroops);
+        ClientWorld.Deliver(13, kTroops);
     }
 
     [Fact]
@@ -96,10 +96,10 @@ public class WeaponTests : IDisposable
 
         SystemsWorld.Assets(300, 80, 0);
         UICamera.Notify(kPanel.m_kBtnConfirm, "OnClick", null);
-        GameEvent kReq = Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_ENHANCE, 1));
+        GameEvent kReq = Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_ENHANCE, 1));
         Assert.Equal(new[] { 7 }, kReq.intparam);
 
-        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_ENHANCE, Event(7, 1, 4));
+        ClientWorld.Deliver((int)ProtocolType.SC_MWEAPON_ENHANCE, Event(7, 1, 4));
         Assert.Equal(4, Owned(7).GetEnhanceLev());
     }
 
@@ -119,8 +119,8 @@ public class WeaponTests : IDisposable
         CSVMagicWeaponFormula.Item kFormula = Assert.Single(kSys.GetMatchFormulas(1));
         Assert.Equal(501, kFormula.id);
         kSys.Recast(1, kFormula.id);
-        Assert.Equal(new[] { 1, 501 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_RECAST, 1)).intparam);
-        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_RECAST, Event(1, 501, 0));
+        Assert.Equal(new[] { 1, 501 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_RECAST, 1)).intparam);
+        ClientWorld.Deliver((int)ProtocolType.SC_MWEAPON_RECAST, Event(1, 501, 0));
         Assert.Equal(501, Owned(1).FormulaID);
 
         // Smriti: level 6 costs 250 diamonds' worth; the two reels held pay 200 of it.
@@ -128,13 +128,13 @@ public class WeaponTests : IDisposable
         kSys.GetWeaponSmritiCost(6, out nReels, out nDiamonds);
         Assert.Equal(new[] { 2, 50 }, new[] { nReels, nDiamonds });
         kSys.OnReqSmritiWeapon(2, 1);
-        Assert.Equal(new[] { 2, 1 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_SMRITI, 1)).intparam);
-        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_SMRITI, Event(2, 1, 6, 0));
+        Assert.Equal(new[] { 2, 1 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_SMRITI, 1)).intparam);
+        ClientWorld.Deliver((int)ProtocolType.SC_MWEAPON_SMRITI, Event(2, 1, 6, 0));
         Assert.Equal(new[] { 0, 6 }, new[] { Owned(2).GetEnhanceLev(), Owned(1).GetEnhanceLev() });
 
         kSys.Decompose(new List<int> { 3 });
-        Assert.Equal(new[] { 3 }, Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
-        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
+        Assert.Equal(new[] { 3 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_DECOMPOSE, 1)).intparam);
+        ClientWorld.Deliver((int)ProtocolType.SC_MWEAPON_DECOMPOSE, Event(3));
         Assert.Null(Owned(3));
     }
 
@@ -145,7 +145,7 @@ public class WeaponTests : IDisposable
         SystemsWorld.Table<CSVMagicWeaponLevel>("1,0,0");
         SystemsWorld.Table<CSVPassiveSkill>("1,7,1,0,0,0,0,fx,0,0,0," + string.Join(",", new int[22]) + ",s,Edge,d");
         UIWeaponList kPicker = SystemsWorld.Build<UIWeaponList>();
-        kPicker.m_kUIDragPanel = UiCardsWorld.Child(kPicker.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        kPicker.m_kUIDragPanel = ClientWorld.Child(kPicker.gameObject, "panel").AddComponent<UT_UIDragPanel>();
         kPicker.m_kUIDragPanel.m_kCloneItem = SystemsWorld.Build<UIMagicWeapon>();
         EngineHost.RegisterPrefab("UI/UIWeaponListPrefab", kPicker.gameObject);
         UIWeaponFuse kFuse = SystemsWorld.Build<UIWeaponFuse>();
@@ -173,12 +173,12 @@ public class WeaponTests : IDisposable
         kPicker.m_kUIDragPanel.SetSelected(1, true);
         EngineHost.Frame();
         UICamera.Notify(kPicker.m_kBtnOk, "OnClick", null);
-        GameEvent kReq = Assert.Single(UiCardsWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_UPGRADE, 1));
+        GameEvent kReq = Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_MWEAPON_UPGRADE, 1));
         Assert.Equal(new[] { 0, 9, 2, 1 }, kReq.intparam);
 
         GameEvent kReply = Event(0, 9, 2, 1);
         kReply.uintparam.AddRange(new uint[] { 30, 0, 0 });
-        UiCardsWorld.Deliver((int)ProtocolType.SC_MWEAPON_UPGRADE, kReply);
+        ClientWorld.Deliver((int)ProtocolType.SC_MWEAPON_UPGRADE, kReply);
         Assert.Equal(new[] { 9 }, new List<int>(Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Keys));
         // The rows compare the weapon with the tab's copy from before the fuse.
         Assert.Equal(new[] { 30, 0 }, new[] { Owned(9).GetUltraExp(0), kFuse.GetWeapon().GetUltraExp(0) });
@@ -189,15 +189,15 @@ public class WeaponTests : IDisposable
     {
         SystemsWorld.Table<CSVSMarketItem>("3001,5,0,10,0,2,0,300,d", "3002,5,0,20,0,2,0,100,d");
         EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
-        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", UiCardsWorld.ConfirmBoxPrefab());
+        EngineHost.RegisterPrefab("UI/UI_MessageBox_Confirm_Prefab", ClientWorld.ConfirmBoxPrefab());
         SYSSMarket kMarket = Singleton<SYSSMarket>.Instance();
 
         kMarket.QuerySMarket((int)SYSSMarket.Market.MK_POINT);
-        GameEvent kQuery = Assert.Single(UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
+        GameEvent kQuery = Assert.Single(ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 1));
         Assert.Equal(SYSSMarket.EVENT_QUERY_SMARKET, kQuery.eventtype);
         GameEvent kStock = Event(1, 1, 50, 2, 3001, 3002, 0, 1);
         kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
-        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
         SYSSMarket.SMarket kShown = kMarket.GetSMarket();
         Assert.Equal(new[] { 3001, 3002 }, kShown.m_arrItems);
 
@@ -222,7 +222,7 @@ public class WeaponTests : IDisposable
         UIMessageBoxConfirm kBox = Array.Find(UnityEngine.Object.FindObjectsOfType<UIMessageBoxConfirm>(), b => b.name.EndsWith("(Clone)"));
         UICamera.Notify(kBox.m_confirmBtn, "OnClick", null);
 
-        GameEvent kBuy = UiCardsWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
+        GameEvent kBuy = ClientWorld.Requests<GameEvent>((sanguoprotocol.ProtocolType)SYSEventSystem.GAME_EVENT_MSG, 2)[1];
         Assert.Equal(SYSSMarket.EVENT_BUY_SMARKET, kBuy.eventtype);
         Assert.Equal(new[] { 1, 0 }, kBuy.intparam);
     }
@@ -236,8 +236,8 @@ public class WeaponTests : IDisposable
         SystemsWorld.Table<CSVSMarket>("1,t,7,1,Market,5,0,0|0,0|0,0,1,1,bg,bg");
         EngineHost.RegisterPrefab("UI/UI_ResIcon_Prefab", SystemsWorld.Build<UIResIcon>().gameObject);
         UISMarket kScreen = SystemsWorld.Build<UISMarket>();
-        UiCardsWorld.Child(kScreen.m_kOpenGoodsAll, "label").AddComponent<UILabel>();
-        kScreen.m_kDragPanel = UiCardsWorld.Child(kScreen.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        ClientWorld.Child(kScreen.m_kOpenGoodsAll, "label").AddComponent<UILabel>();
+        kScreen.m_kDragPanel = ClientWorld.Child(kScreen.gameObject, "panel").AddComponent<UT_UIDragPanel>();
         kScreen.m_kDragPanel.m_kCloneItem = SystemsWorld.Build<UISMarketItem>();
 
         Singleton<SYSSMarket>.Instance().QuerySMarket(1);
@@ -248,7 +248,7 @@ public class WeaponTests : IDisposable
         }
         kStock.intparam.AddRange(new int[nSlots]);
         kStock.eventtype = SYSSMarket.EVENT_SMARKET_INFO;
-        UiCardsWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kStock);
         return kScreen;
     }
 
@@ -308,15 +308,15 @@ public class WeaponTests : IDisposable
         SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
         OpenCityWithItsMainScreen();
 
-        UiCardsWorld.Deliver(404, new SCAdventureArchive { arrCardAdventureFlag = new byte[4] });
+        ClientWorld.Deliver(404, new SCAdventureArchive { arrCardAdventureFlag = new byte[4] });
         SCDataCards kCards = new SCDataCards();
         kCards.arrCollectFlag = new byte[4];
         kCards.arrCollectFlag[0] = 1 << 5;
-        UiCardsWorld.Deliver(14, kCards);
+        ClientWorld.Deliver(14, kCards);
         EngineHost.RunFrames(2);
-        Assert.Equal(1, Assert.Single(UiCardsWorld.Requests<CSAdventureRequest>(ProtocolType.CS_ADVENTURE_REQUEST, 1)).nAdventureID);
+        Assert.Equal(1, Assert.Single(ClientWorld.Requests<CSAdventureRequest>(ProtocolType.CS_ADVENTURE_REQUEST, 1)).nAdventureID);
 
-        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
+        ClientWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
         Assert.Equal("Ambush", UnityEngine.Object.FindObjectOfType<UIAdventure>().m_kLabTitle.text);
     }
 
@@ -327,9 +327,9 @@ public class WeaponTests : IDisposable
         SystemsWorld.Table<CSVAdventureSmall>("1,m,s,n,5,300");
         OpenCityWithItsMainScreen();
 
-        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
+        ClientWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 1 });
         EngineHost.Frame();
-        UiCardsWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 2 });
+        ClientWorld.Deliver((int)ProtocolType.SC_ADVENTURE_RESULT, new SCAdventureResult { nAdventureID = 2 });
         UIAdventure kScreen = UnityEngine.Object.FindObjectOfType<UIAdventure>();
         Assert.Equal("Ambush", kScreen.m_kLabTitle.text);
 
@@ -345,7 +345,7 @@ public class WeaponTests : IDisposable
 }
 
 /// <summary>
-/// What the weapon and social tests add to UiCardsWorld (Game's own start once in the process, a
+/// What the weapon and social tests add to ClientWorld (Game's own start once in the process, a
 /// fresh engine world and game server stand-in per test): config tables rewritten with a test's
 /// rows, the player's assets, and the editor's part for a screen.
 /// </summary>
@@ -353,7 +353,7 @@ internal static class SystemsWorld
 {
     public static void Start()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
         SYSInfoSystem.Instance().m_kUIMessageNotices.Clear();
     }
 
@@ -384,7 +384,7 @@ internal static class SystemsWorld
         kAssets.nCardSoul = nCardSoul;
         kAssets.nBlood = nBlood;
         kAssets.nSmritiReel = nSmritiReel;
-        UiCardsWorld.Deliver(22, kAssets);
+        ClientWorld.Deliver(22, kAssets);
     }
 
     /// <summary>
