@@ -52,7 +52,7 @@ public class ActivityTests : IDisposable
         {
             kEvent.strparam.AddRange(kStrings);
         }
-        ClientWorld.Deliver(700, kEvent);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kEvent);
     }
 
     static List<List<int>> Sent(int nCount)

@@ -56,7 +56,7 @@ public class ArenaTests : IDisposable
 
         // Silver to gold crosses a level type, so the outline effect is raised too.
         kArena.m_bShowOutLineFX = false;
-        ClientWorld.Deliver(700, new GameEvent { eventtype = GameEventID.GameEventId_ArenaLevelChange, intparam = { 43 } });
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, new GameEvent { eventtype = GameEventID.GameEventId_ArenaLevelChange, intparam = { 43 } });
         Assert.Equal(43, kArena.m_iShowLevelUp);
         Assert.True(kArena.m_bShowFX);
         Assert.True(kArena.m_bShowOutLineFX);
@@ -136,7 +136,7 @@ public class ArenaTests : IDisposable
         SYSChallengeSystem kTrials = Singleton<SYSChallengeSystem>.Instance();
         kTrials.m_bShowChallengeUI = false;
 
-        ClientWorld.Deliver(700, new GameEvent { eventtype = GameEventID.UI_OPEN_CHALLENGE_UI, intparam = { 8 } });
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, new GameEvent { eventtype = GameEventID.UI_OPEN_CHALLENGE_UI, intparam = { 8 } });
         Assert.True(kTrials.m_bShowChallengeUI);
         Assert.Equal(93001, kTrials.m_nCardId);
         kTrials.m_bShowChallengeUI = false;
@@ -243,7 +243,7 @@ public class ArenaTests : IDisposable
         Assert.True(kItem.m_kLabel.activeSelf);
         UICamera.Notify(kItem.m_kButton, "OnClick", null);
         Assert.Equal(new List<int> { 0 }, Assert.Single(ClientWorld.Requests<GameEvent>(ProtocolType.CS_CUP_TEAM_GET_REWARD, 1)).intparam);
-        ClientWorld.Deliver(700, new GameEvent { eventtype = 68, intparam = { 0 } });
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, new GameEvent { eventtype = 68, intparam = { 0 } });
         Assert.True(kItem.m_kLabelGot.activeSelf);
         Assert.False(kItem.m_kLabel.activeSelf);
         File.Delete(strFile);

@@ -84,7 +84,7 @@ public class CardsTests : IDisposable
         GameEvent kEvent = new GameEvent();
         kEvent.eventtype = EventType.ET_RECIEVE_CARD;
         kEvent.intparam.AddRange(new[] { (int)ECardOperation.CO_UPGRADE, 1, 91001, 8, 0, 0, 0 });
-        ClientWorld.Deliver(700, kEvent);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kEvent);
         ClientWorld.Deliver((int)MessageProtocol.MTG_UpgradeSuccess, new GameEvent());
 
         Assert.Equal(8, Singleton<SYSCardSystem>.Instance().FindOneCard(1).GetLevel());
@@ -96,7 +96,7 @@ public class CardsTests : IDisposable
         GameEvent kEvent = new GameEvent();
         kEvent.eventtype = EventType.ET_RECIEVE_CARD;
         kEvent.intparam.AddRange(arrParams);
-        ClientWorld.Deliver(700, kEvent);
+        ClientWorld.Deliver(SYSEventSystem.GAME_EVENT_MSG, kEvent);
     }
 
     [Fact]

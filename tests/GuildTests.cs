@@ -265,7 +265,7 @@ internal sealed class GuildWorld : IDisposable
     }
 
     /// <summary>
-    /// A game event (message 700) with int parameters, then string parameters.
+    /// A game event (message SYSEventSystem.GAME_EVENT_MSG) with int parameters, then string parameters.
     /// </summary>
     public void Event(GameEvent.GE_EventTypes eType, params object[] arrParams)
     {
@@ -278,7 +278,7 @@ internal sealed class GuildWorld : IDisposable
             else
                 kEvent.strparam.Add((string)kParam);
         }
-        Deliver(700, kEvent);
+        Deliver(SYSEventSystem.GAME_EVENT_MSG, kEvent);
     }
 
     public string LastNotice()
