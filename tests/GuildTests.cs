@@ -1,4 +1,4 @@
-// Tests of the guild part: the guild list and creation, membership, guild life (notice, news,
+// Tests of guilds: the guild list and creation, membership, guild life (notice, news,
 // donation, tech, activity, cornucopia) and the guild scene, through SYSGuild as Game's start sets
 // it up. Requests are read back from the game server stand-in; the server's replies are handed to
 // MessageDispatcher as the network hands them. GuildWorld is shared with GuildWarTests.cs.
@@ -220,7 +220,7 @@ public class GuildTests : IDisposable
 }
 
 /// <summary>
-/// The client for the guild and guild war tests: UiCardsWorld (Game's own start once in the
+/// The client for the guild and guild war tests: ClientWorld (Game's own start once in the
 /// process, a fresh engine world on a copy of the shipped data and a fresh game server stand-in per
 /// test), with a Game object that runs coroutines (scene loads), and missing string table keys
 /// reading as their names so texts can be told apart.
@@ -231,7 +231,7 @@ internal sealed class GuildWorld : IDisposable
 
     public GuildWorld()
     {
-        UiCardsWorld.Start();
+        ClientWorld.Start();
         m_strDir = Application.dataPath;
         if (Game.Instance() == null)
         {
@@ -240,7 +240,7 @@ internal sealed class GuildWorld : IDisposable
             Game kGame = new GameObject("Game").AddComponent<Game>();
             kGame.enabled = false;
             typeof(Game).GetProperty("IsInitialized").SetValue(kGame, true);
-            Assert.True(kGame.GetNetMsgSender().Connect("127.0.0.1", UiCardsWorld.Server.Port));
+            Assert.True(kGame.GetNetMsgSender().Connect("127.0.0.1", ClientWorld.Server.Port));
         }
         SYSServerSystem.Instance().BeConnectLan = true;
     }
@@ -250,22 +250,22 @@ internal sealed class GuildWorld : IDisposable
     public void Dispose()
     {
         SYSServerSystem.Instance().BeConnectLan = false;
-        UiCardsWorld.Stop();
+        ClientWorld.Stop();
         Directory.Delete(Dir, true);
     }
 
     public List<T> Requests<T>(sanguoprotocol.ProtocolType eType, int nCount)
     {
-        return UiCardsWorld.Requests<T>(eType, nCount);
+        return ClientWorld.Requests<T>(eType, nCount);
     }
 
     public void Deliver(int iType, object kMsg)
     {
-        UiCardsWorld.Deliver(iType, kMsg);
+        ClientWorld.Deliver(iType, kMsg);
     }
 
     /// <summary>
-    /// A game event (message 700) with int parameters, then string parameters.
+    /// A game event (message SYSEventSystem.GAME_EVENT_MSG) with int parameters, then string parameters.
     /// </summary>
     public void Event(GameEvent.GE_EventTypes eType, params object[] arrParams)
     {
@@ -278,7 +278,7 @@ internal sealed class GuildWorld : IDisposable
             else
                 kEvent.strparam.Add((string)kParam);
         }
-        Deliver(700, kEvent);
+        Deliver(SYSEventSystem.GAME_EVENT_MSG, kEvent);
     }
 
     public string LastNotice()

@@ -1,7 +1,7 @@
-// Tests of the network part that need the core (PlayerData, the systems, Game): login against the
-// game server stand-in (stubs/GameServer, in-process on 127.0.0.1 and a free port, replies from
-// tests/data/network), the city entered after it, a dropped connection with its reconnect screen,
-// and the settings across a restart.
+// Tests of the client against the game server stand-in (stubs/GameServer, in-process on 127.0.0.1
+// and a free port, replies from tests/data/network), through PlayerData, the systems and Game: login,
+// the city entered after it, a dropped connection with its reconnect screen, and the settings across
+// a restart.
 using System;
 using System.IO;
 using System.Threading;
@@ -100,7 +100,7 @@ public partial class NetworkTests : IDisposable
         Assert.Equal(2, Application.loadedLevel);
         Assert.True(UIManager.Instance().IsUIOpen(FULLSCREENUI.UI_MAIN));
         // A later user update calls the login callback again and keeps the player in the city.
-        UiCardsWorld.Deliver(9, PlayerData.Instance().GetDataObject<SCDataUser>(DataTypeIndex.DTI_User));
+        ClientWorld.Deliver(9, PlayerData.Instance().GetDataObject<SCDataUser>(DataTypeIndex.DTI_User));
         EngineHost.RunFrames(2);
         Assert.False(Game.Instance().IsLoadingScene());
     }
