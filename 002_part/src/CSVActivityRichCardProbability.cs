@@ -110,45 +110,45 @@ public class CSVActivityRichCardProbability
 			// row is checked against.
 			streamReader.ReadLine();
 			streamReader.ReadLine();
-			string text = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(text);
-			int num = array.Length;
-			text = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// This is the file line number of the first data row, used only in log messages.
-			int num2 = 4;
-			while (text != null)
+			int nLine = 4;
+			while (line != null)
 			{
-				array = CSVReader.SplitCsvLine(text);
+				columns = CSVReader.SplitCsvLine(line);
 				// A column-count mismatch is only logged. A row that is too short then throws on
 				// the array index below, which ends the whole load.
-				if (array.Length != num)
+				if (columns.Length != nColumnNum)
 				{
-					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityRichCardProbability: {1} != {2}", num2, array.Length, num));
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityRichCardProbability: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				Item item = new Item();
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityRichCardProbability", num2));
+					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityRichCardProbability", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityRichCardProbability", num2));
+					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityRichCardProbability", nLine));
 				}
-				item.nMultiplier = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.nMultiplier = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityRichCardProbability", num2));
+					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityRichCardProbability", nLine));
 				}
-				item.fPercent = float.Parse(array[2], System.Globalization.CultureInfo.InvariantCulture);
+				item.fPercent = float.Parse(columns[2], System.Globalization.CultureInfo.InvariantCulture);
 				// A duplicate id is logged, and then Add throws, so rows after it are never read.
 				if (m_kItems.ContainsKey(item.id))
 				{
-					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityRichCardProbability, line {1}", item.id, num2));
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityRichCardProbability, line {1}", item.id, nLine));
 				}
 				m_kItems.Add(item.id, item);
-				text = streamReader.ReadLine();
-				num2++;
+				line = streamReader.ReadLine();
+				nLine++;
 			}
 			streamReader.Close();
 			streamReader.Dispose();

@@ -125,67 +125,67 @@ public class CSVAdventure
 			// for every data row.
 			streamReader.ReadLine();
 			streamReader.ReadLine();
-			string text = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(text);
-			int num = array.Length;
-			text = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// Data starts on file line 4. This counter is used only for log messages.
-			int num2 = 4;
-			while (text != null)
+			int nLine = 4;
+			while (line != null)
 			{
-				array = CSVReader.SplitCsvLine(text);
+				columns = CSVReader.SplitCsvLine(line);
 				// The mismatch is only logged. A row shorter than seven fields throws below, and
 				// the catch then abandons the remaining rows while keeping those already added.
-				if (array.Length != num)
+				if (columns.Length != nColumnNum)
 				{
-					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAdventure: {1} != {2}", num2, array.Length, num));
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAdventure: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				Item item = new Item();
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventure", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventure", nLine));
 				}
-				item.nTriggerType = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.nTriggerType = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventure", nLine));
 				}
-				item.nTriggerValue = Convert.ToInt32(array[2]);
-				if (3 >= array.Length)
+				item.nTriggerValue = Convert.ToInt32(columns[2]);
+				if (3 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventure", nLine));
 				}
-				item.nSize = Convert.ToInt32(array[3]);
-				if (4 >= array.Length)
+				item.nSize = Convert.ToInt32(columns[3]);
+				if (4 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventure", nLine));
 				}
-				item.nSizeID = Convert.ToInt32(array[4]);
-				if (5 >= array.Length)
+				item.nSizeID = Convert.ToInt32(columns[4]);
+				if (5 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAdventure", nLine));
 				}
 				// Title and text are trimmed. The numeric fields go through Convert.ToInt32, which
 				// throws on non-numeric text and ends the load.
-				item.strTitle = array[5].Trim();
-				if (6 >= array.Length)
+				item.strTitle = columns[5].Trim();
+				if (6 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAdventure", num2));
+					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAdventure", nLine));
 				}
-				item.strText = array[6].Trim();
+				item.strText = columns[6].Trim();
 				// After this log, Add throws on the duplicate id, which stops loading at this row.
 				if (m_kItems.ContainsKey(item.id))
 				{
-					Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventure, line {1}", item.id, num2));
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventure, line {1}", item.id, nLine));
 				}
 				m_kItems.Add(item.id, item);
-				text = streamReader.ReadLine();
-				num2++;
+				line = streamReader.ReadLine();
+				nLine++;
 			}
 			streamReader.Close();
 			streamReader.Dispose();

@@ -88,76 +88,76 @@ public class CSVCardAdvanceLevel
 			streamReader.ReadLine();
 			// The file has three header lines. Only the third is split, to give the expected
 			// column count for every data row.
-			string rStr = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
 			//Last header line
-			rStr = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(rStr);
-			int num = array.Length;
-			rStr = streamReader.ReadLine();
+			line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// File line number of the first data row, used only in log messages.
-			int num2 = 4;
-			while (rStr != null)
+			int nLine = 4;
+			while (line != null)
 			{
-				array = CSVReader.SplitCsvLine(rStr);
+				columns = CSVReader.SplitCsvLine(line);
 				// A column count mismatch is only logged, and parsing carries on with the row.
-				if (array.Length != num)
+				if (columns.Length != nColumnNum)
 				{
-					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardAdvanceLevel: {1} != {2}", num2, array.Length, num));
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardAdvanceLevel: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVCardAdvanceLevel.Item item = new CSVCardAdvanceLevel.Item();
 				// The missing-column checks only log. The index that follows then throws, the
 				// catch ends the load, and rows added before this one stay in the table.
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
 				// Convert.ToInt32 throws on an empty or non-numeric cell, which also ends the
 				// load.
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nQuality = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.nQuality = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nCardLevel = Convert.ToInt32(array[2]);
-				if (3 >= array.Length)
+				item.nCardLevel = Convert.ToInt32(columns[2]);
+				if (3 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nStage = Convert.ToInt32(array[3]);
-				if (4 >= array.Length)
+				item.nStage = Convert.ToInt32(columns[3]);
+				if (4 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nFinalLevel = Convert.ToInt32(array[4]);
-				if (5 >= array.Length)
+				item.nFinalLevel = Convert.ToInt32(columns[4]);
+				if (5 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nFinalAdvLevel = Convert.ToInt32(array[5]);
-				if (6 >= array.Length)
+				item.nFinalAdvLevel = Convert.ToInt32(columns[5]);
+				if (6 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nJade = Convert.ToInt32(array[6]);
-				if (7 >= array.Length)
+				item.nJade = Convert.ToInt32(columns[6]);
+				if (7 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanceLevel", num2));
+					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanceLevel", nLine));
 				}
-				item.nCardSoul = Convert.ToInt32(array[7]);
+				item.nCardSoul = Convert.ToInt32(columns[7]);
 				// A duplicate id is logged, then Add throws ArgumentException. The catch stops
 				// parsing, so later rows are not loaded.
 				if (this.m_kItems.ContainsKey(item.id))
 				{
-					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAdvanceLevel, line {1}", item.id, num2));
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAdvanceLevel, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				rStr = streamReader.ReadLine();
-				num2++;
+				line = streamReader.ReadLine();
+				nLine++;
 			}
 			streamReader.Close();
 			streamReader.Dispose();

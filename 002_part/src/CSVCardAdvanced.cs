@@ -84,99 +84,99 @@ public class CSVCardAdvanced
 			streamReader = new StreamReader(stream,Encoding.UTF8);
 			//skip the first row
 			streamReader.ReadLine();
-			// There are three header lines. The column count comes from the third, and num2 = 4 is
+			// There are three header lines. The column count comes from the third, and nLine = 4 is
 			// the file line of the first data row.
-			string rStr = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
 			//Last header line
-			rStr = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(rStr);
-			int num = array.Length;
-			rStr = streamReader.ReadLine();
-			int num2 = 4;
-			while (rStr != null)
+			line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
+			int nLine = 4;
+			while (line != null)
 			{
-				array = CSVReader.SplitCsvLine(rStr);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
 					// A mismatch is only logged. If a row is short, the indexing below throws, the
 					// catch ends the load, and earlier rows remain.
-					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardAdvanced: {1} != {2}", num2, array.Length, num));
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardAdvanced: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVCardAdvanced.Item item = new CSVCardAdvanced.Item();
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAdvanced", nLine));
 				}
 				// This column is parsed as an integer despite the f prefix, so a value such as
 				// "1.5" throws and ends the load.
-				item.fDAbility = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.fDAbility = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.nOCardUpgSoul = Convert.ToInt32(array[2]);
-				if (3 >= array.Length)
+				item.nOCardUpgSoul = Convert.ToInt32(columns[2]);
+				if (3 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.nCardDecBlood = Convert.ToInt32(array[3]);
-				if (4 >= array.Length)
+				item.nCardDecBlood = Convert.ToInt32(columns[3]);
+				if (4 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanced", nLine));
 				}
 				// Single.Parse uses the invariant culture, so the decimal separator is a dot
 				// on every device locale. An empty cell throws.
-				item.fOAbility = Single.Parse(array[4], CultureInfo.InvariantCulture);
-				if (5 >= array.Length)
+				item.fOAbility = Single.Parse(columns[4], CultureInfo.InvariantCulture);
+				if (5 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.nVCardUpgSoul = Convert.ToInt32(array[5]);
-				if (6 >= array.Length)
+				item.nVCardUpgSoul = Convert.ToInt32(columns[5]);
+				if (6 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.fVAbility = Single.Parse(array[6], CultureInfo.InvariantCulture);
-				if (7 >= array.Length)
+				item.fVAbility = Single.Parse(columns[6], CultureInfo.InvariantCulture);
+				if (7 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.nBCardUpgSoul = Convert.ToInt32(array[7]);
-				if (8 >= array.Length)
+				item.nBCardUpgSoul = Convert.ToInt32(columns[7]);
+				if (8 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.fBAbility = Single.Parse(array[8], CultureInfo.InvariantCulture);
-				if (9 >= array.Length)
+				item.fBAbility = Single.Parse(columns[8], CultureInfo.InvariantCulture);
+				if (9 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.nGCardUpgSoul = Convert.ToInt32(array[9]);
-				if (10 >= array.Length)
+				item.nGCardUpgSoul = Convert.ToInt32(columns[9]);
+				if (10 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardAdvanced", nLine));
 				}
-				item.fGAbility = Single.Parse(array[10], CultureInfo.InvariantCulture);
-				if (11 >= array.Length)
+				item.fGAbility = Single.Parse(columns[10], CultureInfo.InvariantCulture);
+				if (11 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCardAdvanced", num2));
+					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCardAdvanced", nLine));
 				}
 				// The prefix is trimmed, so spaces around it in the CSV are dropped.
-				item.strPrefix = array[11].Trim();
+				item.strPrefix = columns[11].Trim();
 				// A duplicate id is logged, then Add throws. The catch stops parsing, so the
 				// remaining rows are not loaded.
 				if (this.m_kItems.ContainsKey(item.id))
 				{
-					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAdvanced, line {1}", item.id, num2));
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAdvanced, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				rStr = streamReader.ReadLine();
-				num2++;
+				line = streamReader.ReadLine();
+				nLine++;
 			}
 			streamReader.Close();
 			streamReader.Dispose();

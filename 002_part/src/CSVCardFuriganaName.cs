@@ -79,43 +79,43 @@ public class CSVCardFuriganaName
 			//skip the first row
 			streamReader.ReadLine();
 			// Three header lines precede the data. The third sets the expected column count.
-			string rStr = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
 			//Last header line
-			rStr = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(rStr);
-			int num = array.Length;
-			rStr = streamReader.ReadLine();
-			int num2 = 4;
-			while (rStr != null)
+			line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
+			int nLine = 4;
+			while (line != null)
 			{
-				array = CSVReader.SplitCsvLine(rStr);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
-					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardFuriganaName: {1} != {2}", num2, array.Length, num));
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardFuriganaName: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVCardFuriganaName.Item item = new CSVCardFuriganaName.Item();
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardFuriganaName", num2));
+					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardFuriganaName", nLine));
 				}
 				// A non-numeric or empty id throws, the catch ends the load, and earlier rows stay
 				// loaded.
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardFuriganaName", num2));
+					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardFuriganaName", nLine));
 				}
 				// If a row has fewer than 2 columns, this index throws after the log. The name is
 				// trimmed.
-				item.strName = array[1].Trim();
+				item.strName = columns[1].Trim();
 				// A duplicate id is logged, then Add throws and stops the load.
 				if (this.m_kItems.ContainsKey(item.id))
 				{
-					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardFuriganaName, line {1}", item.id, num2));
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardFuriganaName, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				rStr = streamReader.ReadLine();
-				num2++;
+				line = streamReader.ReadLine();
+				nLine++;
 			}
 			streamReader.Close();
 			streamReader.Dispose();

@@ -82,70 +82,70 @@ public class CSVCardLevel
 			streamReader = new StreamReader(stream,Encoding.UTF8);
 			//skip the first row
 			streamReader.ReadLine();
-			// Three header lines are read. The column count comes from the third, and num2 = 4
+			// Three header lines are read. The column count comes from the third, and nLine = 4
 			// numbers the first data row in logs.
-			string rStr = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
 			//Last header line
-			rStr = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(rStr);
-			int num = array.Length;
-			rStr = streamReader.ReadLine();
-			int num2 = 4;
-			while (rStr != null)
+			line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
+			int nLine = 4;
+			while (line != null)
 			{
-				array = CSVReader.SplitCsvLine(rStr);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
 					// A mismatch is only logged. A short row throws at the first missing index,
 					// which ends the load and keeps the rows already added.
-					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardLevel: {1} != {2}", num2, array.Length, num));
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardLevel: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVCardLevel.Item item = new CSVCardLevel.Item();
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardLevel", nLine));
 				}
 				// Convert.ToInt32 throws on empty or non-integer cells, and on values outside the
 				// int range.
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardLevel", nLine));
 				}
-				item.nNeedCardSoul = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.nNeedCardSoul = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardLevel", nLine));
 				}
-				item.nTotalCardSoul = Convert.ToInt32(array[2]);
-				if (3 >= array.Length)
+				item.nTotalCardSoul = Convert.ToInt32(columns[2]);
+				if (3 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardLevel", nLine));
 				}
-				item.nFSNeedCardSoul = Convert.ToInt32(array[3]);
-				if (4 >= array.Length)
+				item.nFSNeedCardSoul = Convert.ToInt32(columns[3]);
+				if (4 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardLevel", nLine));
 				}
-				item.nFSTotalCardSoul = Convert.ToInt32(array[4]);
-				if (5 >= array.Length)
+				item.nFSTotalCardSoul = Convert.ToInt32(columns[4]);
+				if (5 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardLevel", nLine));
 				}
-				item.nNeedBloodJade = Convert.ToInt32(array[5]);
-				if (6 >= array.Length)
+				item.nNeedBloodJade = Convert.ToInt32(columns[5]);
+				if (6 >= columns.Length)
 				{
-					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardLevel", num2));
+					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardLevel", nLine));
 				}
-				item.nTotalBloodJade = Convert.ToInt32(array[6]);
+				item.nTotalBloodJade = Convert.ToInt32(columns[6]);
 				// A duplicate id is logged, then Add throws. No later rows are loaded.
 				if (this.m_kItems.ContainsKey(item.id))
 				{
-					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardLevel, line {1}", item.id, num2));
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardLevel, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				rStr = streamReader.ReadLine();
-				num2++;
+				line = streamReader.ReadLine();
+				nLine++;
 			}
 			streamReader.Close();
 			streamReader.Dispose();

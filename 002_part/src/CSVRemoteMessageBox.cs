@@ -109,39 +109,39 @@ public class CSVRemoteMessageBox
 			// data row.
 			streamReader.ReadLine();
 			streamReader.ReadLine();
-			string text = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(text);
-			int num = array.Length;
-			text = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// j counts file lines from 1, so the first data row is reported as line 4.
-			for (int j = 4; text != null; j++)
+			for (int nLine = 4; line != null; nLine++)
 			{
-				array = CSVReader.SplitCsvLine(text);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
-					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRemoteMessageBox: {1} != {2}", j, array.Length, num));
+					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRemoteMessageBox: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVRemoteMessageBox.Item item = new CSVRemoteMessageBox.Item();
 				// These column checks only log; a short row still throws on the index, which ends
 				// the whole load in the catch block.
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRemoteMessageBox", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRemoteMessageBox", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRemoteMessageBox", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRemoteMessageBox", nLine));
 				}
-				item.strConctent = array[1].Trim();
+				item.strConctent = columns[1].Trim();
 				// A duplicate id is logged, and then Add throws, so the rows after it are not
 				// loaded.
 				if (m_kItems.ContainsKey(item.id))
 				{
-					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVRemoteMessageBox, line {1}", item.id, j));
+					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVRemoteMessageBox, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				text = streamReader.ReadLine();
+				line = streamReader.ReadLine();
 			}
 			streamReader.Close();
 			streamReader.Dispose();

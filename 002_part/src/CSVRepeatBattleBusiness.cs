@@ -108,44 +108,44 @@ public class CSVRepeatBattleBusiness
 			// Two leading lines are skipped and the third fixes the expected column count.
 			streamReader.ReadLine();
 			streamReader.ReadLine();
-			string text = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(text);
-			int num = array.Length;
-			text = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// j is the 1-based file line, starting at 4 for the first data row.
-			for (int j = 4; text != null; j++)
+			for (int nLine = 4; line != null; nLine++)
 			{
-				array = CSVReader.SplitCsvLine(text);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
-					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRepeatBattleBusiness: {1} != {2}", j, array.Length, num));
+					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRepeatBattleBusiness: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVRepeatBattleBusiness.Item item = new CSVRepeatBattleBusiness.Item();
 				// The bounds checks only log; a missing column or a non-numeric cell throws and
 				// stops loading at this row.
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRepeatBattleBusiness", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRepeatBattleBusiness", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRepeatBattleBusiness", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRepeatBattleBusiness", nLine));
 				}
-				item.nNeedMoney = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.nNeedMoney = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRepeatBattleBusiness", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRepeatBattleBusiness", nLine));
 				}
-				item.nGetCount = Convert.ToInt32(array[2]);
+				item.nGetCount = Convert.ToInt32(columns[2]);
 				// Logging a duplicate does not prevent the exception from Add, which ends the
 				// load.
 				if (m_kItems.ContainsKey(item.id))
 				{
-					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVRepeatBattleBusiness, line {1}", item.id, j));
+					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVRepeatBattleBusiness, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				text = streamReader.ReadLine();
+				line = streamReader.ReadLine();
 			}
 			streamReader.Close();
 			streamReader.Dispose();

@@ -116,74 +116,74 @@ public class CSVResProUnitLevelInfo
 			// checked against.
 			streamReader.ReadLine();
 			streamReader.ReadLine();
-			string text = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(text);
-			int num = array.Length;
-			text = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// j is the 1-based file line, so the first data row is line 4.
-			for (int j = 4; text != null; j++)
+			for (int nLine = 4; line != null; nLine++)
 			{
-				array = CSVReader.SplitCsvLine(text);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
-					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVResProUnitLevelInfo: {1} != {2}", j, array.Length, num));
+					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVResProUnitLevelInfo: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVResProUnitLevelInfo.Item item = new CSVResProUnitLevelInfo.Item();
 				// Each check only logs; an out-of-range index or a bad integer throws and ends the
 				// load with the earlier rows kept.
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nNeedResProduceRate = Convert.ToInt32(array[1]);
-				if (2 >= array.Length)
+				item.nNeedResProduceRate = Convert.ToInt32(columns[1]);
+				if (2 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nAttributeValueQualified = Convert.ToInt32(array[2]);
-				if (3 >= array.Length)
+				item.nAttributeValueQualified = Convert.ToInt32(columns[2]);
+				if (3 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nAttributeValueGood = Convert.ToInt32(array[3]);
-				if (4 >= array.Length)
+				item.nAttributeValueGood = Convert.ToInt32(columns[3]);
+				if (4 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nAttributeValuePerfect = Convert.ToInt32(array[4]);
-				if (5 >= array.Length)
+				item.nAttributeValuePerfect = Convert.ToInt32(columns[4]);
+				if (5 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nIndexValueBad = Convert.ToInt32(array[5]);
-				if (6 >= array.Length)
+				item.nIndexValueBad = Convert.ToInt32(columns[5]);
+				if (6 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nIndexValueQualified = Convert.ToInt32(array[6]);
-				if (7 >= array.Length)
+				item.nIndexValueQualified = Convert.ToInt32(columns[6]);
+				if (7 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nIndexValueGood = Convert.ToInt32(array[7]);
-				if (8 >= array.Length)
+				item.nIndexValueGood = Convert.ToInt32(columns[7]);
+				if (8 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVResProUnitLevelInfo", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVResProUnitLevelInfo", nLine));
 				}
-				item.nIndexValuePerfect = Convert.ToInt32(array[8]);
+				item.nIndexValuePerfect = Convert.ToInt32(columns[8]);
 				// A duplicate town level is logged, then Add throws, so the remaining rows are not
 				// loaded.
 				if (m_kItems.ContainsKey(item.id))
 				{
-					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVResProUnitLevelInfo, line {1}", item.id, j));
+					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVResProUnitLevelInfo, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				text = streamReader.ReadLine();
+				line = streamReader.ReadLine();
 			}
 			streamReader.Close();
 			streamReader.Dispose();

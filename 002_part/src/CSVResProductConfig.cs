@@ -126,116 +126,116 @@ public class CSVResProductConfig
 			// every row.
 			streamReader.ReadLine();
 			streamReader.ReadLine();
-			string text = streamReader.ReadLine();
-			string[] array = CSVReader.SplitCsvLine(text);
-			int num = array.Length;
-			text = streamReader.ReadLine();
+			string line = streamReader.ReadLine();
+			string[] columns = CSVReader.SplitCsvLine(line);
+			int nColumnNum = columns.Length;
+			line = streamReader.ReadLine();
 			// j is the 1-based file line; data begins at line 4.
-			for (int j = 4; text != null; j++)
+			for (int nLine = 4; line != null; nLine++)
 			{
-				array = CSVReader.SplitCsvLine(text);
-				if (array.Length != num)
+				columns = CSVReader.SplitCsvLine(line);
+				if (columns.Length != nColumnNum)
 				{
-					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVResProductConfig: {1} != {2}", j, array.Length, num));
+					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVResProductConfig: {1} != {2}", nLine, columns.Length, nColumnNum));
 				}
 				CSVResProductConfig.Item item = new CSVResProductConfig.Item();
 				// The checks only log; a missing column throws on the index and ends loading at
 				// this row.
-				if (0 >= array.Length)
+				if (0 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.id = Convert.ToInt32(array[0]);
-				if (1 >= array.Length)
+				item.id = Convert.ToInt32(columns[0]);
+				if (1 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVResProductConfig", nLine));
 				}
 				// float.Parse uses the invariant culture, so a value such as 1.5 parses with '.'
 				// as the decimal separator whatever the device locale.
-				item.fResProductParam1 = float.Parse(array[1], CultureInfo.InvariantCulture);
-				if (2 >= array.Length)
+				item.fResProductParam1 = float.Parse(columns[1], CultureInfo.InvariantCulture);
+				if (2 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResProductParam2 = float.Parse(array[2], CultureInfo.InvariantCulture);
-				if (3 >= array.Length)
+				item.fResProductParam2 = float.Parse(columns[2], CultureInfo.InvariantCulture);
+				if (3 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResProductParam3 = float.Parse(array[3], CultureInfo.InvariantCulture);
-				if (4 >= array.Length)
+				item.fResProductParam3 = float.Parse(columns[3], CultureInfo.InvariantCulture);
+				if (4 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResProductBase = float.Parse(array[4], CultureInfo.InvariantCulture);
-				if (5 >= array.Length)
+				item.fResProductBase = float.Parse(columns[4], CultureInfo.InvariantCulture);
+				if (5 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fPlunderParam1 = float.Parse(array[5], CultureInfo.InvariantCulture);
-				if (6 >= array.Length)
+				item.fPlunderParam1 = float.Parse(columns[5], CultureInfo.InvariantCulture);
+				if (6 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fPlunderParam2 = float.Parse(array[6], CultureInfo.InvariantCulture);
-				if (7 >= array.Length)
+				item.fPlunderParam2 = float.Parse(columns[6], CultureInfo.InvariantCulture);
+				if (7 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVResProductConfig", nLine));
 				}
 				// Rate columns must be integers; a value like 0.5 makes Convert.ToInt32 throw.
-				item.fResRate1 = Convert.ToInt32(array[7]);
-				if (8 >= array.Length)
+				item.fResRate1 = Convert.ToInt32(columns[7]);
+				if (8 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate2 = Convert.ToInt32(array[8]);
-				if (9 >= array.Length)
+				item.fResRate2 = Convert.ToInt32(columns[8]);
+				if (9 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate3 = Convert.ToInt32(array[9]);
-				if (10 >= array.Length)
+				item.fResRate3 = Convert.ToInt32(columns[9]);
+				if (10 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate4 = Convert.ToInt32(array[10]);
-				if (11 >= array.Length)
+				item.fResRate4 = Convert.ToInt32(columns[10]);
+				if (11 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate5 = Convert.ToInt32(array[11]);
-				if (12 >= array.Length)
+				item.fResRate5 = Convert.ToInt32(columns[11]);
+				if (12 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate6 = Convert.ToInt32(array[12]);
-				if (13 >= array.Length)
+				item.fResRate6 = Convert.ToInt32(columns[12]);
+				if (13 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate7 = Convert.ToInt32(array[13]);
-				if (14 >= array.Length)
+				item.fResRate7 = Convert.ToInt32(columns[13]);
+				if (14 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate8 = Convert.ToInt32(array[14]);
-				if (15 >= array.Length)
+				item.fResRate8 = Convert.ToInt32(columns[14]);
+				if (15 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate9 = Convert.ToInt32(array[15]);
-				if (16 >= array.Length)
+				item.fResRate9 = Convert.ToInt32(columns[15]);
+				if (16 >= columns.Length)
 				{
-					UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVResProductConfig", j));
+					UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVResProductConfig", nLine));
 				}
-				item.fResRate10 = Convert.ToInt32(array[16]);
+				item.fResRate10 = Convert.ToInt32(columns[16]);
 				// A duplicate id is logged, and then Add throws, ending the load.
 				if (m_kItems.ContainsKey(item.id))
 				{
-					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVResProductConfig, line {1}", item.id, j));
+					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVResProductConfig, line {1}", item.id, nLine));
 				}
 				this.m_kItems.Add(item.id, item);
-				text = streamReader.ReadLine();
+				line = streamReader.ReadLine();
 			}
 			streamReader.Close();
 			streamReader.Dispose();
