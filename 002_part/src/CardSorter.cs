@@ -50,12 +50,11 @@ public class CardSorter
 		{
 			for (int j = 0; j < i; j++)
 			{
-				bool flag = this.CompareCard(kGuidList[j], kGuidList[j + 1]);
-				if (flag)
+				if (this.CompareCard(kGuidList[j], kGuidList[j + 1]))
 				{
-					int num = kGuidList[j];
+					int nTempGuid = kGuidList[j];
 					kGuidList[j] = kGuidList[j + 1];
-					kGuidList[j + 1] = num;
+					kGuidList[j + 1] = nTempGuid;
 				}
 			}
 		}
@@ -67,19 +66,18 @@ public class CardSorter
 	/// </summary>
 	private bool CompareCard(int nFrontGuid, int nBackGuid)
 	{
-		bool flag = false;
+		bool bCanSwap = false;
 		using (List<ICardComparer>.Enumerator enumerator = this.m_kCardCompareList.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
 				ICardComparer current = enumerator.Current;
-				bool flag2 = current.Compare(nFrontGuid, nBackGuid, ref flag);
-				if (flag2)
+				if (current.Compare(nFrontGuid, nBackGuid, ref bCanSwap))
 				{
 					break;
 				}
 			}
 		}
-		return flag;
+		return bCanSwap;
 	}
 }

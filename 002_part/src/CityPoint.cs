@@ -31,9 +31,8 @@ public class CityPoint
 	/// </summary>
 	public BattlePair GetBattlePos(int id)
 	{
-		bool flag = this.m_kBattlePair.ContainsKey(id);
 		BattlePair result;
-		if (flag)
+		if (this.m_kBattlePair.ContainsKey(id))
 		{
 			result = this.m_kBattlePair[id];
 		}
@@ -47,15 +46,14 @@ public class CityPoint
 	public BattlePair GetRandomPos()
 	{
 		BattlePair result;
-		bool flag = this.m_kBattlePair.Count == 0;
-		if (flag)
+		if (this.m_kBattlePair.Count == 0)
 		{
 			result = null;
 		}
 		else
 		{
-			int num = UnityEngine.Random.Range(0, this.m_kBattlePair.Count);
-			result = this.m_kBattlePair[num + 1];
+			int nIndex = UnityEngine.Random.Range(0, this.m_kBattlePair.Count);
+			result = this.m_kBattlePair[nIndex + 1];
 		}
 		return result;
 	}

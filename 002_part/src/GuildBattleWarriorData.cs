@@ -44,8 +44,7 @@ public class GuildBattleWarriorData
 		this.m_iID = rData.player_id;
 		this.m_iGuildID = rData.guild_id;
 		// Any guild other than the blue one is treated as red.
-		bool flag = Singleton<SYSGuildBattleSystem>.Instance().m_iGuildIDBlue != rData.guild_id;
-		if (flag)
+		if (Singleton<SYSGuildBattleSystem>.Instance().m_iGuildIDBlue != rData.guild_id)
 		{
 			this.m_eGroup = EGuildType.EGT_RED;
 		}
@@ -54,8 +53,7 @@ public class GuildBattleWarriorData
 			this.m_eGroup = EGuildType.EGT_BLUE;
 		}
 		// In state 4 only m_bDead is set; m_iState keeps its previous value.
-		bool flag2 = rData.state == 4u;
-		if (flag2)
+		if (rData.state == 4u)
 		{
 			this.m_bDead = true;
 		}
@@ -64,8 +62,7 @@ public class GuildBattleWarriorData
 			this.m_bDead = false;
 			this.m_iState = (int)rData.state;
 		}
-		bool flag3 = rData.state == 2u;
-		if (flag3)
+		if (rData.state == 2u)
 		{
 			// state_left_time is compared with the server clock as an absolute time, e.g. end
 			// 1000, server 940 gives Time.time + 60.
@@ -75,19 +72,16 @@ public class GuildBattleWarriorData
 		{
 			// State 1 with the same from and to building and a target: a fight at a building. Both
 			// fighters share one battle spot.
-			bool flag4 = rData.state == 1u && rData.from_building_id == rData.to_building_id && rData.target_id != 0u;
-			if (flag4)
+			if (rData.state == 1u && rData.from_building_id == rData.to_building_id && rData.target_id != 0u)
 			{
 				GuildBattleWarriorData warriorData = Singleton<SYSGuildBattleSystem>.Instance().GetWarriorData((int)rData.target_id);
 				GuildBattleBuildingData buildingData = Singleton<SYSGuildBattleSystem>.Instance().GetBuildingData((int)rData.to_building_id);
-				bool flag5 = buildingData != null && warriorData != null;
-				if (flag5)
+				if (buildingData != null && warriorData != null)
 				{
 					BattlePair battlePair = null;
 					// m_iFromBuilding still holds the previous update here, because it is
 					// overwritten only at the end, so a known route is preferred to the new one.
-					bool flag6 = this.m_iFromBuilding == 0;
-					if (flag6)
+					if (this.m_iFromBuilding == 0)
 					{
 						battlePair = Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos((int)rData.from_building_id, (int)rData.to_building_id, warriorData.m_iBattlePosID);
 					}
@@ -95,15 +89,13 @@ public class GuildBattleWarriorData
 					{
 						battlePair = Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos(this.m_iFromBuilding, this.m_iToBuilding, warriorData.m_iBattlePosID);
 					}
-					bool flag7 = battlePair != null;
-					if (flag7)
+					if (battlePair != null)
 					{
 						this.m_iBattlePosID = battlePair.id;
 						warriorData.m_iBattlePosID = battlePair.id;
 						// The side that does not own the building attacks, and the opponent takes
 						// the opposite end of the pair.
-						bool flag8 = buildingData.m_iOwnerID != this.m_iGuildID;
-						if (flag8)
+						if (buildingData.m_iOwnerID != this.m_iGuildID)
 						{
 							this.m_v3FightPosition = battlePair.attack;
 							warriorData.m_v3FightPosition = battlePair.defence;
@@ -119,24 +111,21 @@ public class GuildBattleWarriorData
 			else
 			{
 				// State 3 uses spot 0 and the attack end, with no opponent involved.
-				bool flag9 = rData.state == 3u;
-				if (flag9)
+				if (rData.state == 3u)
 				{
-					BattlePair battlePair2 = null;
-					bool flag10 = this.m_iFromBuilding == 0;
-					if (flag10)
+					BattlePair battlePair = null;
+					if (this.m_iFromBuilding == 0)
 					{
-						battlePair2 = Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos((int)rData.from_building_id, (int)rData.to_building_id, 0);
+						battlePair = Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos((int)rData.from_building_id, (int)rData.to_building_id, 0);
 					}
 					else
 					{
-						battlePair2 = Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos(this.m_iFromBuilding, this.m_iToBuilding, 0);
+						battlePair = Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos(this.m_iFromBuilding, this.m_iToBuilding, 0);
 					}
-					bool flag11 = battlePair2 != null;
-					if (flag11)
+					if (battlePair != null)
 					{
-						this.m_iBattlePosID = battlePair2.id;
-						this.m_v3FightPosition = battlePair2.attack;
+						this.m_iBattlePosID = battlePair.id;
+						this.m_v3FightPosition = battlePair.attack;
 					}
 				}
 				else
@@ -153,8 +142,7 @@ public class GuildBattleWarriorData
 		this.m_iTargetID = (int)rData.target_id;
 		// Raw server value, kept unconverted unlike m_fEndTime.
 		this.m_fLeftTime = (float)rData.state_left_time;
-		bool flag12 = rData.player_name != null;
-		if (flag12)
+		if (rData.player_name != null)
 		{
 			this.m_strName = rData.player_name;
 		}

@@ -33,24 +33,22 @@ public class PathData
 	{
 		for (int i = 0; i < this.m_kTmpPos.Length; i++)
 		{
-			bool flag = this.m_kTmpPos[i] != Vector3.zero;
-			if (flag)
+			if (this.m_kTmpPos[i] != Vector3.zero)
 			{
 				this.m_kPosList.Add(this.m_kTmpPos[i]);
 			}
 		}
-		bool bBack = this.m_bBack;
-		if (bBack)
+		if (this.m_bBack)
 		{
 			// Routes walked backwards reverse the points before the length is measured.
 			this.m_kPosList.Reverse();
 		}
-		float num = 0f;
+		float fLength = 0f;
 		for (int j = 0; j < this.m_kPosList.Count - 1; j++)
 		{
-			num += Vector3.Distance(this.m_kPosList[j], this.m_kPosList[j + 1]);
+			fLength += Vector3.Distance(this.m_kPosList[j], this.m_kPosList[j + 1]);
 		}
-		this.m_fLength = num;
+		this.m_fLength = fLength;
 	}
 
 	public void AddPoint(int iIndex, Vector3 point)
@@ -76,16 +74,15 @@ public class PathData
 	public BattlePair GetBattlePosRandom()
 	{
 		BattlePair result;
-		bool flag = this.m_kBattlePair.Count == 0;
-		if (flag)
+		if (this.m_kBattlePair.Count == 0)
 		{
 			result = null;
 		}
 		else
 		{
-			// Range(0, Count) excludes Count, so num + 1 stays within 1..Count.
-			int num = UnityEngine.Random.Range(0, this.m_kBattlePair.Count);
-			result = this.m_kBattlePair[num + 1];
+			// Range(0, Count) excludes Count, so nIndex + 1 stays within 1..Count.
+			int nIndex = UnityEngine.Random.Range(0, this.m_kBattlePair.Count);
+			result = this.m_kBattlePair[nIndex + 1];
 		}
 		return result;
 	}
@@ -97,40 +94,36 @@ public class PathData
 	{
 		pos = Vector3.zero;
 		target = Vector3.zero;
-		bool flag = this.m_kPosList.Count == 0;
 		bool result;
-		if (flag)
+		if (this.m_kPosList.Count == 0)
 		{
 			result = false;
 		}
 		else
 		{
 			// Values between -0.001 and 0 pass through unclamped.
-			bool flag2 = fRate < -0.001f;
-			if (flag2)
+			if (fRate < -0.001f)
 			{
 				fRate = 0f;
 			}
 			else
 			{
-				bool flag3 = fRate > 1f;
-				if (flag3)
+				if (fRate > 1f)
 				{
 					fRate = 1f;
 				}
 			}
-			float num = this.m_fLength * fRate;
-			float num2 = 0f;
+			float fTargetLength = this.m_fLength * fRate;
+			float fWalkedLength = 0f;
 			for (int i = 0; i < this.m_kPosList.Count - 1; i++)
 			{
-				num2 += Vector3.Distance(this.m_kPosList[i], this.m_kPosList[i + 1]);
-				bool flag4 = num2 >= num;
-				if (flag4)
+				fWalkedLength += Vector3.Distance(this.m_kPosList[i], this.m_kPosList[i + 1]);
+				if (fWalkedLength >= fTargetLength)
 				{
 					// Steps back from the segment's end by the overshoot. Example: segments 4 and
 					// 6, rate 0.5 gives 5; the running total reaches 10 on the second segment, so
 					// the point is 5 back from its end, 1 into that segment.
-					pos = Vector3.MoveTowards(this.m_kPosList[i + 1], this.m_kPosList[i], num2 - num);
+					pos = Vector3.MoveTowards(this.m_kPosList[i + 1], this.m_kPosList[i], fWalkedLength - fTargetLength);
 					target = this.m_kPosList[i + 1];
 					return true;
 				}

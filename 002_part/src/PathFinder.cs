@@ -109,13 +109,12 @@ public class PathFinder
 	/// </summary>
 	private void GetPath(uint uiFrom, uint uiTo, List<uint> NewPath)
 	{
-		uint num = (uint)this.m_Path[uiFrom, uiTo];
-		bool flag = num != 10000u;
-		if (flag)
+		uint uiMid = (uint)this.m_Path[uiFrom, uiTo];
+		if (uiMid != 10000u)
 		{
-			this.GetPath(uiFrom, num, NewPath);
-			NewPath.Add(num);
-			this.GetPath(num, uiTo, NewPath);
+			this.GetPath(uiFrom, uiMid, NewPath);
+			NewPath.Add(uiMid);
+			this.GetPath(uiMid, uiTo, NewPath);
 		}
 	}
 

@@ -121,10 +121,10 @@ public class UIGuildScene : MonoBehaviour
         System.DateTime datetime = UT_TimeSystem.CTimeToDate(Singleton<UT_TimeSystem>.Instance().GetServerTime());
         // The effect button is shown only when GetTextInfo returns true for the current server
         // time, and is changed only when its state differs.
-        bool flag = Singleton<SYSGuildBattleSystem>.Instance().GetTextInfo(EGWTextType.EGWTT_FX, datetime, 0, out textStr);
-        if (m_kBtnGuildFX != null && m_kBtnGuildFX.activeSelf != flag)
+        bool bShowFx = Singleton<SYSGuildBattleSystem>.Instance().GetTextInfo(EGWTextType.EGWTT_FX, datetime, 0, out textStr);
+        if (m_kBtnGuildFX != null && m_kBtnGuildFX.activeSelf != bShowFx)
         {
-            m_kBtnGuildFX.SetActive(flag);
+            m_kBtnGuildFX.SetActive(bShowFx);
         }
     }
 }
