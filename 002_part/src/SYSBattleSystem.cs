@@ -1590,16 +1590,16 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 				posZ = m_kWarriorPos[i].z;
 			}
 		}
-		int num = 0;
+		int nFrontCount = 0;
 		for (int i = 0; i < WarriorDef.ms_nMaxWarriorCount1v1; ++i)
 		{
 			Vector3 kPos = m_kWarriorPos[i];
 			if (posZ > kPos.z)
 			{
-				num += 1;
+				nFrontCount += 1;
 			}
 		}
-		return 95 + num;
+		return 95 + nFrontCount;
 	}
 
 	public bool GetModeRunning( EDllRunMode mode )
@@ -2005,14 +2005,14 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
     /// </summary>
     private int _CaculateAbility(int csvAbility)
     {
-        int a = 0;
+        int abilityBits = 0;
         for (; csvAbility > 0; csvAbility /= 10)
         {
             // The & 0x1F keeps the shift within 0..31 for an int; a digit is at most 9, so it
             // never changes the value here.
-            a += 1 << ((csvAbility % 10) & 0x1F);
+            abilityBits += 1 << ((csvAbility % 10) & 0x1F);
         }
-        return a;
+        return abilityBits;
     }
 
     private void AddEquip(int id, EquipEffect eq)
