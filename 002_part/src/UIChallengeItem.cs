@@ -549,7 +549,7 @@ public class UIChallengeItem : MonoBehaviour
     {
         CSVLevel.Item pkLevel = null;
         int iNum = 0;
-        int nLevelID = (int)-1;
+        int nLevelID = -1;
 
         // Walks CSVLevel from 2001 upward until the first missing id, so the challenge rows must
         // be numbered with no gaps.
@@ -577,7 +577,7 @@ public class UIChallengeItem : MonoBehaviour
             return -1;
         }
 
-        int nLevelID = (int)-1;
+        int nLevelID = -1;
         
         // because csvfile sub boss level is orderly, so...
         if (pkLevel.nSubLevel5 > pkLevel.nSubLevel4)

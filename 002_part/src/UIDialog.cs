@@ -36,21 +36,21 @@ public class UIDialog : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        ((Component)m_TextName).gameObject.SetActive(false);
-        ((Component)m_TextLine1).gameObject.SetActive(false);
+        m_TextName.gameObject.SetActive(false);
+        m_TextLine1.gameObject.SetActive(false);
 
         if (Singleton<SdkInterface>.Instance().Data.Language == RegionLanguage.CR_Japanese)
         {
-            ((Component)m_kLeftIcon).transform.localPosition = new Vector3(-351, -242f, -1);
-            ((Component)m_kRightIcon).transform.localPosition = new Vector3(378, -209, -1);
+            m_kLeftIcon.transform.localPosition = new Vector3(-351, -242f, -1);
+            m_kRightIcon.transform.localPosition = new Vector3(378, -209, -1);
             // Scales the width by the screen aspect relative to 960x640. For example, 1136x640
             // gives floor(645*1136*640/(640*960)) = 763.
             m_TextLine1.lineWidth = Mathf.FloorToInt(645 * Screen.width * 640f / (Screen.height * 960f));
         }
         else
         {
-            ((Component)m_kLeftIcon).transform.localPosition = new Vector3(-351, -230f, -1);
-            ((Component)m_kRightIcon).transform.localPosition = new Vector3(352, -191, -1);
+            m_kLeftIcon.transform.localPosition = new Vector3(-351, -230f, -1);
+            m_kRightIcon.transform.localPosition = new Vector3(352, -191, -1);
         }
     }
 
@@ -60,12 +60,12 @@ public class UIDialog : MonoBehaviour
     void Start()
     {
         // The dialog object survives scene loads.
-        DontDestroyOnLoad(((Component)transform).gameObject);
+        DontDestroyOnLoad(transform.gameObject);
         UIEventListener.Get(m_kBackGround).onClick += OnBtnClick;
         m_nCurrentTaskIndex = -1;
 
-        ((Component)m_kLeftIcon).transform.localPosition -= new Vector3(UIUtility.GetDockOffsetX(), 0, 0);
-        ((Component)m_kRightIcon).transform.localPosition += new Vector3(UIUtility.GetDockOffsetX(), 0, 0);
+        m_kLeftIcon.transform.localPosition -= new Vector3(UIUtility.GetDockOffsetX(), 0, 0);
+        m_kRightIcon.transform.localPosition += new Vector3(UIUtility.GetDockOffsetX(), 0, 0);
     }
 
     void OnEnable()
@@ -85,7 +85,7 @@ public class UIDialog : MonoBehaviour
     IEnumerator CoroutineFunction()
     {
         // 开启携程
-        yield return new WaitForSeconds((float)0.051);
+        yield return new WaitForSeconds(0.051f);
         // Checked after the delay, so a click that already showed the full text stops the typing.
         if (m_bTextAnimFinished == true)
         {
@@ -200,14 +200,14 @@ public class UIDialog : MonoBehaviour
             // 贴图加载失败
             if (!bLoadResult)
             {
-                ((Component)m_kRightIcon).gameObject.SetActive(false);
-                ((Component)m_kLeftIcon).gameObject.SetActive(false);
+                m_kRightIcon.gameObject.SetActive(false);
+                m_kLeftIcon.gameObject.SetActive(false);
             }
             else // 贴图加载成功
             {
-                ((Component)m_kLeftIcon).transform.localScale = new Vector3(320, 320, 1);
-                ((Component)m_kLeftIcon).gameObject.SetActive(true);
-                ((Component)m_kRightIcon).gameObject.SetActive(false);
+                m_kLeftIcon.transform.localScale = new Vector3(320, 320, 1);
+                m_kLeftIcon.gameObject.SetActive(true);
+                m_kRightIcon.gameObject.SetActive(false);
             }
         }
         else // NPC
@@ -230,18 +230,18 @@ public class UIDialog : MonoBehaviour
             // 贴图加载失败
             if (!bLoadResult)
             {
-                ((Component)m_kRightIcon).gameObject.SetActive(false);
-                ((Component)m_kLeftIcon).gameObject.SetActive(false);
+                m_kRightIcon.gameObject.SetActive(false);
+                m_kLeftIcon.gameObject.SetActive(false);
             }
             else // 贴图加载成功
             {
                 if (Singleton<SdkInterface>.Instance().Data.Language == RegionLanguage.CR_Japanese)
-                    ((Component)m_kRightIcon).transform.localScale = new Vector3(256, 256, 1);
+                    m_kRightIcon.transform.localScale = new Vector3(256, 256, 1);
                 else
-                    ((Component)m_kRightIcon).transform.localScale = new Vector3(226, 256, 1);
+                    m_kRightIcon.transform.localScale = new Vector3(226, 256, 1);
 
-                ((Component)m_kLeftIcon).gameObject.SetActive(false);
-                ((Component)m_kRightIcon).gameObject.SetActive(true);
+                m_kLeftIcon.gameObject.SetActive(false);
+                m_kRightIcon.gameObject.SetActive(true);
             }
         }
 
@@ -254,11 +254,11 @@ public class UIDialog : MonoBehaviour
             if (item.strBG != string.Empty)
             {
                 RenderUtility.LoadUITexture(m_kBackGroudIcon, m_strBG, RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT);
-                ((Component)m_kBackGroudIcon).gameObject.SetActive(true);
+                m_kBackGroudIcon.gameObject.SetActive(true);
             }
             else
             {
-                ((Component)m_kBackGroudIcon).gameObject.SetActive(false);
+                m_kBackGroudIcon.gameObject.SetActive(false);
             }
         }
 
@@ -275,8 +275,8 @@ public class UIDialog : MonoBehaviour
         // Display text restarts empty and the coroutine types the stored line into it.
         m_strConversation = item.strConversation;
         m_TextLine1.text = string.Empty;
-        ((Component)m_TextName).gameObject.SetActive(true);
-        ((Component)m_TextLine1).gameObject.SetActive(true);
+        m_TextName.gameObject.SetActive(true);
+        m_TextLine1.gameObject.SetActive(true);
 
         // 设置当前对话
         m_nCurrentTaskIndex = Singleton<SYSTaskSystem>.Instance().GetCurrentTaskIndex();

@@ -9,12 +9,12 @@ public class UIGuide_BattlefieldCam : MonoBehaviour
 
     void OnEnable()
     {
-        MessageHelper.Broadcast(MessageName.MN_BattlePause, (bool)true);
+        MessageHelper.Broadcast(MessageName.MN_BattlePause, true);
     }
 
     void OnDisable()
     {
-        MessageHelper.Broadcast(MessageName.MN_BattlePause, (bool)false);
+        MessageHelper.Broadcast(MessageName.MN_BattlePause, false);
     }
 
     public void Show()

@@ -181,8 +181,8 @@ public class UILoginTalk : MonoBehaviour
     {
         // Compares screen width and height against a 960×640 layout to find which axis limits the
         // fit.
-        float _fScale = (((float)Screen.width)) / (((float)960));
-        float _oScale = (((float)Screen.height)) / (((float)640));
+        float _fScale = (float)Screen.width / 960f;
+        float _oScale = (float)Screen.height / 640f;
         if (_fScale < _oScale)
         {
             GameObject _cameraGO = GameObject.Find("UI_CAMERA_Prefab");
@@ -191,7 +191,7 @@ public class UILoginTalk : MonoBehaviour
                 return;
             }
             UISingleCamera _manager = _cameraGO.GetComponent("UISingleCamera") as UISingleCamera;
-            bg.transform.localScale = new Vector3(((float)960) * _manager.m_kCam.orthographicSize, ((float)640) * _manager.m_kCam.orthographicSize, 1);
+            bg.transform.localScale = new Vector3(960f * _manager.m_kCam.orthographicSize, 640f * _manager.m_kCam.orthographicSize, 1);
         }
         else
         {

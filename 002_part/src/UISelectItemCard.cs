@@ -26,7 +26,7 @@ public class UISelectItemCard : MonoBehaviour
         UIPlayerCard playerCard = gameObject.GetComponent<UIPlayerCard>();
         // Without a card or an enabled player card, this component disables itself and stops here,
         // so the checkbox stays hidden.
-        if (card == null || playerCard == null || ((Behaviour)playerCard).enabled == false)
+        if (card == null || playerCard == null || playerCard.enabled == false)
         {
             this.enabled = false;
             return;
