@@ -102,7 +102,7 @@ public class PlayerData
         //游戏事件通知
         rFunc = OnRecieve_GameEvent;
         // Game events are decoded into m_kGameEvent rather than a data slot.
-        MessageDispatcher.Instance().RegeditMsgFunc(700, rFunc);
+        MessageDispatcher.Instance().RegeditMsgFunc(SYSEventSystem.GAME_EVENT_MSG, rFunc);
         SetDataBaseInfo(DataTypeIndex.DTI_RemotePlayerDetailedInfo, 58, typeof(SCRemotePlayerDetailedInfo), Singleton<SYSRemotePlayerSystem>.Instance().OnReceiveRemotePlayerDetailedInfo);
 
         SetDataBaseInfo(DataTypeIndex.DTI_LunaCardAsset, 63, typeof(SCLunaCardAsset), null);
