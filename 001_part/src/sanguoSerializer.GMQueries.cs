@@ -7,35 +7,35 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     /// strActionType is non-null. A zero value therefore stays on the wire, and a null string
     /// simply leaves the field absent.
     /// </summary>
-    private static void Write(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult _thisExceptType, global::ProtoBuf.ProtoWriter dest){
+    private static void Write(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult obj, global::ProtoBuf.ProtoWriter dest){
         // Only the exact type may be written. A subclass would need its own contract, so it throws
         // instead of silently dropping derived fields.
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult), _thisExceptType.GetType());
+        if(obj.GetType()!=typeof(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult), obj.GetType());
 
-            int nTmp1 = _thisExceptType.nServerID;
+            int nTmp1 = obj.nServerID;
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp1, dest);
             
         {
-            string strTmp2 = _thisExceptType.strActionType;
+            string strTmp2 = obj.strActionType;
             if(strTmp2 != null)
             {
                 ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
                 ProtoWriter.WriteString(strTmp2, dest);
             }
         }
-            int nTmp3 = _thisExceptType.nUseDiamond;
+            int nTmp3 = obj.nUseDiamond;
             ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp3, dest);
-            int nTmp4 = _thisExceptType.nGotDiamond;
+            int nTmp4 = obj.nGotDiamond;
             ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp4, dest);
-            int nTmp5 = _thisExceptType.nRemainDiamond;
+            int nTmp5 = obj.nRemainDiamond;
             ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp5, dest);
         // nTime is unsigned 64-bit and goes through WriteUInt64. Writing it as a signed or 32-bit
         // value would change how large values are encoded.
-        ulong nTmp6 = _thisExceptType.nTime;
+        ulong nTmp6 = obj.nTime;
         ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteUInt64(nTmp6, dest);
         
@@ -45,30 +45,30 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     /// after the loop if there are none. NoteObject registers it with the reader. An empty message
     /// therefore still yields a non-null object with default values.
     /// </summary>
-    private static global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult Read(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult Read(global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nServerID = source.ReadInt32();
+                obj.nServerID = source.ReadInt32();
                     
                     break;
                 }
                 case 2:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmp = source.ReadString();
                       
                         // A null read leaves the existing strActionType in place instead of
@@ -82,54 +82,54 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 case 3:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nUseDiamond = source.ReadInt32();
+                obj.nUseDiamond = source.ReadInt32();
                     
                     break;
                 }
                 case 4:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nGotDiamond = source.ReadInt32();
+                obj.nGotDiamond = source.ReadInt32();
                     
                     break;
                 }
                 case 5:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nRemainDiamond = source.ReadInt32();
+                obj.nRemainDiamond = source.ReadInt32();
                     
                     break;
                 }
                 case 6:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nTime = source.ReadUInt64();
+                obj.nTime = source.ReadUInt64();
                     
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     // Unknown field numbers are skipped, so messages from a peer with extra fields
@@ -140,67 +140,67 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             }
         }
         // Reached when the stream had no fields at all; the result is still never null.
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// The enum is emitted as a field-1 Variant. The header is written before the value is checked,
     /// so an undefined value throws after the header is already in the output.
     /// </summary>
-    private static void Write(global::sanguoprotocol.EPlayerAssetType _thisExceptType, global::ProtoBuf.ProtoWriter dest){
+    private static void Write(global::sanguoprotocol.EPlayerAssetType obj, global::ProtoBuf.ProtoWriter dest){
         ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.UNKNOW) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.UNKNOW) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.UNKNOW, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.Diamond) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.Diamond) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.Diamond, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.Money) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.Money) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.Money, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.BindDiamond) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.BindDiamond) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.BindDiamond, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.Honor) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.Honor) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.Honor, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.Experience) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.Experience) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.Experience, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.CityBuildStatistics) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.CityBuildStatistics) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.CityBuildStatistics, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.KillWarriors) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.KillWarriors) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.KillWarriors, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.Lv) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.Lv) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.Lv, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.HeadPortrait) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.HeadPortrait) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.HeadPortrait, dest);
             return;
         }
-        if(_thisExceptType==global::sanguoprotocol.EPlayerAssetType.Name) {
+        if(obj==global::sanguoprotocol.EPlayerAssetType.Name) {
             ProtoWriter.WriteInt32((int)global::sanguoprotocol.EPlayerAssetType.Name, dest);
             return;
         }
         // Any value outside the listed members throws here instead of writing a raw number. A new
         // enum member therefore needs a branch added above, or writing it fails.
-        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, _thisExceptType);
+        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
     }
     
     /// <summary>
@@ -208,7 +208,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     /// break inside the if chain leaves the switch, not the while loop, so later fields are still
     /// read.
     /// </summary>
-    private static global::sanguoprotocol.EPlayerAssetType Read(global::sanguoprotocol.EPlayerAssetType _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.EPlayerAssetType Read(global::sanguoprotocol.EPlayerAssetType obj, global::ProtoBuf.ProtoReader source){
         int num;
         // Only field 1 carries the value, and other field numbers are skipped. If field 1 repeats,
         // the last occurrence wins.
@@ -217,47 +217,47 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 case 1:{
                         int tmp = source.ReadInt32();
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.UNKNOW) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.UNKNOW;
+                                obj = global::sanguoprotocol.EPlayerAssetType.UNKNOW;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.Diamond) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.Diamond;
+                                obj = global::sanguoprotocol.EPlayerAssetType.Diamond;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.Money) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.Money;
+                                obj = global::sanguoprotocol.EPlayerAssetType.Money;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.BindDiamond) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.BindDiamond;
+                                obj = global::sanguoprotocol.EPlayerAssetType.BindDiamond;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.Honor) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.Honor;
+                                obj = global::sanguoprotocol.EPlayerAssetType.Honor;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.Experience) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.Experience;
+                                obj = global::sanguoprotocol.EPlayerAssetType.Experience;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.CityBuildStatistics) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.CityBuildStatistics;
+                                obj = global::sanguoprotocol.EPlayerAssetType.CityBuildStatistics;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.KillWarriors) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.KillWarriors;
+                                obj = global::sanguoprotocol.EPlayerAssetType.KillWarriors;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.Lv) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.Lv;
+                                obj = global::sanguoprotocol.EPlayerAssetType.Lv;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.HeadPortrait) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.HeadPortrait;
+                                obj = global::sanguoprotocol.EPlayerAssetType.HeadPortrait;
                                 break;
                             }
                             if(tmp==(int)global::sanguoprotocol.EPlayerAssetType.Name) {
-                                _thisExceptType = global::sanguoprotocol.EPlayerAssetType.Name;
+                                obj = global::sanguoprotocol.EPlayerAssetType.Name;
                                 break;
                             }
                             // An int on the wire that matches no member throws instead of being
@@ -274,22 +274,22 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// nPlayerID is always written. The asset type codes follow as repeated unpacked field 2
     /// entries, in list order.
     /// </summary>
-    private static void Write(global::sanguoprotocol.GMPlayerAssetQuery _thisExceptType, global::ProtoBuf.ProtoWriter dest){
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.GMPlayerAssetQuery)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerAssetQuery), _thisExceptType.GetType());
+    private static void Write(global::sanguoprotocol.GMPlayerAssetQuery obj, global::ProtoBuf.ProtoWriter dest){
+        if(obj.GetType()!=typeof(global::sanguoprotocol.GMPlayerAssetQuery)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerAssetQuery), obj.GetType());
 
-            int nTmp1 = _thisExceptType.nPlayerID;
+            int nTmp1 = obj.nPlayerID;
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp1, dest);
         
         {
             // Elements are written in index order, and duplicate codes are kept as they are.
-            System.Collections.Generic.List<int> tmpList2 = _thisExceptType.kAssetTypeList;
+            System.Collections.Generic.List<int> tmpList2 = obj.kAssetTypeList;
             if (tmpList2 != null)
             {
               for(int i = 0; i < tmpList2.Count; i++)
@@ -305,30 +305,30 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
         }
     }
     
-    private static global::sanguoprotocol.GMPlayerAssetQuery Read(global::sanguoprotocol.GMPlayerAssetQuery _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.GMPlayerAssetQuery Read(global::sanguoprotocol.GMPlayerAssetQuery obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQuery();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQuery();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nPlayerID = source.ReadInt32();
+                obj.nPlayerID = source.ReadInt32();
                     
                     break;
                 }
                 case 2:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQuery();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQuery();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmpList2 = tmpTarget.kAssetTypeList;
                       var tmpOld2 = tmpList2;
                       
@@ -380,10 +380,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQuery();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQuery();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     source.SkipField();
@@ -391,27 +391,27 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQuery();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.GMPlayerAssetQuery();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// Field 1 is always written. Each list element becomes its own field 2 sub-message, in list
     /// order.
     /// </summary>
-    private static void Write(global::sanguoprotocol.GMPlayerAssetQueryResult _thisExceptType, global::ProtoBuf.ProtoWriter dest){
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.GMPlayerAssetQueryResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerAssetQueryResult), _thisExceptType.GetType());
+    private static void Write(global::sanguoprotocol.GMPlayerAssetQueryResult obj, global::ProtoBuf.ProtoWriter dest){
+        if(obj.GetType()!=typeof(global::sanguoprotocol.GMPlayerAssetQueryResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerAssetQueryResult), obj.GetType());
 
-            int nTmp1 = _thisExceptType.nPlayerID;
+            int nTmp1 = obj.nPlayerID;
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp1, dest);
         
         {
-            System.Collections.Generic.List<global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset> tmpList2 = _thisExceptType.kPlayerAssetList;
+            System.Collections.Generic.List<global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset> tmpList2 = obj.kPlayerAssetList;
             if (tmpList2 != null)
             {
               // A null list writes nothing, and so does an empty one. On read, both produce the
@@ -432,30 +432,30 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
         }
     }
     
-    private static global::sanguoprotocol.GMPlayerAssetQueryResult Read(global::sanguoprotocol.GMPlayerAssetQueryResult _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.GMPlayerAssetQueryResult Read(global::sanguoprotocol.GMPlayerAssetQueryResult obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nPlayerID = source.ReadInt32();
+                obj.nPlayerID = source.ReadInt32();
                     
                     break;
                 }
                 case 2:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmpList2 = tmpTarget.kPlayerAssetList;
                       var tmpOld2 = tmpList2;
                       
@@ -496,10 +496,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     source.SkipField();
@@ -507,33 +507,33 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.GMPlayerAssetQueryResult();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// Fields 1 and 2 are always written, including zeros. Field 3 is written only when strValue is
     /// non-null.
     /// </summary>
-    private static void Write(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset _thisExceptType, global::ProtoBuf.ProtoWriter dest){
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset), _thisExceptType.GetType());
+    private static void Write(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset obj, global::ProtoBuf.ProtoWriter dest){
+        if(obj.GetType()!=typeof(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset), obj.GetType());
 
             // ePlayerAssetType is held and sent as a plain int, not through the EPlayerAssetType
             // enum path. Codes outside the enum therefore pass through this message without the
             // enum check.
-            int nTmp1 = _thisExceptType.ePlayerAssetType;
+            int nTmp1 = obj.ePlayerAssetType;
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp1, dest);
-            int nTmp2 = _thisExceptType.nValue;
+            int nTmp2 = obj.nValue;
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp2, dest);
         
         {
-            string strTmp3 = _thisExceptType.strValue;
+            string strTmp3 = obj.strValue;
             if(strTmp3 != null)
             {
                 ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
@@ -541,42 +541,42 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             }
         }
     }
-    private static global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset Read(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset Read(global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                 // Stored as a raw int with no member check, unlike the standalone enum reader.
-                _thisExceptType.ePlayerAssetType = source.ReadInt32();
+                obj.ePlayerAssetType = source.ReadInt32();
                     
                     break;
                 }
                 case 2:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nValue = source.ReadInt32();
+                obj.nValue = source.ReadInt32();
                     
                     break;
                 }
                 case 3:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmp = source.ReadString();
                       
                         // A null read keeps the previous strValue.
@@ -589,10 +589,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     source.SkipField();
@@ -600,24 +600,24 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// The message holds a single optional string. A null strAccountID produces an empty message,
     /// which reads back as an object whose strAccountID is still null.
     /// </summary>
-    private static void Write(global::sanguoprotocol.GMPlatformAccountQuery _thisExceptType, global::ProtoBuf.ProtoWriter dest){
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.GMPlatformAccountQuery)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlatformAccountQuery), _thisExceptType.GetType());
+    private static void Write(global::sanguoprotocol.GMPlatformAccountQuery obj, global::ProtoBuf.ProtoWriter dest){
+        if(obj.GetType()!=typeof(global::sanguoprotocol.GMPlatformAccountQuery)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlatformAccountQuery), obj.GetType());
 
         
         {
-            string strTmp1 = _thisExceptType.strAccountID;
+            string strTmp1 = obj.strAccountID;
             if(strTmp1 != null)
             {
                 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
@@ -625,19 +625,19 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             }
         }
     }
-    private static global::sanguoprotocol.GMPlatformAccountQuery Read(global::sanguoprotocol.GMPlatformAccountQuery _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.GMPlatformAccountQuery Read(global::sanguoprotocol.GMPlatformAccountQuery obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQuery();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlatformAccountQuery();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmp = source.ReadString();
                       
                         if(tmp != null)
@@ -649,10 +649,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQuery();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlatformAccountQuery();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     source.SkipField();
@@ -660,24 +660,24 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQuery();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.GMPlatformAccountQuery();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// strAccountID is written first and only when non-null. The server player ints follow, one
     /// header each.
     /// </summary>
-    private static void Write(global::sanguoprotocol.GMPlatformAccountQueryResult _thisExceptType, global::ProtoBuf.ProtoWriter dest){
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.GMPlatformAccountQueryResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlatformAccountQueryResult), _thisExceptType.GetType());
+    private static void Write(global::sanguoprotocol.GMPlatformAccountQueryResult obj, global::ProtoBuf.ProtoWriter dest){
+        if(obj.GetType()!=typeof(global::sanguoprotocol.GMPlatformAccountQueryResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GMPlatformAccountQueryResult), obj.GetType());
 
         
         {
-            string strTmp1 = _thisExceptType.strAccountID;
+            string strTmp1 = obj.strAccountID;
             if(strTmp1 != null)
             {
                 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
@@ -686,7 +686,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
         }
         
         {
-            System.Collections.Generic.List<int> tmpList2 = _thisExceptType.kServerPlayerList;
+            System.Collections.Generic.List<int> tmpList2 = obj.kServerPlayerList;
             if (tmpList2 != null)
             {
               for(int i = 0; i < tmpList2.Count; i++)
@@ -702,19 +702,19 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
         }
     }
     
-    private static global::sanguoprotocol.GMPlatformAccountQueryResult Read(global::sanguoprotocol.GMPlatformAccountQueryResult _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.GMPlatformAccountQueryResult Read(global::sanguoprotocol.GMPlatformAccountQueryResult obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlatformAccountQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmp = source.ReadString();
                       
                         if(tmp != null)
@@ -726,14 +726,14 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 case 2:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlatformAccountQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmpList2 = tmpTarget.kServerPlayerList;
                       var tmpOld2 = tmpList2;
                       
@@ -773,10 +773,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQueryResult();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.GMPlatformAccountQueryResult();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     source.SkipField();
@@ -784,34 +784,34 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.GMPlatformAccountQueryResult();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.GMPlatformAccountQueryResult();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
     /// <summary>
     /// nRank and nKilledWarriors are always written, even when zero. sName is written only when
     /// non-null.
     /// </summary>
-    private static void Write(global::sanguoprotocol.SCYellowBattlePlayerRecord _thisExceptType, global::ProtoBuf.ProtoWriter dest){
-        if(_thisExceptType.GetType()!=typeof(global::sanguoprotocol.SCYellowBattlePlayerRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCYellowBattlePlayerRecord), _thisExceptType.GetType());
+    private static void Write(global::sanguoprotocol.SCYellowBattlePlayerRecord obj, global::ProtoBuf.ProtoWriter dest){
+        if(obj.GetType()!=typeof(global::sanguoprotocol.SCYellowBattlePlayerRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCYellowBattlePlayerRecord), obj.GetType());
 
-            int nTmp1 = _thisExceptType.nRank;
+            int nTmp1 = obj.nRank;
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp1, dest);
         
         {
-            string sTmp2 = _thisExceptType.sName;
+            string sTmp2 = obj.sName;
             if(sTmp2 != null)
             {
                 ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
                 ProtoWriter.WriteString(sTmp2, dest);
             }
         }
-            int nTmp3 = _thisExceptType.nKilledWarriors;
+            int nTmp3 = obj.nKilledWarriors;
             ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(nTmp3, dest);
     }
@@ -819,30 +819,30 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     /// Fields may arrive in any order. Each case creates the target if it does not exist yet, and a
     /// repeated scalar field keeps its last value.
     /// </summary>
-    private static global::sanguoprotocol.SCYellowBattlePlayerRecord Read(global::sanguoprotocol.SCYellowBattlePlayerRecord _thisExceptType, global::ProtoBuf.ProtoReader source){
+    private static global::sanguoprotocol.SCYellowBattlePlayerRecord Read(global::sanguoprotocol.SCYellowBattlePlayerRecord obj, global::ProtoBuf.ProtoReader source){
         int num;
         while ((num = source.ReadFieldHeader()) > 0){
             switch(num){
                 case 1:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nRank = source.ReadInt32();
+                obj.nRank = source.ReadInt32();
                     
                     break;
                 }
                 case 2:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     {
-                      var tmpTarget = _thisExceptType;
+                      var tmpTarget = obj;
                       var tmp = source.ReadString();
                       
                         // A null read does not clear sName.
@@ -855,21 +855,21 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 case 3:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
-                _thisExceptType.nKilledWarriors = source.ReadInt32();
+                obj.nKilledWarriors = source.ReadInt32();
                     
                     break;
                 }
                 default:{
-                    if(_thisExceptType == null)
+                    if(obj == null)
                     {
-                      _thisExceptType = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
-                      global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+                      obj = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
+                      global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                       
                     }
                     source.SkipField();
@@ -877,12 +877,12 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                 }
             }
         }
-        if(_thisExceptType == null)
+        if(obj == null)
         {
-            _thisExceptType = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
-            global::ProtoBuf.ProtoReader.NoteObject(_thisExceptType, source);
+            obj = new global::sanguoprotocol.SCYellowBattlePlayerRecord();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
             
         }
-        return _thisExceptType;
+        return obj;
     }
 }
