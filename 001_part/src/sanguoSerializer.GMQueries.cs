@@ -294,7 +294,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             {
               for(int i = 0; i < tmpList2.Count; i++)
               {
-                int instance = ((System.Collections.Generic.List<int>)tmpList2)[i];
+                int instance = tmpList2[i];
                 
                     // Values are written unpacked, one Variant header per element. The reader for
                     // this field accepts this form as well as the packed one.
@@ -349,7 +349,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                               // is left unread for the outer loop.
                               do
                               {
-                                ((System.Collections.Generic.List<int>)tmpList2).Add(source.ReadInt32());
+                                tmpList2.Add(source.ReadInt32());
                               }
                               while (source.TryReadFieldHeader(fieldNumber));
                       }
@@ -360,7 +360,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                         // reader's position and nesting stay consistent for the next field.
                         SubItemToken tmpToken = ProtoReader.StartSubItem(source);
                           while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                            ((System.Collections.Generic.List<int>)tmpList2).Add(source.ReadInt32());
+                            tmpList2.Add(source.ReadInt32());
                         ProtoReader.EndSubItem(tmpToken, source);
                       }
                       
@@ -369,7 +369,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                       // reassigned. Only when the target had a null list and a fresh one was made
                       // is the new list stored back. So incoming values merge onto any list
                       // already present rather than replacing it.
-                      System.Collections.Generic.List<int> tmp = (object)tmpOld2 == (object)tmpList2 ? null : tmpList2;
+                      System.Collections.Generic.List<int> tmp = tmpOld2 == tmpList2 ? null : tmpList2;
                       
                         if(tmp != null)
                         {
@@ -418,7 +418,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
               // same absent field.
               for(int i = 0; i < tmpList2.Count; i++)
               {
-                global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset instance = ((System.Collections.Generic.List<global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset>)tmpList2)[i];
+                global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset instance = tmpList2[i];
                 
                     // Each asset is written as a length-delimited sub-message. StartSubItem and
                     // EndSubItem bracket the nested Write so the length prefix covers exactly the
@@ -485,7 +485,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                       // Same ownership rule as for the int lists: a list that was already present
                       // is appended in place, and only a freshly created list is assigned to
                       // kPlayerAssetList.
-                      System.Collections.Generic.List<global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset> tmp = (object)tmpOld2 == (object)tmpList2 ? null : tmpList2;
+                      System.Collections.Generic.List<global::sanguoprotocol.GMPlayerAssetQueryResult.GMOnePlayerAsset> tmp = tmpOld2 == tmpList2 ? null : tmpList2;
                       
                         if(tmp != null)
                         {
@@ -691,7 +691,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             {
               for(int i = 0; i < tmpList2.Count; i++)
               {
-                int instance = ((System.Collections.Generic.List<int>)tmpList2)[i];
+                int instance = tmpList2[i];
                 
                     // Unpacked form again, with a header per entry. An empty or null
                     // kServerPlayerList emits no field 2 at all.
@@ -748,7 +748,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                               int fieldNumber = source.FieldNumber;
                               do
                               {
-                                ((System.Collections.Generic.List<int>)tmpList2).Add(source.ReadInt32());
+                                tmpList2.Add(source.ReadInt32());
                               }
                               while (source.TryReadFieldHeader(fieldNumber));
                       }
@@ -756,13 +756,13 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
                       {
                         SubItemToken tmpToken = ProtoReader.StartSubItem(source);
                           while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                            ((System.Collections.Generic.List<int>)tmpList2).Add(source.ReadInt32());
+                            tmpList2.Add(source.ReadInt32());
                         ProtoReader.EndSubItem(tmpToken, source);
                       }
                       
                       // The list is only assigned back to kServerPlayerList when it was newly
                       // created. An existing list is extended in place.
-                      System.Collections.Generic.List<int> tmp = (object)tmpOld2 == (object)tmpList2 ? null : tmpList2;
+                      System.Collections.Generic.List<int> tmp = tmpOld2 == tmpList2 ? null : tmpList2;
                       
                         if(tmp != null)
                         {
