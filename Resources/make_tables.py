@@ -10,7 +10,7 @@ import os
 import re
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-SRC = os.path.join(HERE, '..', '002_part', 'src')
+SRC = os.path.join(HERE, '..')
 
 
 ROWS = {'CSVRestraint': ['0,1,1,1', '1,1,1,1', '2,1,1,1']}
