@@ -2039,14 +2039,13 @@ public class GuildBattleLevel : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
 
-        if (!string.IsNullOrEmpty(www.error) || www.bytes == null || www.bytes.Length == 0)
+        // A failed download is given up as an unreadable record is.
+        sanguoprotocol.BattleData battledata = null;
+        if (string.IsNullOrEmpty(www.error) && www.bytes != null && www.bytes.Length > 0)
         {
-            Singleton<SYSGuildBattleSystem>.Instance().m_bFighting = false;
-            Singleton<SYSGuildBattleSystem>.Instance().m_sDefeatEnemy = string.Empty;
-            yield break;
+            MemoryStream ms = new MemoryStream(www.bytes);
+            battledata = NetReciever.m_kSerializer.Deserialize(ms, null, typeof(sanguoprotocol.BattleData)) as sanguoprotocol.BattleData;
         }
-        MemoryStream ms = new MemoryStream(www.bytes);
-        sanguoprotocol.BattleData battledata = NetReciever.m_kSerializer.Deserialize(ms, null, typeof(sanguoprotocol.BattleData)) as sanguoprotocol.BattleData;
         if (battledata == null)
         {
             Singleton<SYSGuildBattleSystem>.Instance().m_bFighting = false;
