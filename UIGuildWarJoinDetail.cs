@@ -96,11 +96,7 @@ public class UIGuildWarJoinDetail : MonoBehaviour
         m_kGuildItem.gameObject.SetActive(false);
         for (int i = 0; i < m_nMaxGuildCount; i++)
         {
-            // Each refresh adds 30 more guild rows to the pool. SelectServer only uses the first
-            // 30.
-            GameObject go = NGUITools.AddChild(m_kGridGuild.gameObject, m_kGuildItem.gameObject);
-            UIGuildWarJoinGuildItem kItem = go.GetComponent<UIGuildWarJoinGuildItem>();
-            m_kGuildItemList.Add(kItem);
+            m_kGuildItemList[i].gameObject.SetActive(false);
         }
         m_kGridGuild.repositionNow = true;
 

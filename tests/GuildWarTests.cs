@@ -181,6 +181,33 @@ public class GuildWarTests : IDisposable
     }
 
     [Fact]
+    public void JoinDetailShowsEachJoinListOnItsOwnThirtyGuildRows()
+    {
+        GameObject kRoot = new GameObject("UIGuildWarJoinDetail");
+        kRoot.SetActive(false);
+        UIGuildWarJoinDetail kDetail = kRoot.AddComponent<UIGuildWarJoinDetail>();
+        kDetail.m_kServerItem = ClientWorld.Child(kRoot, "server").AddComponent<UIGuildWarJoinServerItem>();
+        kDetail.m_kServerItem.m_kPanelDetail = kDetail;
+        kDetail.m_kGuildItem = ClientWorld.Child(kRoot, "guild").AddComponent<UIGuildWarJoinGuildItem>();
+        kDetail.m_kGuildItem.m_kPanelDetail = kDetail;
+        Widgets.Fill(kDetail.m_kServerItem);
+        Widgets.Fill(kDetail.m_kGuildItem);
+        Widgets.Fill(kDetail);
+        kRoot.SetActive(true);
+
+        SCGroupServerGuilds kJoin = new SCGroupServerGuilds();
+        kJoin.server_guilds.Add(new GuildWarSingleServerGuilds { server_id = 4 });
+        kJoin.server_guilds[0].guilds.Add(new GuildWarGuildSimpleInfo { guild_id = 11, guild_name = "Shu" });
+        for (int i = 0; i < 3; i++)
+        {
+            m_kWorld.Deliver(718, kJoin);
+            EngineHost.Frame();
+        }
+        Assert.Equal(30, kDetail.m_kGridGuild.transform.childCount);
+        Assert.Equal("Shu", kDetail.m_kGridGuild.transform.GetChild(0).GetComponent<UIGuildWarJoinGuildItem>().m_kLabName.text);
+    }
+
+    [Fact]
     public void RouteSearchPrefersOwnCitiesAndFindsNoneWithoutARoad()
     {
         // Cities 0..5 with the route costs of the war screen: 1 between two own cities, 10 from
