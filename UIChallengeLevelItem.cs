@@ -40,8 +40,12 @@ public class UIChallengeLevelItem : MonoBehaviour
         // nIndex is the 1-based next level in this stage. 0 or less leaves the labels unchanged,
         // and more than 15 means all levels are cleared.
         int nIndex = Singleton<SYSChallengeSystem>.Instance().GetChallengeLevel(nLevelIndex);
-        // pkItem is used with no null check, so nLevelIndex must exist in CSVChallenge.
+        // A slot the screen has no stage for (index 0) has no CSVChallenge row and keeps its labels.
         CSVChallenge.Item pkItem = CSVChallenge.Instance().GetItem(nLevelIndex);
+        if (pkItem == null)
+        {
+            return;
+        }
 
         m_nLevelID = new int[MAX_LEVEL_NUM];
         m_nLevelID[0] = pkItem.nLevelIndex1;

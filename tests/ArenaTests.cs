@@ -161,6 +161,26 @@ public class ArenaTests : IDisposable
     }
 
     [Fact]
+    public void TrialScreenOfACardWithOneStageShowsThatStage()
+    {
+        SystemsWorld.Table<CSVCard>(TableFile.Row(56, 0, 93001, 1, "sword", 46, 507), TableFile.Row(56, 0, 507, 1, "shard", 2, 2));
+        SystemsWorld.Table<CSVChallenge>(TableFile.Row(19, 0, 8, 1, "trial", 2, 507, 3, 4));
+        GameObject kAssets = new GameObject("assets");
+        kAssets.SetActive(false);
+        Widgets.Fill(ClientWorld.Child(kAssets, "UI/UIBigCard_Prefab").AddComponent<UIRemoteCard>());
+        EngineHost.RegisterPrefab("UI/UIBigCard_Prefab", kAssets.transform.GetChild(0).gameObject);
+        GameObject kRoot = new GameObject("UIChallengeLevel");
+        kRoot.SetActive(false);
+        UIChallengeLevel kLevel = kRoot.AddComponent<UIChallengeLevel>();
+        Widgets.Fill(kLevel);
+        kRoot.SetActive(true);
+
+        kLevel.ShowCard(93001);
+        Assert.Equal(8, kLevel.m_kLevelItems[0].m_nChallengeIndex);
+        Assert.Equal(ConstString.UI_Challenge_JueXing_Yong + ": [FF0000]0[-]/4", kLevel.m_kItemsNum[0].text);
+    }
+
+    [Fact]
     public void CompetitorStateAndRankComeFromTheServerAndItsSeasonTimeFromTheTable()
     {
         SystemsWorld.Table<CSVCompetitorInfo>(TableFile.Row(5, 0, 3, 1, "first week", 2, "second week"));
