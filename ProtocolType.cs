@@ -120,4 +120,5 @@ public static class ProtocolType
     public const sanguoprotocol.ProtocolType SC_LOTTERY_CARD = sanguoprotocol.ProtocolType.SC_LOTTERY_CARD;
     public const sanguoprotocol.ProtocolType CS_RES_PRODUCE_OPEN_RES_UNIT = sanguoprotocol.ProtocolType.CS_RES_PRODUCE_OPEN_RES_UNIT;
     public const sanguoprotocol.ProtocolType CS_RES_PRODUCE_SET_RES_UNIT_ATTRIBUTE = sanguoprotocol.ProtocolType.CS_RES_PRODUCE_SET_RES_UNIT_ATTRIBUTE;
+    public const sanguoprotocol.ProtocolType CS_REQ_GUILD_MEMBER_INFO = sanguoprotocol.ProtocolType.CS_REQ_GUILD_MEMBER_INFO;
 }

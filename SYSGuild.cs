@@ -296,7 +296,7 @@ public class SYSGuild : Singleton<SYSGuild>
     {
         GameEvent kSendMsg = new GameEvent(); 
 
-        Game.Instance().GetNetMsgSender().Send(kSendMsg, ProtocolType.SC_GUILD_MEMBER_INFO);
+        Game.Instance().GetNetMsgSender().Send(kSendMsg, ProtocolType.CS_REQ_GUILD_MEMBER_INFO);
 
         Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_GUILD_MEMBER_INFO, 0.1f, 5);
     }

@@ -122,5 +122,6 @@ namespace sanguoprotocol
         SC_LOTTERY_CARD = 2111,
         CS_RES_PRODUCE_OPEN_RES_UNIT = 2112,
         CS_RES_PRODUCE_SET_RES_UNIT_ATTRIBUTE = 2113,
+        CS_REQ_GUILD_MEMBER_INFO = 2114,
     }
 }

@@ -176,6 +176,10 @@ public class GuildTests : IDisposable
         Assert.Equal(40u, Guild.GetDonateResult().guild_exp);
         m_kWorld.Event(GameEvent.GE_EventTypes.ET_Contribution, (int)EErrorCode.Contribution_HasNoCachetxe);
         Assert.Equal(ConstString.UI_Guild_HasDonation, m_kWorld.LastNotice());
+        Guild.OnReqMemberInfo();
+        Assert.Single(m_kWorld.Requests<GameEvent>(ProtocolType.CS_REQ_GUILD_MEMBER_INFO, 1));
+        m_kWorld.Deliver((int)ProtocolType.SC_GUILD_MEMBER_INFO, new SCGuildMemberInfo { member_self = new GuildMemberInfo { cur_contribution = 12 } });
+        Assert.Equal(12, Guild.GetDonateNum());
 
         Guild.OnReqTechList();
         Assert.Single(m_kWorld.Requests<GameEvent>(ProtocolType.CS_REQ_GET_GUILD_TECH, 1));
