@@ -1,6 +1,6 @@
 
 /// <summary>
-/// Orders cards by Common(), where value 4 always ranks highest and the other values compare
+/// Orders cards by Common(), where value 4 always goes first and the other values compare
 /// numerically.
 /// </summary>
 public class CardCommonComparer : ICardComparer
@@ -11,8 +11,8 @@ public class CardCommonComparer : ICardComparer
     }
 
     /// <summary>
-    /// Returns true when the back value ranks above the front one: 4 beats everything, otherwise
-    /// the bigger number wins, e.g. 2 against 3 is true.
+    /// Returns true when the back value ranks above the front one: the bigger number wins, e.g. 2
+    /// against 3 is true, and 4 ranks so that it goes first in either sort direction.
     /// </summary>
     private bool Compare(int nFrontCommon, int nBackCommon)
     {
@@ -24,11 +24,11 @@ public class CardCommonComparer : ICardComparer
         // 只要有带稀有(以前满紫1红)的都放最前边
         if (nFrontCommon == 4)
         {
-            return true;
+            return m_eTST == TYPE_SORT_TYPE.TST_SML_IN_FRONT;
         }
         if (nBackCommon == 4)
         {
-            return false;
+            return m_eTST != TYPE_SORT_TYPE.TST_SML_IN_FRONT;
         }
 
         return nFrontCommon < nBackCommon;

@@ -72,6 +72,27 @@ public class CardsTests : IDisposable
     }
 
     [Fact]
+    public void CommonValueFourGoesFirstInBothDirections()
+    {
+        AddCardRow(91004, 3);
+        CSVCard.Instance().m_kItems[91004].nUncommon = 4;
+        CSVCard.Instance().m_kItems[91002].nUncommon = 1;
+        SendCards(OneCard(1, 91004, 1), OneCard(2, 91002, 1), OneCard(3, 91001, 1));
+        CardSorter kBig = new CardSorter();
+        kBig.AddComparer(new CardCommonComparer(CardCommonComparer.TYPE_SORT_TYPE.TST_BIG_IN_FRONT));
+        CardSorter kSmall = new CardSorter();
+        kSmall.AddComparer(new CardCommonComparer(CardCommonComparer.TYPE_SORT_TYPE.TST_SML_IN_FRONT));
+
+        List<int> kBigFirst = new List<int> { 1, 2, 3 };
+        kBig.Sort(ref kBigFirst);
+        List<int> kSmallFirst = new List<int> { 1, 2, 3 };
+        kSmall.Sort(ref kSmallFirst);
+
+        Assert.Equal(new[] { 1, 2, 3 }, kBigFirst);
+        Assert.Equal(new[] { 1, 3, 2 }, kSmallFirst);
+    }
+
+    [Fact]
     public void UpgradeGoesToTheServerAndItsCardEventRaisesTheCard()
     {
         SendCards(OneCard(1, 91001, 5));
