@@ -34,16 +34,15 @@ public class UIChatFriendItem : MonoBehaviour {
 		m_strFriendName = rInfo.strName;
 		m_kNameLabel.text = m_strFriendName;
 		m_kZhanliLabel.text = SYSInfoSystem.Instance ().GetZhanliTitle (rInfo.iZhanli);
-		// The portrait is created and given its card only the first time, so later SetData calls
-		// with another friend keep the first card.
+		// The portrait is created only the first time; each call gives it this friend's card.
 		if (kCard == null) {
 			kCard = UICardFactory.GetUIPortraitById();
 			kCard.transform.parent = gameObject.transform;
 			kCard.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			kCard.transform.localPosition = new Vector3 (-20,1,-2);
-			kCard.SetId(rInfo.iCardID);
 			kCard.gameObject.SetActive(true);
 		}
+		kCard.SetId(rInfo.iCardID);
 		if (rInfo.iRankType >= 0) {
 			if (rInfo.iRankType == (int)ref3v3GroupType.REFTYPE_VELOCITY && rInfo.iRankNum == 1) {
 				UIPortrait port = kCard.GetComponent<UIPortrait>();

@@ -160,6 +160,29 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void FriendRowSetAgainShowsTheNewFriendsCard()
+    {
+        CSVCard.Instance().m_kItems[92001] = new CSVCard.Item { id = 92001, nQuality = 3 };
+        CSVCard.Instance().m_kItems[92002] = new CSVCard.Item { id = 92002, nQuality = 5 };
+        UIPortraitById kPortrait = new GameObject("UIPortrait_Prefab").AddComponent<UIPortraitById>();
+        Widgets.Fill(kPortrait);
+        kPortrait.m_kUIPortrait.m_kPortrait.AddComponent<UITexture>();
+        kPortrait.m_kUIPortrait.m_kOutline.AddComponent<UISprite>();
+        EngineHost.RegisterPrefab("UI/UIPortrait_Prefab", kPortrait.gameObject);
+        UIChatFriendItem kRow = SystemsWorld.Build<UIChatFriendItem>();
+        FriendData kAnn = Friend(10, "Ann");
+        kAnn.iCardID = 92001;
+        FriendData kBo = Friend(11, "Bo");
+        kBo.iCardID = 92002;
+
+        kRow.SetData(kAnn);
+        kRow.SetData(kBo);
+
+        UIPortraitById kShown = kRow.GetComponentInChildren<UIPortraitById>();
+        Assert.Equal("frame_5", kShown.m_kUIPortrait.m_kOutline.GetComponent<UISprite>().spriteName);
+    }
+
+    [Fact]
     public void RankingIsAskedSinceItsLastUpdateAndItsChampionBroadcastAndNoticesAreShown()
     {
         SystemsWorld.Table<CSVTopList>("1,Power,t,s,1,1,0,{0} leads,r,a,b,c,d");
