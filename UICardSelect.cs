@@ -160,6 +160,7 @@ public class UICardSelect : MonoBehaviour
         }
 
         m_eSortType = eSortType;
+        m_bDirty = true;
 
         UpdateUI();
     }
@@ -246,8 +247,7 @@ public class UICardSelect : MonoBehaviour
     /// </summary>
     private void RefreshData()
     {
-        // Only a SetParams call sets the dirty flag, so a sort change alone does not rebuild the
-        // list data.
+        // SetParams and a sort change set the dirty flag.
         if (m_bDirty == false)
             return;
         m_bDirty = false;
@@ -268,7 +268,12 @@ public class UICardSelect : MonoBehaviour
         }
 
         List<int> kList = new List<int>();
+        // The chosen sort type orders the list ahead of the caller's comparers, for this build only.
+        if (m_eSortType != ESelectSortType.SST_None)
+            m_kGenerator.GetSorter().AddComparerFront(m_kComparerList[(int)m_eSortType - 1]);
         m_kGenerator.Gen(ref kList);
+        if (m_eSortType != ESelectSortType.SST_None)
+            m_kGenerator.GetSorter().RemoveFrontComparer();
 
         // 额外增加一个空武将
         if (m_bContainEmpty)

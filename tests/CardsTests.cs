@@ -93,6 +93,29 @@ public class CardsTests : IDisposable
     }
 
     [Fact]
+    public void CardSelectSortsTheListByTheSortTypePicked()
+    {
+        SendCards(OneCard(1, 91003, 1), OneCard(2, 91001, 1));
+        GameObject kBigCard = new GameObject("UIBigCard_Prefab");
+        kBigCard.AddComponent<UIPlayerCard>();
+        kBigCard.SetActive(false);
+        EngineHost.RegisterPrefab("UI/UIBigCard_Prefab", kBigCard);
+        UICardSelect kSelect = SystemsWorld.Build<UICardSelect>();
+        kSelect.m_kUIDragPanel = ClientWorld.Child(kSelect.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        Widgets.Fill(kSelect);
+        EngineHost.Frame();
+        CardListGenerator kGen = new CardListGenerator();
+        kGen.SetSorter(new CardSorter());
+        kSelect.SetParams(kGen, ESelectMode.SM_Single, ESelectSortType.SST_None, false);
+        Assert.Equal(new object[] { 1, 2 }, kSelect.m_kUIDragPanel.GetData());
+
+        // The first sort button is quality, biggest first.
+        UICamera.Notify(kSelect.m_kSortType[0], "OnClick", null);
+
+        Assert.Equal(new object[] { 2, 1 }, kSelect.m_kUIDragPanel.GetData());
+    }
+
+    [Fact]
     public void UpgradeGoesToTheServerAndItsCardEventRaisesTheCard()
     {
         SendCards(OneCard(1, 91001, 5));
