@@ -72,6 +72,50 @@ public class CardsTests : IDisposable
     }
 
     [Fact]
+    public void CommonValueFourGoesFirstInBothDirections()
+    {
+        AddCardRow(91004, 3);
+        CSVCard.Instance().m_kItems[91004].nUncommon = 4;
+        CSVCard.Instance().m_kItems[91002].nUncommon = 1;
+        SendCards(OneCard(1, 91004, 1), OneCard(2, 91002, 1), OneCard(3, 91001, 1));
+        CardSorter kBig = new CardSorter();
+        kBig.AddComparer(new CardCommonComparer(CardCommonComparer.TYPE_SORT_TYPE.TST_BIG_IN_FRONT));
+        CardSorter kSmall = new CardSorter();
+        kSmall.AddComparer(new CardCommonComparer(CardCommonComparer.TYPE_SORT_TYPE.TST_SML_IN_FRONT));
+
+        List<int> kBigFirst = new List<int> { 1, 2, 3 };
+        kBig.Sort(ref kBigFirst);
+        List<int> kSmallFirst = new List<int> { 1, 2, 3 };
+        kSmall.Sort(ref kSmallFirst);
+
+        Assert.Equal(new[] { 1, 2, 3 }, kBigFirst);
+        Assert.Equal(new[] { 1, 3, 2 }, kSmallFirst);
+    }
+
+    [Fact]
+    public void CardSelectSortsTheListByTheSortTypePicked()
+    {
+        SendCards(OneCard(1, 91003, 1), OneCard(2, 91001, 1));
+        GameObject kBigCard = new GameObject("UIBigCard_Prefab");
+        kBigCard.AddComponent<UIPlayerCard>();
+        kBigCard.SetActive(false);
+        EngineHost.RegisterPrefab("UI/UIBigCard_Prefab", kBigCard);
+        UICardSelect kSelect = SystemsWorld.Build<UICardSelect>();
+        kSelect.m_kUIDragPanel = ClientWorld.Child(kSelect.gameObject, "panel").AddComponent<UT_UIDragPanel>();
+        Widgets.Fill(kSelect);
+        EngineHost.Frame();
+        CardListGenerator kGen = new CardListGenerator();
+        kGen.SetSorter(new CardSorter());
+        kSelect.SetParams(kGen, ESelectMode.SM_Single, ESelectSortType.SST_None, false);
+        Assert.Equal(new object[] { 1, 2 }, kSelect.m_kUIDragPanel.GetData());
+
+        // The first sort button is quality, biggest first.
+        UICamera.Notify(kSelect.m_kSortType[0], "OnClick", null);
+
+        Assert.Equal(new object[] { 2, 1 }, kSelect.m_kUIDragPanel.GetData());
+    }
+
+    [Fact]
     public void UpgradeGoesToTheServerAndItsCardEventRaisesTheCard()
     {
         SendCards(OneCard(1, 91001, 5));
