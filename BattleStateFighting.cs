@@ -1044,15 +1044,15 @@ public class BattleStateFighting : FSMState
         EWarriorAttrImpact eType = EWarriorAttrImpact.EWAI_Count;
         // The tests run in order and the first that matches wins. If none matches, eType stays
         // EWAI_Count and nothing is written.
-        if (skillID > 0)
+        if ((skillID & 1) > 0)
         {
             eType = EWarriorAttrImpact.EWAI_Wu;
         }
-        else if (skillID >> 1 > 0)
+        else if (((skillID >> 1) & 1) > 0)
         {
             eType = EWarriorAttrImpact.EWAI_Zhi;
         }
-        else if (skillID >> 3 > 0)
+        else if (((skillID >> 3) & 1) > 0)
         {
             eType = EWarriorAttrImpact.EWAI_Cure;
         }
@@ -1178,15 +1178,15 @@ public class BattleStateFighting : FSMState
                 float fTmp = detail.detailValue;
 
                 EWarriorAttrImpact eType = EWarriorAttrImpact.EWAI_Count;
-                if (skillID > 0)
+                if ((skillID & 1) > 0)
                 {
                     eType = EWarriorAttrImpact.EWAI_Wu;
                 }
-                else if (skillID >> 1 > 0)
+                else if (((skillID >> 1) & 1) > 0)
                 {
                     eType = EWarriorAttrImpact.EWAI_Zhi;
                 }
-                else if (skillID >> 3 > 0)
+                else if (((skillID >> 3) & 1) > 0)
                 {
                     eType = EWarriorAttrImpact.EWAI_Cure;
                 }
