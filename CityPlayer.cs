@@ -314,14 +314,15 @@ public class CityPlayer : MonoBehaviour
         }
 
         SYSAreaPathSystem.Instance().m_kGotoDestMapID = m_kDestMapID = kNPC.iMapID;
+        // The map and NPC ids stay in SYSAreaPathSystem so _setInitPlayerPos can resume the walk
+        // after a scene loads.
+        SYSAreaPathSystem.Instance().m_iGotoDestNpcId = kNPC.id;
         int iCurMapID = (int)Game.Instance().GetCurScene();
         Vector3 kDestPos = Vector3.zero;
-        // For another map, walk to that map's entry point and store the NPC id in
-        // SYSAreaPathSystem so _setInitPlayerPos can resume the walk after the scene loads.
+        // For another map, walk to that map's entry point.
         if (iCurMapID != m_kDestMapID)
         {
             kDestPos = SYSAreaPathSystem.Instance().GetEnterPos(iCurMapID, m_kDestMapID);
-            SYSAreaPathSystem.Instance().m_iGotoDestNpcId = kNPC.id;
             SetDestination(kDestPos);
         }
         else

@@ -142,6 +142,22 @@ public class CityTests : IDisposable
     }
 
     [Fact]
+    public void WalkToAnNpcOfThisMapGoesOnToThatNpcWhenTheMapIsEnteredAgain()
+    {
+        CityPlayer kHero = OpenCity();
+        kHero.Goto(CSVNPC.Instance().GetItem(1));
+        foreach (int nMap in new[] { 4, 3 })
+        {
+            Game.Instance().LoadScene((ELevel)nMap, false);
+            Assert.True(EngineHost.RunUntil(() => Application.loadedLevel == nMap, 5));
+            BuildCityScene();
+            EngineHost.RunFrames(2);
+        }
+        kHero = UnityEngine.Object.FindObjectOfType<CityPlayer>();
+        Assert.True(EngineHost.RunUntil(() => Distance(kHero.transform.position, CityHelper.GetNpcGo(1).transform.position) < CityHelper.m_fValidNpcInteractDistance, 200));
+    }
+
+    [Fact]
     public void SceneChangeFadesThroughTheTransitionSceneAndStartsTheNewScene()
     {
         OpenCity();

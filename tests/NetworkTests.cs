@@ -11,7 +11,7 @@ public partial class NetworkTests
 {
     /// <summary>
     /// A restarted client: no objects, and every instance the game keeps (ms_kInstance of a class or
-    /// of a Singleton) made anew on its next use.
+    /// of a Singleton, and SYSAreaPathSystem's) made anew on its next use.
     /// </summary>
     internal static void ResetClient()
     {
@@ -25,6 +25,7 @@ public partial class NetworkTests
                     kField.SetValue(null, null);
             }
         }
+        typeof(SYSAreaPathSystem).GetField("ms_kAreaPathSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     private static byte[] Encode(object kMsg)
