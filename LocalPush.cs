@@ -27,7 +27,6 @@ public class LocalPush : Singleton<LocalPush>
 		if (www.isDone && www.error == null)
 		{
 			int.TryParse(www.text.Trim(), out remotebroadcastId);
-			PlayerPrefs.SetInt(KEY_BROADCAST_ID, remotebroadcastId);
 		}
         Debug.Log(string.Format("rbid={0}, lbid={1}", remotebroadcastId, localBroadcastId));
 		if (remotebroadcastId == -1)
@@ -47,6 +46,7 @@ public class LocalPush : Singleton<LocalPush>
 			{
 				FillPushList(www.text);
 				PlayerPrefs.SetString(KEY_LOCALPUSH_DATA, www.text);
+				PlayerPrefs.SetInt(KEY_BROADCAST_ID, remotebroadcastId);
 			}
 			www.Dispose();
 		}

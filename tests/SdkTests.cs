@@ -78,7 +78,7 @@ public class SdkTests : IDisposable
         return "http://127.0.0.1:" + m_kAuth.Port + "/inherit.php";
     }
 
-    // An http address on 127.0.0.1 answering each request's query with kAnswer(query).
+    // An http address on 127.0.0.1 answering each request's query with kAnswer(query) (null: not found).
     string StartHttp(Func<string, string> kAnswer)
     {
         System.Net.Sockets.TcpListener kFree = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
@@ -96,7 +96,9 @@ public class SdkTests : IDisposable
                 while (true)
                 {
                     HttpListenerContext kContext = kHttp.GetContext();
-                    byte[] arrBody = Encoding.UTF8.GetBytes(kAnswer(kContext.Request.Url.Query));
+                    string strAnswer = kAnswer(kContext.Request.Url.Query);
+                    if (strAnswer == null) kContext.Response.StatusCode = 404;
+                    byte[] arrBody = Encoding.UTF8.GetBytes(strAnswer ?? "");
                     kContext.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
                     kContext.Response.Close();
                 }
@@ -493,5 +495,21 @@ public class SdkTests : IDisposable
         Assert.StartsWith("com.lorrerel.utils.UnityWrapper.PushRegularly(Gold rush, Come, Now, ", kPushes[0]);
         Assert.EndsWith(", 20, 30, 1, 11)", kPushes[0]);
         Assert.Equal("com.lorrerel.utils.UnityWrapper.CancelPush(12)", kPushes[1]);
+    }
+
+    [Fact]
+    public void PushListThatFailedToDownloadIsFetchedAgainOnTheNextStart()
+    {
+        // The broadcast id is 5 on both starts; the list is not found on the first.
+        int nLists = 0;
+        string strPush = StartHttp(strQuery => strQuery == "?act=query" ? "5" :
+            ++nLists == 1 ? null : "[{\"notifyid\":\"12\",\"state\":\"-1\"}]");
+        StartPlayer(RepoResources(), "--push", strPush);
+        Assert.True(Wait(() => nLists == 1));
+        NetworkTests.ResetClient();
+        StartPlayer(RepoResources(), "--push", strPush);
+        Assert.True(Wait(() => Singleton<LocalPush>.Instance().readyToPush));
+        Singleton<SdkInterface>.Instance().EnterGame(1, "7", "Hero");
+        Assert.Contains("com.lorrerel.utils.UnityWrapper.CancelPush(12)", EngineHost.JavaCalls);
     }
 }
