@@ -8,8 +8,6 @@ using com.adjust.sdk;
 public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
 {
 
-    private bool _isLastHttpSuccess = false;
-    private string _lastHttpResult = string.Empty;
     // The account server's address is the Player's "auth" setting.
     private string _authUrl = EngineHost.Settings.ContainsKey("auth") ? EngineHost.Settings["auth"] : string.Empty;
 
@@ -254,15 +252,15 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
             jsonData["did"] = SystemInfo.deviceUniqueIdentifier + (int)Singleton<SdkInterface>.Instance().Data.ChannelType;
             var postData = System.Text.Encoding.UTF8.GetBytes(jsonData.ToJson());
             
-            Game.Instance().StartCoroutine(_HttpPost(postData));
-            while (!_isLastHttpSuccess)
+            string genResult = null;
+            Game.Instance().StartCoroutine(_HttpPost(postData, r => genResult = r));
+            while (genResult == null)
             {
                 yield return null;
             }
             
-            code = (string)JsonMapper.ToObject(_lastHttpResult)["uuid"];
+            code = (string)JsonMapper.ToObject(genResult)["uuid"];
             SetUuid(code);
-            ResetHttpResult();
         }
 
         var jsonDataLogin = new JsonData();
@@ -270,14 +268,12 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         jsonDataLogin["code"] = code;
         var postDataLogin = System.Text.Encoding.UTF8.GetBytes(jsonDataLogin.ToJson());
         
-        Game.Instance().StartCoroutine(_HttpPost(postDataLogin));
-        while (!_isLastHttpSuccess)
+        string result = null;
+        Game.Instance().StartCoroutine(_HttpPost(postDataLogin, r => result = r));
+        while (result == null)
         {
             yield return null;
         }
-        
-        var result = _lastHttpResult;
-        ResetHttpResult();
 
         var jsonObj = JsonMapper.ToObject(result);
         string rsCode = (string)jsonObj["result_code"];
@@ -305,14 +301,13 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         jsonObj["pwd"] = pwd;
         var postData = System.Text.Encoding.UTF8.GetBytes(jsonObj.ToJson());
         
-        Game.Instance().StartCoroutine(_HttpPost(postData));
-        while (!_isLastHttpSuccess)
+        string result = null;
+        Game.Instance().StartCoroutine(_HttpPost(postData, r => result = r));
+        while (result == null)
         {
             yield return null;
         }
 
-        var result = _lastHttpResult;
-        ResetHttpResult();
         var jsonResult = JsonMapper.ToObject(result);
         string rsCode = (string)jsonResult["result_code"];
         if (rsCode == "100") 
@@ -334,14 +329,13 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         jsonObj["localcode"] = GetUuid();
         var postData = System.Text.Encoding.UTF8.GetBytes(jsonObj.ToJson());
         
-        Game.Instance().StartCoroutine(_HttpPost(postData));
-        while (!_isLastHttpSuccess)
+        string result = null;
+        Game.Instance().StartCoroutine(_HttpPost(postData, r => result = r));
+        while (result == null)
         {
             yield return null;
         }
 
-        var result = _lastHttpResult;
-        ResetHttpResult();
         var jsonResult = JsonMapper.ToObject(result);
         string rsCode = (string)jsonResult["result_code"];
         if (rsCode == "100") {
@@ -355,22 +349,16 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         }
     }
 
-    private IEnumerator _HttpPost(byte[] postData)
+    private IEnumerator _HttpPost(byte[] postData, Action<string> onResult)
     {
         using (var hd = new HttpDownloader())
         {
             yield return Game.Instance().StartCoroutine(hd.Download(_authUrl, postData));
             if (hd.IsDone && hd.GetDataAsText() != string.Empty)
             {
-                _lastHttpResult = hd.GetDataAsText();
-                _isLastHttpSuccess = true;
+                onResult(hd.GetDataAsText());
             }
         }
-    }
-
-    private void ResetHttpResult()
-    {
-        _isLastHttpSuccess = false;
     }
 
     private bool IsUuidGenerated()

@@ -440,6 +440,16 @@ public class SdkTests : IDisposable
     }
 
     [Fact]
+    public void InheritAskedWhileTheStartsSignInIsPendingGetsItsOwnAnswer()
+    {
+        // The player enters a code the account server never gave out before the start's sign-in is answered.
+        StartPlayer(RepoResources(), "--auth", StartAuth());
+        Singleton<SdkInterface>.Instance().CallSdkMethod(SdkExtensionMethod.SdkInheritInput, "nocode", "password1", "");
+        Assert.True(Wait(() => Singleton<SdkInterface>.Instance().IsLogined()
+            && SYSInfoSystem.Instance().m_kUIMessageNotices.Contains(ConstString.InheritFailed)));
+    }
+
+    [Fact]
     public void CharacterCreationSendsTheNameAndActivatesOnSuccess()
     {
         UICharacterSelect kSelect = Build<UICharacterSelect>(null);
