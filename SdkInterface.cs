@@ -259,6 +259,10 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
                 yield return null;
             }
             
+            if (genResult == string.Empty)
+            {
+                yield break;
+            }
             code = (string)JsonMapper.ToObject(genResult)["uuid"];
             SetUuid(code);
         }
@@ -276,11 +280,11 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         }
 
         var jsonObj = JsonMapper.ToObject(result);
-        string rsCode = (string)jsonObj["result_code"];
+        string rsCode = result != string.Empty ? (string)jsonObj["result_code"] : string.Empty;
         var data = new JsonData();
         data["msg"] = string.Empty;
-        data["uid"] = (string)jsonObj["uid"];
-        data["sid"] = (string)jsonObj["sid"];
+        data["uid"] = result != string.Empty ? (string)jsonObj["uid"] : string.Empty;
+        data["sid"] = result != string.Empty ? (string)jsonObj["sid"] : string.Empty;
         var json = new JsonData();
         json["data"] = data.ToJson();
 
@@ -309,7 +313,7 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         }
 
         var jsonResult = JsonMapper.ToObject(result);
-        string rsCode = (string)jsonResult["result_code"];
+        string rsCode = result != string.Empty ? (string)jsonResult["result_code"] : string.Empty;
         if (rsCode == "100") 
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.InheritSetSuccess);
@@ -337,7 +341,7 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         }
 
         var jsonResult = JsonMapper.ToObject(result);
-        string rsCode = (string)jsonResult["result_code"];
+        string rsCode = result != string.Empty ? (string)jsonResult["result_code"] : string.Empty;
         if (rsCode == "100") {
             Data.SdkUId = (string)jsonResult["uid"];
             Data.SdkSessionId = (string)jsonResult["sid"];
@@ -354,10 +358,8 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         using (var hd = new HttpDownloader())
         {
             yield return Game.Instance().StartCoroutine(hd.Download(_authUrl, postData));
-            if (hd.IsDone && hd.GetDataAsText() != string.Empty)
-            {
-                onResult(hd.GetDataAsText());
-            }
+            // empty when the post failed or was answered with nothing
+            onResult(hd.GetDataAsText());
         }
     }
 

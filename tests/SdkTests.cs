@@ -450,6 +450,15 @@ public class SdkTests : IDisposable
     }
 
     [Fact]
+    public void InheritWhosePostFailsShowsTheFailure()
+    {
+        StartPlayer(RepoResources(), "--auth", StartHttp(strQuery => null));
+        Singleton<SdkInterface>.Instance().CallSdkMethod(SdkExtensionMethod.SdkInheritInput, "code", "password1", "");
+        Assert.True(Wait(() => SYSInfoSystem.Instance().m_kUIMessageNotices.Contains(ConstString.InheritFailed)));
+        Assert.False(Singleton<SdkInterface>.Instance().IsLogined());
+    }
+
+    [Fact]
     public void CharacterCreationSendsTheNameAndActivatesOnSuccess()
     {
         UICharacterSelect kSelect = Build<UICharacterSelect>(null);
