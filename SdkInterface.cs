@@ -8,8 +8,6 @@ using com.adjust.sdk;
 public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
 {
 
-    private bool _isLastHttpSuccess = false;
-    private string _lastHttpResult = string.Empty;
     // The account server's address is the Player's "auth" setting.
     private string _authUrl = EngineHost.Settings.ContainsKey("auth") ? EngineHost.Settings["auth"] : string.Empty;
 
@@ -254,15 +252,19 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
             jsonData["did"] = SystemInfo.deviceUniqueIdentifier + (int)Singleton<SdkInterface>.Instance().Data.ChannelType;
             var postData = System.Text.Encoding.UTF8.GetBytes(jsonData.ToJson());
             
-            Game.Instance().StartCoroutine(_HttpPost(postData));
-            while (!_isLastHttpSuccess)
+            string genResult = null;
+            Game.Instance().StartCoroutine(_HttpPost(postData, r => genResult = r));
+            while (genResult == null)
             {
                 yield return null;
             }
             
-            code = (string)JsonMapper.ToObject(_lastHttpResult)["uuid"];
+            if (genResult == string.Empty)
+            {
+                yield break;
+            }
+            code = (string)JsonMapper.ToObject(genResult)["uuid"];
             SetUuid(code);
-            ResetHttpResult();
         }
 
         var jsonDataLogin = new JsonData();
@@ -270,21 +272,19 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         jsonDataLogin["code"] = code;
         var postDataLogin = System.Text.Encoding.UTF8.GetBytes(jsonDataLogin.ToJson());
         
-        Game.Instance().StartCoroutine(_HttpPost(postDataLogin));
-        while (!_isLastHttpSuccess)
+        string result = null;
+        Game.Instance().StartCoroutine(_HttpPost(postDataLogin, r => result = r));
+        while (result == null)
         {
             yield return null;
         }
-        
-        var result = _lastHttpResult;
-        ResetHttpResult();
 
         var jsonObj = JsonMapper.ToObject(result);
-        string rsCode = (string)jsonObj["result_code"];
+        string rsCode = result != string.Empty ? (string)jsonObj["result_code"] : string.Empty;
         var data = new JsonData();
         data["msg"] = string.Empty;
-        data["uid"] = (string)jsonObj["uid"];
-        data["sid"] = (string)jsonObj["sid"];
+        data["uid"] = result != string.Empty ? (string)jsonObj["uid"] : string.Empty;
+        data["sid"] = result != string.Empty ? (string)jsonObj["sid"] : string.Empty;
         var json = new JsonData();
         json["data"] = data.ToJson();
 
@@ -305,16 +305,15 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         jsonObj["pwd"] = pwd;
         var postData = System.Text.Encoding.UTF8.GetBytes(jsonObj.ToJson());
         
-        Game.Instance().StartCoroutine(_HttpPost(postData));
-        while (!_isLastHttpSuccess)
+        string result = null;
+        Game.Instance().StartCoroutine(_HttpPost(postData, r => result = r));
+        while (result == null)
         {
             yield return null;
         }
 
-        var result = _lastHttpResult;
-        ResetHttpResult();
         var jsonResult = JsonMapper.ToObject(result);
-        string rsCode = (string)jsonResult["result_code"];
+        string rsCode = result != string.Empty ? (string)jsonResult["result_code"] : string.Empty;
         if (rsCode == "100") 
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.InheritSetSuccess);
@@ -334,16 +333,15 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         jsonObj["localcode"] = GetUuid();
         var postData = System.Text.Encoding.UTF8.GetBytes(jsonObj.ToJson());
         
-        Game.Instance().StartCoroutine(_HttpPost(postData));
-        while (!_isLastHttpSuccess)
+        string result = null;
+        Game.Instance().StartCoroutine(_HttpPost(postData, r => result = r));
+        while (result == null)
         {
             yield return null;
         }
 
-        var result = _lastHttpResult;
-        ResetHttpResult();
         var jsonResult = JsonMapper.ToObject(result);
-        string rsCode = (string)jsonResult["result_code"];
+        string rsCode = result != string.Empty ? (string)jsonResult["result_code"] : string.Empty;
         if (rsCode == "100") {
             Data.SdkUId = (string)jsonResult["uid"];
             Data.SdkSessionId = (string)jsonResult["sid"];
@@ -355,22 +353,14 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
         }
     }
 
-    private IEnumerator _HttpPost(byte[] postData)
+    private IEnumerator _HttpPost(byte[] postData, Action<string> onResult)
     {
         using (var hd = new HttpDownloader())
         {
             yield return Game.Instance().StartCoroutine(hd.Download(_authUrl, postData));
-            if (hd.IsDone && hd.GetDataAsText() != string.Empty)
-            {
-                _lastHttpResult = hd.GetDataAsText();
-                _isLastHttpSuccess = true;
-            }
+            // empty when the post failed or was answered with nothing
+            onResult(hd.GetDataAsText());
         }
-    }
-
-    private void ResetHttpResult()
-    {
-        _isLastHttpSuccess = false;
     }
 
     private bool IsUuidGenerated()

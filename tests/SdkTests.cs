@@ -78,7 +78,7 @@ public class SdkTests : IDisposable
         return "http://127.0.0.1:" + m_kAuth.Port + "/inherit.php";
     }
 
-    // An http address on 127.0.0.1 answering each request's query with kAnswer(query).
+    // An http address on 127.0.0.1 answering each request's query with kAnswer(query) (null: not found).
     string StartHttp(Func<string, string> kAnswer)
     {
         System.Net.Sockets.TcpListener kFree = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
@@ -96,7 +96,9 @@ public class SdkTests : IDisposable
                 while (true)
                 {
                     HttpListenerContext kContext = kHttp.GetContext();
-                    byte[] arrBody = Encoding.UTF8.GetBytes(kAnswer(kContext.Request.Url.Query));
+                    string strAnswer = kAnswer(kContext.Request.Url.Query);
+                    if (strAnswer == null) kContext.Response.StatusCode = 404;
+                    byte[] arrBody = Encoding.UTF8.GetBytes(strAnswer ?? "");
                     kContext.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
                     kContext.Response.Close();
                 }
@@ -438,6 +440,25 @@ public class SdkTests : IDisposable
     }
 
     [Fact]
+    public void InheritAskedWhileTheStartsSignInIsPendingGetsItsOwnAnswer()
+    {
+        // The player enters a code the account server never gave out before the start's sign-in is answered.
+        StartPlayer(RepoResources(), "--auth", StartAuth());
+        Singleton<SdkInterface>.Instance().CallSdkMethod(SdkExtensionMethod.SdkInheritInput, "nocode", "password1", "");
+        Assert.True(Wait(() => Singleton<SdkInterface>.Instance().IsLogined()
+            && SYSInfoSystem.Instance().m_kUIMessageNotices.Contains(ConstString.InheritFailed)));
+    }
+
+    [Fact]
+    public void InheritWhosePostFailsShowsTheFailure()
+    {
+        StartPlayer(RepoResources(), "--auth", StartHttp(strQuery => null));
+        Singleton<SdkInterface>.Instance().CallSdkMethod(SdkExtensionMethod.SdkInheritInput, "code", "password1", "");
+        Assert.True(Wait(() => SYSInfoSystem.Instance().m_kUIMessageNotices.Contains(ConstString.InheritFailed)));
+        Assert.False(Singleton<SdkInterface>.Instance().IsLogined());
+    }
+
+    [Fact]
     public void CharacterCreationSendsTheNameAndActivatesOnSuccess()
     {
         UICharacterSelect kSelect = Build<UICharacterSelect>(null);
@@ -493,5 +514,21 @@ public class SdkTests : IDisposable
         Assert.StartsWith("com.lorrerel.utils.UnityWrapper.PushRegularly(Gold rush, Come, Now, ", kPushes[0]);
         Assert.EndsWith(", 20, 30, 1, 11)", kPushes[0]);
         Assert.Equal("com.lorrerel.utils.UnityWrapper.CancelPush(12)", kPushes[1]);
+    }
+
+    [Fact]
+    public void PushListThatFailedToDownloadIsFetchedAgainOnTheNextStart()
+    {
+        // The broadcast id is 5 on both starts; the list is not found on the first.
+        int nLists = 0;
+        string strPush = StartHttp(strQuery => strQuery == "?act=query" ? "5" :
+            ++nLists == 1 ? null : "[{\"notifyid\":\"12\",\"state\":\"-1\"}]");
+        StartPlayer(RepoResources(), "--push", strPush);
+        Assert.True(Wait(() => nLists == 1));
+        NetworkTests.ResetClient();
+        StartPlayer(RepoResources(), "--push", strPush);
+        Assert.True(Wait(() => Singleton<LocalPush>.Instance().readyToPush));
+        Singleton<SdkInterface>.Instance().EnterGame(1, "7", "Hero");
+        Assert.Contains("com.lorrerel.utils.UnityWrapper.CancelPush(12)", EngineHost.JavaCalls);
     }
 }
